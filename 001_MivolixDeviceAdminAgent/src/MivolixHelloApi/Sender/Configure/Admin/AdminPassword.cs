@@ -1,0 +1,10 @@
+namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender.Configure.Admin
+{
+    /// <summary>
+    /// Carries only the administrator password, kept apart from the name.
+    /// </summary>
+    public class AdminPassword
+    {
+        public string Password { set; get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender.Configure
+{
+    /// <summary>
+    /// Fax section. Its only value is PCFAXFunction.
+    /// </summary>
+    public class FaxSettings
+    {
+        public int? PCFAXFunction { get; set; }
+    }
+}

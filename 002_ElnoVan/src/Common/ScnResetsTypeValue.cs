@@ -1,0 +1,9 @@
+namespace ElnoVan.Common {
+    public enum ScnResetsTypeValue
+    {
+        /// <summary>
+        /// There is no zero member, so default(ScnResetsTypeValue) is an unnamed value.
+        /// </summary>
+        Reboot = 1
+    };
+}

@@ -1,0 +1,190 @@
+using ElnoVan.Log4Net;
+using ElnoVan.ViewModel.Option;
+using System;
+using System.Windows;
+using System.Windows.Interop;
+
+namespace ElnoVan.View
+{
+    /// <summary>
+    /// OptionProgressWindow.xaml の相互作用ロジック
+    /// </summary>
+    public partial class OptionProgressWindow : Window
+    {
+        private System.Threading.Tasks.Task m_Task = null;
+        private OptionSystemCommand m_Command;
+        /// <summary>
+        /// command decides the first text and the operation; any value but SystemBackup shows the
+        /// restore text, but only SystemRestore starts restore.
+        /// </summary>
+        public OptionProgressWindow(OptionSystemCommand command)
+        {
+            InitializeComponent();
+            m_Command = command;
+
+            // Wiring waits for DataContext, so the view model must be assigned after construction;
+            // another DataContext type gets the text but no delegates.
+            this.DataContextChanged += (s, e) =>
+            {
+                // 初期表示の設定
+                if (OptionSystemCommand.SystemBackup == m_Command)
+                {
+                    ProgressContent.Text = Properties.Resources.Index1609;
+                }
+                else
+                {
+                    ProgressContent.Text = Properties.Resources.Index1611;
+                }
+
+                // OptionSystemPageViewModelから表示要求されるit他Method
+                var vm = DataContext as OptionSystemPageViewModel;
+                if (vm != null)
+                {
+                    //ダイアログボックス表示
+                    vm.ShowDialogBox = () =>
+                    {
+                        // Blocks until DialogResult is set; a null result counts as false.
+                        return ShowDialog().GetValueOrDefault();
+                    };
+
+                    //ダイアログボックス非表示
+                    vm.CloseDialogBox = (result) =>
+                    {
+                        // Setting DialogResult closes the modal window and becomes ShowDialog's
+                        // return value.
+                        DialogResult = result;
+                        return;
+                    };
+                }
+            };
+
+            //ProgressWindowのレンダリングサイクル終了後のイベント
+            this.ContentRendered += (s, e) =>
+            {
+                // Work starts only after the first render, so the progress text is visible first;
+                // it runs on a pool thread so the window keeps repainting.
+                var vm = DataContext as OptionSystemPageViewModel;
+                // With any other command no task starts and the window stays open until
+                // CloseDialogBox is called.
+                if (OptionSystemCommand.SystemBackup == m_Command)
+                {
+                    // Backup
+                    m_Task = System.Threading.Tasks.Task.Factory.StartNew(() => vm.BackupSystem()).ContinueWith(t =>
+                    WindowClose(t));
+                }
+                else if (OptionSystemCommand.SystemRestore == m_Command)
+                {
+                    // Restore
+                    m_Task = System.Threading.Tasks.Task.Factory.StartNew(() => vm.RestoreSystem()).ContinueWith(t =>
+                    WindowClose(t));
+                }
+            };
+        }
+
+        /// <summary>
+        /// OptionProgressWindow処理結果
+        /// </summary>
+        /// <param name="task"></param>
+        public void WindowClose(System.Threading.Tasks.Task<bool> task)
+        {
+            // The continuation runs off the UI thread, and DialogResult must be set on the
+            // window's own thread.
+            this.Dispatcher.Invoke(() =>
+            {
+                var vm = DataContext as OptionSystemPageViewModel;
+                // The bool from BackupSystem or RestoreSystem closes the window as its dialog
+                // result.
+                DialogResult = task.Result;
+            });
+        }
+
+        #region プログレスバーのクローズボタンを使用不可にする
+        //
+        //ここから
+        //
+        /// <summary>
+        /// ウィンドウのハンドルを取得する
+        /// </summary>
+        private IntPtr myHandle;
+
+        /// <summary>
+        /// ウィンドウのロード時処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            //OptionProgressWindow
+            myHandle = new WindowInteropHelper(this).Handle;
+            // By Loaded the window has its HWND, which the hook and the system menu both need.
+            HwndSource.FromHwnd(myHandle).AddHook(new HwndSourceHook(WndProc));
+
+            // false returns the window's own system menu; graying SC_CLOSE also disables the
+            // title-bar close button.
+            IntPtr hMenu = NativeMethods.GetSystemMenu(myHandle, false);
+            if (hMenu != IntPtr.Zero)
+            {
+                NativeMethods.EnableMenuItem(hMenu, SC_CLOSE, (MF_BYCOMMAND | MF_GRAYED));
+            }
+        }
+
+        /// <summary>
+        /// ウィンドウプロシージャ―
+        /// </summary>
+        /// <param name="hwnd"></param>
+        /// <param name="msg"></param>
+        /// <param name="wParam"></param>
+        /// <param name="lParam"></param>
+        /// <param name="handled"></param>
+        /// <returns></returns>
+        private static IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+        {
+            // Alt+F4 arrives as WM_SYSKEYDOWN with VK_F4; marking it handled stops the close.
+            // Setting DialogResult from code still closes the window.
+            if (msg == WM_SYSKEYDOWN && wParam.ToInt32() == VK_F4)
+            {
+                handled = true;
+            }
+            // The title-bar button and the system menu close arrive as WM_SYSCOMMAND with
+            // SC_CLOSE.
+            if (msg == WM_SYSCOMMAND && wParam.ToInt32() == SC_CLOSE)
+            {
+                handled = true;
+            }
+            // When handled stays false, this value is ignored and the window processes the message
+            // normally.
+            return IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// ALT + F4 キー
+        /// </summary>
+        private const int VK_F4 = 0x73;
+
+        /// <summary>
+        /// ウィンドウメニュー操作
+        /// </summary>
+        private const int WM_SYSCOMMAND = 0x0112;
+
+        /// <summary>
+        /// キーボード操作
+        /// </summary>
+        private const int WM_SYSKEYDOWN = 0x0104;
+
+        /// <summary>
+        /// 閉じるコマンド
+        /// </summary>
+        private const uint SC_CLOSE = 0xF060;
+
+        /// <summary>
+        /// メニューの状態
+        /// </summary>
+        private const uint MF_GRAYED = (uint)0x00000001L;
+
+        /// <summary>
+        /// コマンドが指定された場合,uIDEnableItemパラメータはメニュー項目を識別するものとみなされます
+        /// </summary>
+        private const uint MF_BYCOMMAND = (uint)0x00000000L;
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
+{
+    /// <summary>
+    /// ファームウェアの種類
+    /// </summary>
+    [DataContract()]
+    public enum FirmwareTypeFlag
+    {
+        /// <summary>
+        /// 不明
+        /// </summary>
+        [EnumMember()]
+        Unknown = 0,
+
+        /// <summary>
+        /// 標準FW
+        /// </summary>
+        [EnumMember()]
+        StandardFW = 1,
+
+        /// <summary>
+        /// カスタムFW
+        /// </summary>
+        [EnumMember()]
+        CustomFW = 2
+    }
+}

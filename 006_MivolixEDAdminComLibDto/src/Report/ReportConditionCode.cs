@@ -1,0 +1,65 @@
+using System.Runtime.Serialization;
+
+namespace Mivolix.EDAdmin.ComLib.Dto.Report
+{
+    /// <summary>
+    /// レポート実績物条件
+    /// </summary>
+    [DataContract()]
+    public enum ReportConditionCode
+    {
+        /// <summary>
+        /// 情報分類別機器使用状況データ(EDAdmin_ReportDevice.device_usage)
+        /// </summary>
+        [EnumMember()]
+        DeviceUsage = 1,
+
+        /// <summary>
+        /// ピーク時間帯使用状況データ(EDAdmin_ReportDevice.hourly_peak_usage)
+        /// </summary>
+        [EnumMember()]
+        HourlyPeakUsage = 2,
+
+        /// <summary>
+        /// 消耗品消費状況データ(EDAdmin_ReportDevice.consumable_usage)
+        /// </summary>
+        [EnumMember()]
+        ConsumableUsage = 3,
+
+        /// <summary>
+        /// 機器消耗品・部品情報データ(EDAdmin_ReportDevice.accessary_inventory)
+        /// </summary>
+        [EnumMember()]
+        AccessaryInventory = 4,
+
+        /// <summary>
+        /// 機器ジョブログデータ(EDAdmin_ReportDevice.job_log)
+        /// </summary>
+        [EnumMember()]
+        JobLog = 5,
+
+        /// <summary>
+        /// ユーザー別資源使用データ(EDAdmin_ReportUserUsage)
+        /// </summary>
+        [EnumMember()]
+        UserUsage = 501,
+
+        /// <summary>
+        /// 所属別機器使用状況データ(EDAdmin_ReportDepartmentUsage)
+        /// </summary>
+        [EnumMember()]
+        DepartmentUsage = 502,
+
+        /// <summary>
+        /// I_JobLogDataレポートデータ(EDAdmin_ReportJobLogData)
+        /// </summary>
+        [EnumMember()]
+        JobLogData = 503,
+
+        /// <summary>
+        /// Sv_ScanJobLogレポートデータ(EDAdmin_ReportJobLogData)
+        /// </summary>
+        [EnumMember()]
+        ScannerJobLogData = 504
+    }
+}

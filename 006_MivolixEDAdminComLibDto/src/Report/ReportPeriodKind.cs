@@ -1,0 +1,38 @@
+namespace Mivolix.EDAdmin.ComLib.Dto.Report
+{
+    /// <summary>
+    /// レポート更新期間の種類
+    /// </summary>
+    public enum ReportPeriodKind
+    {
+        /// <summary>
+        /// 日次（日単位）
+        /// </summary>
+        Daily = 1,
+
+        /// <summary>
+        /// 週次（7日単位）
+        /// </summary>
+        Weekly = 2,
+
+        /// <summary>
+        /// 月次（月単位）
+        /// </summary>
+        Monthly = 3,
+
+        /// <summary>
+        ///四半期（四半期単位）
+        /// </summary>
+        Quarterly = 4,
+
+        /// <summary>
+        ///年次（年単位）
+        /// </summary>
+        Yearly = 5,
+
+        /// <summary>
+        /// 隔調（2週単位）
+        /// </summary>
+        Per2Weeks = 6
+    }
+}

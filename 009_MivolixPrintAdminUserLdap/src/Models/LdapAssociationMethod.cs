@@ -1,0 +1,11 @@
+namespace Mivolix.PrintAdmin.User.Ldap.Models
+{
+    /// <summary>
+    /// Values start at zero implicitly; inserting a member shifts every later value.
+    /// </summary>
+    public enum LdapAssociationMethod : int
+    {
+        UserLdapOuId,
+        UseSpecificAttribute
+    }
+}
