@@ -199,7 +199,7 @@ namespace EDAComInst
         [ComVisible(true)]
         public void UnInstallCert(String IPPort)
         {
-            UnInstallCertCommon(IPPort, "98e8b409f2bdf3a3081b12e0af68ed4d35ac2c0");
+            UnInstallCertCommon(IPPort, "ebd5104cea5c2e77d0de59e61aac7fea7756cf00");
         }
 
         [ComVisible(true)]

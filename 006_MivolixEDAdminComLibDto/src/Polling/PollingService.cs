@@ -92,7 +92,7 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Polling
         public DevicePollingInfo()
         {
             this.DeviceId = null;
-            this.DeviceDetailListStatus = null;
+            this.DeviceDetailListStatus = DeviceDetailListStatus.Unknown;
             this.DeviceDetailList = null;
         }
 
