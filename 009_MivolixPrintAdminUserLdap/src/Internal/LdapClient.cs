@@ -55,6 +55,9 @@ namespace Mivolix.PrintAdmin.User.Ldap.Internal {
                 if (this.ldapSetting.EncryptionType == LdapSecurityProtocolType.StartTls) {
                     // This contacts the server, so connection and TLS failures already surface
                     // from the constructor as LdapServerUnknownException.
+                    // libldap connects only on the first bind, so an anonymous bind opens the connection.
+                    this.ldapConnection.AuthType = AuthType.Anonymous;
+                    this.ldapConnection.Bind();
                     this.ldapConnection.SessionOptions.StartTransportLayerSecurity(null);
                 }
             } catch (Exception e) {
@@ -356,7 +359,7 @@ namespace Mivolix.PrintAdmin.User.Ldap.Internal {
                 if (string.IsNullOrEmpty(setFilterWithUserFilter)) {
                     setFilterWithUserFilter = userIdFilter;
                 } else {
-                    setFilterWithUserFilter = string.Format("(&({0})({1}))", setFilterWithUserFilter, userIdFilter);
+                    setFilterWithUserFilter = string.Format("(&{0}({1}))", setFilterWithUserFilter, userIdFilter);
                 }
             }
 

@@ -6,6 +6,7 @@ namespace Mivolix.PrintAdmin.User.Ldap.Models
     public enum LdapAssociationMethod : int
     {
         UserLdapOuId,
-        UseSpecificAttribute
+        UseSpecificAttribute,
+        PairingWithOrganizationUnit = UserLdapOuId
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Security.Cryptography;
-using Mivolix.PrintAdmin.User.Ldap.Utils;
 using Mivolix.PrintAdmin.User.Ldap.Exception;
 
 namespace Mivolix.PrintAdmin.User.Ldap.Models
