@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 
 
-using Mivolix.EDAdmin.Logging;
 
 
 namespace ElnoVan.Common

@@ -56,7 +56,7 @@ namespace ElnoVan.View
 				AssemblyCopyrightAttribute copyrightAttr =
 				(AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute));
 
-				((DataContext as SplashScreenViewModel).AssemblyCopyright = copyrightAttr.Copyright);
+				(DataContext as SplashScreenViewModel).AssemblyCopyright = copyrightAttr.Copyright;
 			}
 		}
 

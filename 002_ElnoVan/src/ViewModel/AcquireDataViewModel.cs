@@ -8,8 +8,6 @@ using System.Windows.Controls;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using ElnoVan.Common;
-using ElnoVan.DBMigration;
-using ElnoVan.Exceptions;
 using ElnoVan.Model;
 using ElnoVan.Properties;
 using ElnoVan.View;

@@ -7,7 +7,6 @@ using System.Windows;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using ElnoVan.Common;
-using ElnoVan.Exceptions;
 using ElnoVan.Model;
 using ElnoVan.Properties;
 using ElnoVan.View;

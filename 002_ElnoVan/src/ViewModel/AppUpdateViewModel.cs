@@ -8,7 +8,6 @@ using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using ElnoVan.Common;
 using ElnoVan.Common.Update;
-using ElnoVan.Exceptions;
 using ElnoVan.Model;
 using ElnoVan.Properties;
 using ElnoVan.View;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using ElnoVan.Common;
-using ElnoVan.Exceptions;
 using ElnoVan.Properties;
 using ElnoVan.View;
 

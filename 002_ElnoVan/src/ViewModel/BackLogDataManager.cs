@@ -1,6 +1,5 @@
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using ElnoVan.Common;
-using ElnoVan.TabItems;
 using ElnoVan.ViewModel.BindData;
 using log4net;
 using System;

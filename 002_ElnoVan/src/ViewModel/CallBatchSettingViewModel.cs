@@ -1,14 +1,6 @@
 using ElnoVan.Model;
 using ElnoVan.Common;
-using Mivolix.EDAdmin.ComLib.Dto.NetDevice;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
-using Mivolix.EDAdmin.ComLib.Dto.DevGrp;
-using Mivolix.EDAdmin.ComLib.Dto.Const;
-using Mivolix.EDAdmin.ComClient;
-using Mivolix.EDAdmin.ComLib.Exception;
-using Mivolix.EDAdmin.ComLib.Exception.Send;
-using Mivolix.EDAdmin.ComLib.Exception.Receive;
-using ElnoVan.Common.Utility;
 using ElnoVan.View;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using ElnoVan.Common;
 using ElnoVan.Data;
-using ElnoVan.Resources;
 using ElnoVan.View;
 using ElnoVan.ViewModel;
-using Fluent;
 using Microsoft.Identity.Client;
 using System.Collections.ObjectModel;
 using System.Net.Http;

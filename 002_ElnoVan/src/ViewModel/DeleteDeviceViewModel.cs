@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using ElnoVan.Common;
-using ElnoVan.Handler;
 using ElnoVan.View;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using log4net;

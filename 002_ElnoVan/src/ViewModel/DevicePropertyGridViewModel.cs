@@ -9,12 +9,6 @@ using System.Globalization;
 
 using ElnoVan.Properties;
 using ElnoVan.ViewModel;
-using ElnoVan.Service;
-using ElnoVan.Class;
-using EDACom;
-using EDACom.Command;
-using EDACom.HttpData;
-using ElnoVan.Dialog;
 using ElnoVan.View;
 using Microsoft.Win32;
 

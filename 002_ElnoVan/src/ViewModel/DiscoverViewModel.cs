@@ -1,6 +1,5 @@
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using ElnoVan.Common;
-using ElnoVan.Config;
 using ElnoVan.Model;
 using ElnoVan.View;
 using ElnoVan.ViewModel.BindData;

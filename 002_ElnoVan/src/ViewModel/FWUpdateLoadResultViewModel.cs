@@ -1,8 +1,5 @@
 using ElnoVan.Common;
 using ElnoVan.Model;
-using ElnoVan.ViewModel.AlarmRelated;
-using ElnoVan.Views.OtherWindow;
-using ElnoVan.Views.UserControlForTabItem;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

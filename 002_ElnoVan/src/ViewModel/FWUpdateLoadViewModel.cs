@@ -15,7 +15,6 @@ using System.Windows.Input;
 using ElnoVan.Common;
 using ElnoVan.Common.Update;
 using System.Text.RegularExpressions;
-using Fluent;
 using System.Security;
 using System.Net;
 using ElnoVan.Model;

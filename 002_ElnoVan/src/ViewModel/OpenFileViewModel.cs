@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using ElnoVan.Model;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
-using Mivolix.EDAdmin.ComLib.Utility;
 using ElnoVan.View;
 using ElnoVan.Common;
 using ElnoVan.ViewModel.BindData;

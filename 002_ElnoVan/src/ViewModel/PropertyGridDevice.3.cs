@@ -1,8 +1,5 @@
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using System.ComponentModel;
-using Eda.Enums;
-using ElnoVan.Services;
-using EDAMonitor.ViewModel;
 
 namespace ElnoVan.ViewModel
 {

@@ -3,12 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using Xceed.Wpf.Toolkit.PropertyGrid;
-using ElnoVan.EDAComService;
 using Xceed.Wpf.Toolkit;
 using System.Windows.Controls.Primitives;
 using ElnoVan.Model;
 using log4net;
-using EDA_ResourceLoader;
 
 namespace ElnoVan.ViewModel
 {

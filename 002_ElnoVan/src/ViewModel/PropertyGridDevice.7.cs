@@ -1,4 +1,3 @@
-using ElnoVan.util;
 using System.ComponentModel;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 

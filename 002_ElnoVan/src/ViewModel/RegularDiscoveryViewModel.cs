@@ -6,8 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Mivolix.EDAdmin.ComLib.Dto.Device;
-using Mivolix.EDAdmin.ComLib.Dto.Policy;
-using Mivolix.EDAdmin.ComLib.Exception;
 
 using ElnoVan.View;
 using ElnoVan.Common;

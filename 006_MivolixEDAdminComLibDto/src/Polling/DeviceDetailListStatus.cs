@@ -41,6 +41,8 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Polling
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+        // Names the admin client (002) uses: all / part of the details collected.
+        Polling_Success = HasAllDeviceDetail, Polling_Timeout = HasPartsDeviceDetail
     }
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using ElnoVan.Common;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
-using Mivolix.EDAdmin.ComLib.Dto.Util;
 using ElnoVan.Properties;
 using System;
+using Mivolix.DeviceAdmin.Agent.Core;
 
 namespace ElnoVan.ViewModel.BindData
 {

@@ -8,7 +8,6 @@ using ElnoVan.Properties;
 using ElnoVan.View;
 using ElnoVan.View.Option;
 
-using Mivolix.EDAdmin.ComLib.Log;
 
 namespace ElnoVan.ViewModel.Option
 {

@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using ElnoVan.Common;
+using ResendIntervalTime = EDADBMigration.EDADBUtility.ResendIntervalTime;
 
 namespace ElnoVan.ViewModel.Option
 {

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using ElnoVan.Common;
 
-using Mivolix.EDAdmin.ComLib.Log;
 
 namespace ElnoVan.ViewModel.Option
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Mivolix.EDAdmin.ComLib.Dto.Setting;
 using Mivolix.EDAdmin.ComLib.IF;
 using ElnoVan.View.Option;
 using ElnoVan.View;

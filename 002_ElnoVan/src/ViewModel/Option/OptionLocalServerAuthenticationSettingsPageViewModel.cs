@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using Mivolix.EDAdmin.ComLib.Dto.Gdpr;
-using Mivolix.EDAdmin.ComLib.Dto.Setting;
 using Mivolix.EDAdmin.ComLib.IF;
 using ElnoVan.Common;
 using ElnoVan.Model;

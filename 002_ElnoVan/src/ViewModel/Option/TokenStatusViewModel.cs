@@ -5,7 +5,6 @@ using Mivolix.EDAdmin.ComLib.Dto.Base;
 using ElnoVan.Common;
 using ElnoVan.Properties;
 using ElnoVan.View;
-using Mivolix.EDAdmin.ComLib.Log;
 
 namespace ElnoVan.ViewModel.Option
 {

@@ -2,6 +2,7 @@ using ElnoVan.Common;
 using ElnoVan.ViewModel.BindData;
 using ElnoVan.View;
 using System;
+using Mivolix.DeviceAdmin.Agent.Core;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
