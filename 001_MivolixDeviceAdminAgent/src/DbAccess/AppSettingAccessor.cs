@@ -100,7 +100,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     var entity = new AppSetting();
                     var sql = $"SELECT * FROM app_setting WHERE id = @id";
 
-                    core.Open(DBAccessCore.GetDbNames(entity.GetTableName()));
+                    core.Open(DBAccessCore.GetDbNames(EntityUtility.GetTableName(entity)));
 
                     using (var reader = core.ExecuteReader(sql, CreateParameter(DbType.Int64, "id", (long)AppSettingAccessor.ConfigId.Client)))
                     {
@@ -166,7 +166,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     var insert = $"INSERT INTO app_setting (id, options) VALUES (@id, @options)";
                     var parameters = CreateParameter(entity);
 
-                    core.Open(DBAccessCore.GetDbNames(entity.GetTableName()));
+                    core.Open(DBAccessCore.GetDbNames(EntityUtility.GetTableName(entity)));
                     core.BeginTransaction();
 
                     // 現状は1レコードのみなので単純に削除して追加する

@@ -17,7 +17,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
     /// <summary>
     /// FW Update操作に利用するDBアクセス機能を提供する
     /// </summary>
-    public static class DBAccessProcedure
+    public static partial class DBAccessProcedure
     {
         #region Public Method
 
@@ -84,7 +84,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     List<DBAccessCore> dBAccessCores = new List<DBAccessCore>();
                     // firmware_file_info can be spread over several database files, so every one
                     // of them is opened and searched for rows that belong to this schedule.
-                    var attachDbList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<FirmwareFileInfo>() }), true);
+                    var attachDbList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<Entity.FirmwareFileInfo>() }), true);
 
                     foreach (string dbName in attachDbList)
                     {
@@ -100,17 +100,17 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                             {
                                 DatabaseReadHelper readHelperFI = new DatabaseReadHelper(readerFirmwareFileInf, new Type[] { });
 
-                                List<FirmwareFileInfo> firmwareFileInfos = new List<FirmwareFileInfo>();
+                                List<Entity.FirmwareFileInfo> firmwareFileInfos = new List<Entity.FirmwareFileInfo>();
                                 while (readHelperFI.Read(true))
                                 {
-                                    FirmwareFileInfo firmwareFileInfo = readHelperFI.GetEntity<FirmwareFileInfo>(new FirmwareFileInfo());
+                                    Entity.FirmwareFileInfo firmwareFileInfo = readHelperFI.GetEntity<Entity.FirmwareFileInfo>(new Entity.FirmwareFileInfo());
                                     firmwareFileInfos.Add(firmwareFileInfo);
                                 }
                                 // A stored file whose Id is no longer used by any device in the
                                 // incoming schedule is queued for deletion. The deletion happens
                                 // only after the new rows are written, so a failure part-way
                                 // leaves the old files in place.
-                                foreach (FirmwareFileInfo firmwareFileInfo in firmwareFileInfos)
+                                foreach (Entity.FirmwareFileInfo firmwareFileInfo in firmwareFileInfos)
                                 {
                                     bool flagId = true;
                                     foreach (FwUpdateScheduleDeviceContainer scheduleDevice in fwUpdateScheduleContainer.FirmwareUpdateScheduleDeviceList)
@@ -197,7 +197,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     {
                         using (DBAccessCoreMultiple dBAccessCoreMultipleforScheduleDevice = new DBAccessCoreMultiple())
                         {
-                            Type[] dBInsertScheldulrDeviceTypes = new Type[] { typeof(FirmwareFileInfo), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause) };
+                            Type[] dBInsertScheldulrDeviceTypes = new Type[] { typeof(Entity.FirmwareFileInfo), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause) };
                             string[] tableNamesScheduleDevice = EntityUtility.GetTableNames(dBInsertScheldulrDeviceTypes);
                             DBAccessCore dBAccessCoreforScheduleDevice = dBAccessCoreMultipleforScheduleDevice.Open(DBAccessCore.GetDbNames(tableNamesScheduleDevice));
 
@@ -399,7 +399,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     {
                         Type[] dBTypes = new Type[] { typeof(FwUpdateSchedule), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause) };
                         List<DBAccessCore> dBAccessCores = new List<DBAccessCore>();
-                        var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<FirmwareFileInfo>() }), true);
+                        var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<Entity.FirmwareFileInfo>() }), true);
 
                         foreach (string dbName in attachList)
                         {
@@ -480,7 +480,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     {
                         Type[] dBTypes = new Type[] { typeof(FwUpdateSchedule), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause) };
                         List<DBAccessCore> dBAccessCores = new List<DBAccessCore>();
-                        var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<FirmwareFileInfo>() }), true);
+                        var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<Entity.FirmwareFileInfo>() }), true);
 
                         foreach (string dbName in attachList)
                         {
@@ -556,7 +556,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             {
                 Type[] dBTypes = new Type[] { typeof(FwUpdateSchedule), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause) };
                 List<DBAccessCore> dBAccessCores = new List<DBAccessCore>();
-                var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<FirmwareFileInfo>() }), true);
+                var attachList = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, new string[] { EntityUtility.GetTableName<Entity.FirmwareFileInfo>() }), true);
 
                 foreach (string dbName in attachList)
                 {

@@ -1,4 +1,3 @@
-using Mivolix.DeviceAdmin.Agent.Define;
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Extentions.TableIDTypeExtension;
@@ -496,14 +495,14 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             return resultList;
         }
 
-        public static List<ViewSetting> GetViewSetting(Int64 viewSettingId)
+        public static List<Entity.ViewSetting> GetViewSetting(Int64 viewSettingId)
         {
-            var resultList = new List<ViewSetting>();
+            var resultList = new List<Entity.ViewSetting>();
 
             using (DBAccessCore dba = new DBAccessCore())
             {
                 // どれか一つのファイルのDBを開いて開始する
-                var types = new[] { typeof(ViewSetting) };
+                var types = new[] { typeof(Entity.ViewSetting) };
                 var dbs = DBAccessCore.GetDbNames(EntityUtility.GetTableNames(types));
                 dba.Open(dbs);
 
@@ -520,7 +519,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                         var drh = new DatabaseReadHelper(reader, types);
                         while (drh.Read(true))
                         {
-                            resultList.Add(drh.GetEntity<ViewSetting>(new ViewSetting()));
+                            resultList.Add(drh.GetEntity<Entity.ViewSetting>(new Entity.ViewSetting()));
                         }
                     }
                 }

@@ -36,25 +36,25 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                 // decides which files are searched first; the deletes below always remove the
                 // parent row before its children.
                 string tableName = EntityUtility.GetTableName<JoblogCollectSurface>();
-                foreach(string db6 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach(string db6 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs5.Add(db.OpenAndBeginTransaction(db6));
                 }
 
                 tableName = EntityUtility.GetTableName<JoblogCollectJobinfo>();
-                foreach (string db5 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db5 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs4.Add(db.OpenAndBeginTransaction(db5));
                 }
 
                 tableName = EntityUtility.GetTableName<JoblogCollectResult>();
-                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs3.Add(db.OpenAndBeginTransaction(db4));
                 }
 
                 tableName = EntityUtility.GetTableName<JoblogCollect>();
-                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs1.Add(db.OpenAndBeginTransaction(db3));
                 }
@@ -132,13 +132,13 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                 List<DBAccessCore> acs2 = new List<DBAccessCore>();
 
                 string tableName = EntityUtility.GetTableName<JoblogCollectSurface>();
-                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs2.Add(db.OpenAndBeginTransaction(db3));
                 }
 
                 tableName = EntityUtility.GetTableName<JoblogCollectJobinfo>();
-                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db3 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     acs1.Add(db.OpenAndBeginTransaction(db3));
                 }
@@ -208,7 +208,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             using (var db = new DBAccessCoreMultiple())
             {
                 Type[] entityType = { typeof(ReportArchive) };
-                IEnumerable<string> dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(entityType)));
+                IEnumerable<string> dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(entityType)), false);
 
                 string sqlDelete = "DELETE FROM report_archive WHERE created_datetime < @delete_date";
                 SQLiteParameter sqlParameterDelete = DBAccessUtility.CreateParameter(System.Data.DbType.DateTime, "delete_date", deleteDate.Date);
@@ -235,7 +235,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             using (var db = new DBAccessCoreMultiple())
             {
                 Type[] entityType = { typeof(AlertLog) };
-                IEnumerable<string> dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(entityType)));
+                IEnumerable<string> dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(entityType)), false);
 
                 string sqlDelete = "DELETE FROM alert_log WHERE created_datetime < @delete_date";
                 SQLiteParameter sqlParameterDelete = DBAccessUtility.CreateParameter(System.Data.DbType.DateTime, "delete_date", deleteDate.Date);
@@ -374,13 +374,13 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                 List<DBAccessCore> dbLogDetail = new List<DBAccessCore>();
 
                 string tableName = EntityUtility.GetTableName<ConfigSendLogDetail>();
-                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     dbLogDetail.Add(db.OpenAndBeginTransaction(db4));
                 }
 
                 tableName = EntityUtility.GetTableName<ConfigSendLog>();
-                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName)))
+                foreach (string db4 in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, tableName), false))
                 {
                     dbLog.Add(db.OpenAndBeginTransaction(db4));
                 }

@@ -2,7 +2,6 @@ using Mivolix.DeviceAdmin.Agent.DTO;
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 using Mivolix.DeviceAdmin.Agent.Entity;
-using Mivolix.DeviceAdmin.Agent.Properties;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
 using System;
@@ -34,7 +33,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
 
                 // The order from SortDbNames decides which rows the offset skips, so paging stays
                 // consistent only while this ordering is stable between calls.
-                foreach (var it in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableName<JoblogCollectJobinfo>())))
+                foreach (var it in DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableName<JoblogCollectJobinfo>()), false))
                 {
                     cores.Add(dll.Open(new string[] { it }));
                 }
@@ -478,7 +477,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     // catch undoes them.
                     using (var dll = new DBAccessCoreMultiple())
                     {
-                        DBAccessCore core = dll.Open(DBAccessCore.GetDbNames(EntityUtility.GetTableNames(typeof(FirmwareFileInfo), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause))));
+                        DBAccessCore core = dll.Open(DBAccessCore.GetDbNames(EntityUtility.GetTableNames(typeof(Entity.FirmwareFileInfo), typeof(FwUpdateScheduleDevice), typeof(FirmwareClause))));
                         core.BeginTransaction();
 
                         //Update fw_update_process table
@@ -701,7 +700,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                             scheduleDeviceList.Add(new FwUpdateScheduleDeviceContainer()
                             {
                                 FirmwareUpdateScheduleDevice = firmwareUpdateScheduleDevice,
-                                FirmwareFile = new FirmwareFileInfo()
+                                FirmwareFile = new Entity.FirmwareFileInfo()
                                 {
                                     Id = firmwareUpdateScheduleDevice.FirmwarefileId,
                                     FwUpdateScheduleId = firmwareUpdateScheduleDevice.Id
@@ -770,7 +769,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                             updateScheduleDeviceContainerList.Add(new FwUpdateScheduleDeviceContainer()
                             {
                                 FirmwareUpdateScheduleDevice = firmwareUpdateScheduleDevice,
-                                FirmwareFile = new FirmwareFileInfo()
+                                FirmwareFile = new Entity.FirmwareFileInfo()
                                 {
                                     Id = firmwareUpdateScheduleDevice.FirmwarefileId,
                                     FwUpdateScheduleId = firmwareUpdateScheduleDevice.Id

@@ -1,6 +1,7 @@
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Extentions;
+using Mivolix.DeviceAdmin.Agent.Utils.Extentions.TableIDTypeExtension;
 using System;
 using System.Collections.Generic;
 using System.Data;

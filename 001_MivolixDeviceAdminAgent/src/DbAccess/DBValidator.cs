@@ -1,6 +1,8 @@
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using System;
+using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -21,8 +23,58 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
 			Array.ForEach(GetAllTableNames(),
 				t =>
 				{
+					// A table whose file is missing (a fresh DB folder) is created empty from its entity.
+					if (!File.Exists(DBAccessCore.GetDbPath(DBAccessCore.GetDbNames(t).First())))
+					{
+						CreateTable(GetEntityTypes().First(e => EntityUtility.GetTableNames(e).First() == t));
+					}
 					ValidateTables(t);
 				});
+		}
+
+		/// <summary>
+		/// Creates the table file of an entity: one column per public property (base class first),
+		/// typed as DBAccessUtility maps the property's type; "id" is the row id.
+		/// </summary>
+		public static void CreateTable(Type entityType)
+		{
+			var tableName = EntityUtility.GetTableNames(entityType).First();
+			var columns = entityType.GetProperties()
+				.OrderBy(p => p.DeclaringType == entityType ? 1 : 0)
+				.Select(p => string.Concat("[", EntityUtility.PropertyNameToColumnName(p.Name), "] ", ToColumnType(p)));
+			using (var db = new DBAccessCore())
+			{
+				db.CreateAndOpen(DBAccessCore.GetDbNames(tableName));
+				db.ExecuteNonQuery(string.Concat("CREATE TABLE [", tableName, "] (", string.Join(", ", columns), ");"));
+				db.Close();
+			}
+		}
+
+		private static string ToColumnType(PropertyInfo property)
+		{
+			if (property.Name == "Id")
+			{
+				return "INTEGER PRIMARY KEY";
+			}
+			switch (DBAccessUtility.ToDbType(property.PropertyType))
+			{
+				case DbType.Int32:
+				case DbType.Int64:
+					return "INTEGER";
+				case DbType.Boolean:
+					return "BOOLEAN";
+				case DbType.Binary:
+					return "BLOB";
+				default:
+					return "TEXT";
+			}
+		}
+
+		private static Type[] GetEntityTypes()
+		{
+			return Assembly.GetExecutingAssembly().GetTypes()
+				.Where(t => t.GetInterface(typeof(IDatabaseEntity).FullName) != null)
+				.ToArray();
 		}
 
 		public static string[] GetAllTableNames()

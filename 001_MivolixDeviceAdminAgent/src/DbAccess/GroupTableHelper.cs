@@ -1,6 +1,5 @@
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.Utils;
-using Mivolix.EDAdmin.ComLib.Entity.Exception;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
-using Mivolix.DeviceAdmin.Agent.Utils.TaskControl;
 using System;
 using System.Collections.Generic;
 using System.Data;

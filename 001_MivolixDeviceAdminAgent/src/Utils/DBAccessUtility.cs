@@ -60,8 +60,12 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
             // still forms a valid connection string.
             SQLiteConnection connection = new SQLiteConnection(string.Format("Data Source={0};", Enclosed(dbPath, "'")));
             
-            // パスワード設定
-            connection.SetPassword(AuthenticationUtility.GetPassword());
+            // パスワード設定 (Windows only: the system libsqlite3 elsewhere has no sqlite3_key, and Open
+            // would throw)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                connection.SetPassword(AuthenticationUtility.GetPassword());
+            }
 
             // The password is set before Open so the encrypted file can be read on open.
             connection.Open();

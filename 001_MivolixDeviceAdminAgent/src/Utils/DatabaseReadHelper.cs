@@ -43,6 +43,12 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 			}
 		}
 
+		/// <summary>
+		/// Stored dates are always read back as local time (DatabaseConverter), so isUTC2Local asks for what Read already does.
+		/// </summary>
+		public bool Read( bool isUTC2Local, bool isAllResult = true )
+			=> Read( isAllResult );
+
 		public bool HasRows( bool isAllResult = true )
 		{
 			if( isAllResult )

@@ -31,7 +31,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Extentions
         /// If the type is not a data contract, <br />
         /// it will be serialized using the <see cref="BinaryFormatter" />.
         /// </returns>
-        public static T DeepCopy<T>(T baseObject) where T : class
+        public static T DeepCopy<T>(this T baseObject) where T : class
         {
             using (MemoryStream memoryStream = new MemoryStream())
             {
