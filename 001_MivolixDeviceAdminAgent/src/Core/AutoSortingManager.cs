@@ -4,11 +4,8 @@ using System.Linq;
 using System.Reflection;
 
 using Mivolix.EDAdmin.ComLib.Dto.Option;
-using Mivolix.EDAdmin.ComLib.Dto.Option.HMO;
 using Mivolix.DeviceAdmin.Agent.Entity;
-using Mivolix.DeviceAdmin.Agent.Comm;
 using Mivolix.DeviceAdmin.Agent.Utils;
-using Mivolix.DeviceAdmin.Agent.Config;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 
 namespace Mivolix.DeviceAdmin.Agent.Core
@@ -229,7 +226,7 @@ namespace Mivolix.DeviceAdmin.Agent.Core
 				}
 				else
 				{
-					if (autoSortingCondition.AndOr == (int)AndOrCondition.AND)
+					if (autoSortingCondition.AndOr == (int)OperationType.AND)
 					{
 						isMatch &= IsMatchAutoSortingCondition(device, autoSortingCondition);
 					}

@@ -46,6 +46,13 @@ namespace Mivolix.DeviceAdmin.Agent.Core
         DisabledLocalAutentication = 52,
 
         /// <summary>
+        /// Added to NoResponse when the device's answer does not match the collected device (IP taken
+        /// over by another device). This version has no code of its own for it, so the sum stays
+        /// NoResponse, the status the clients know.
+        /// </summary>
+        ProtocolSupportError = 0,
+
+        /// <summary>
         /// Failed process at data colletcing
         /// </summary>
         Failure = 90,

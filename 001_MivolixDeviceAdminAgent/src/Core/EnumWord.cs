@@ -286,6 +286,10 @@ namespace Mivolix.DeviceAdmin.Agent.Core
         /// </summary>
         Waiting = 10,
 
+        /// <summary>更新待機 (firmware schedule devices; the same code as Waiting)
+        /// </summary>
+        UpdateWaiting = 10,
+
         /// <summary>実行中
         /// </summary>
         Running = 11,

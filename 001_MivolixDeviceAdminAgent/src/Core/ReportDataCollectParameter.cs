@@ -286,7 +286,7 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                         !IsAvailable(controller, JobTypes.ReportDataCollectingForAccessaryInventory))
                     {
                         // The database is read only when a scheduled collection is pending.
-                        AppSetting appSetting = DBAccessProcedure.GetAppSetting();
+                        Mivolix.EDAdmin.ComLib.Dto.Option.OptionSettings appSetting = DBAccessProcedure.GetAppSetting();
 
                         if (appSetting.DeviceDataCollection.CollectHourlyPeak != 1) 
                         {

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
-using DeviceAdmin.Agent;
 using Mivolix.Core;
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.Utils;
@@ -18,9 +17,6 @@ using Mivolix.PCC.USB;
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 using System.Data.SQLite;
-using Mivolix.UpdateCommon;
-using Mivolix.DeviceAdmin.Agent.Properties;
-using Mivolix.DeviceAdmin.Agent.Extensions;
 
 namespace Mivolix.DeviceAdmin.Agent.DataCollection
 {
@@ -1104,7 +1100,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         private const string DATEKEY = "DATE";
 
         // FirmwareInfo
-        private const string EDFWUPDATEEXE = @"FirmwareUpdate\EDFirmwareUpdate.exe";
+        private const string EDFWUPDATEEXE = @"FirmwareUpdate/EDFirmwareUpdate.exe";
 
         /// <summary>
         /// The SNMP client is used only to learn which parameters answer, and it is disposed before
@@ -1166,10 +1162,10 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
 
             Process p = new Process();
             p.StartInfo.UseShellExecute = true;
-            // The tool path is resolved from the entry assembly's folder, not from the working
-            // directory.
-            p.StartInfo.FileName = string.Format(@"{0}\{1}",
-                System.IO.Path.GetDirectoryName((Assembly.GetEntryAssembly()).Location), EDFWUPDATEEXE);
+            // The tool path is resolved from the agent assembly's folder (under mono-service the
+            // entry assembly is mono-service.exe), not from the working directory.
+            p.StartInfo.FileName = string.Format(@"{0}/{1}",
+                System.IO.Path.GetDirectoryName((Assembly.GetExecutingAssembly()).Location), EDFWUPDATEEXE);
             p.StartInfo.Arguments = arguments;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;

@@ -11,10 +11,8 @@ using Mivolix.DeviceAdmin.Agent.Utils;
 using log4net;
 using System.Threading;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
-using Mivolix.DeviceAdmin.Agent.Utils.CustomException;
 using System.Diagnostics;
 using Mivolix.PCC.USB;
-using Mivolix.DeviceAdmin.Agent.Informations;
 
 namespace Mivolix.DeviceAdmin.Agent.DataCollection
 {
@@ -78,7 +76,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
       };
 
       List<Device> targetDeviceList = new List<Device>();
-      List<Device> AllDevices = DBAccessProcedure.GetDevice();
+      List<Device> AllDevices = DBAccessProcedure.GetDevice(DBAccessProcedure.ALL_ID);
 
       //5.4 デバイス単位での収集結果をもとに母数ベースの収集結果を決定する処理でDataCollectDateテーブルを参照している
       //そのため、最新の収集結果をDataCollectDateテーブルに書き込んでから処理する必要があるため、ここで取得し直す
@@ -251,7 +249,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
 
               // Order matters here. A USB device with MIB access must be tested before the plain
               // USB case, so it is not sent down the agent path.
-              if (device.CanMibAccessViaUsb())
+              if (DeviceBasicInfoUtility.CanMibAccessViaUsb(device))
               {
                 logger.DebugFormat("【Report】data collect via USB and MIB start. device id = {0}", device.Id);
                 CollectMibAccessUSBDeviceReportInfo(collectId, device, ReportJobParameter, applicationRoles);
@@ -262,7 +260,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                   return;
                 }
               }
-              else if (device.IsUsbDevice())
+              else if (USBDeviceUtility.IsUsbDevice(device))
               {
                 logger.DebugFormat("【Report】data collect via USB start. device id = {0}", device.Id);
                 //p.297 報告データ収集 steps 02
@@ -372,7 +370,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
       DateTime now = DateTime.Now;
       // collectKind is the raw device status. lastCollectState is the outcome the converter
       // derives from the properties, and it is what gets stored.
-      CollectStateKind collectKind = e.Value.StatusCategory.ToCollectStateKind();
+      CollectStateKind collectKind = DataCollectConverter.ToCollectStateKind(e.Value.StatusCategory);
       CollectStateKind lastCollectState = CollectStateKind.NotCollected;
       var deviceData = e.PrinterListItem as ServicePrinterListItem;
 
@@ -394,7 +392,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         DataCollectId = deviceData.dataCollectId,
         DeviceId = deviceData.device.Id,
         ItemName = "LCDT",
-        ItemValue = now.DateToString()
+        ItemValue = DatabaseConverter.DateToString(now)
       };
       // This assumes the converter always returns a list. A null list would throw here.
       dataCollectInfoResult.DataCollectInfoList.Add(collectedTime);
@@ -497,7 +495,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
       DateTime now = DateTime.Now;
       // This is the USB version of OnCollectedDevice. A result is also refused when the serial
       // number has changed, not only the MAC.
-      CollectStateKind collectKind = e.Value.StatusCategory.ToCollectStateKind();
+      CollectStateKind collectKind = DataCollectConverter.ToCollectStateKind(e.Value.StatusCategory);
       CollectStateKind lastCollectState = CollectStateKind.NotCollected;
       var deviceData = e.PrinterListItem as ServiceUsbDeviceListItem;
 
@@ -517,7 +515,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         DataCollectId = deviceData.dataCollectId,
         DeviceId = deviceData.device.Id,
         ItemName = "LCDT",
-        ItemValue = now.DateToString()
+        ItemValue = DatabaseConverter.DateToString(now)
       };
       dataCollectInfoResult.DataCollectInfoList.Add(collectedTime);
 

@@ -83,7 +83,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                 retryDataCollectDateList = DBAccessProcedure.GetRetryJoblogCollectDataList(collectedDatetime);
             }
 
-            List<Device> deviceList = DBAccessProcedure.GetDevice();
+            List<Device> deviceList = DBAccessProcedure.GetDevice(DBAccessProcedure.ALL_ID);
             if (deviceList.Count == 0)
             {
                 //対象が存在しないのでそのまま処理終了する。
@@ -278,7 +278,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                                 if (null != fre)
                                 {
                                     //ジョブログ連携をローカル認証不可に設定でジョブログ連携を実行
-                                    if (fre.Response.ApiType == ApiType.GetConfig && fre.Response.Error == ApiError.Unknown)
+                                    if (fre.Response.ApiType == ApiType.GetConfig && fre.Response.Error == MivolixHelloApiErrorType.UnknownError)
                                     {
                                         resultStatus = CollectStateKind.FailedAutenticationOpenAPI;
                                     }
@@ -393,7 +393,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                             // instead of Uri.EscapeDataString.
                             if (dotNetVersion == DotNetVersion.V4_0 ||
                                 dotNetVersion == DotNetVersion.Unknown ||
-                                dotNetVersion == DotNetVersion.None_)
+                                dotNetVersion == DotNetVersion.Unconfirmed)
                             {
                                 ePassword = RFC3986UriUtility.EscapeDataString(password);
                             }
@@ -464,7 +464,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                             DotNetVersion dotNetVersion = DotNetVersionUtility.GetDotNet40PlusVersion();
                             if (dotNetVersion == DotNetVersion.V4_0 ||
                                 dotNetVersion == DotNetVersion.Unknown ||
-                                dotNetVersion == DotNetVersion.None_)
+                                dotNetVersion == DotNetVersion.Unconfirmed)
                             {
                                 ePasswordEscaped = RFC3986UriUtility.EscapeDataString(password);
                             }

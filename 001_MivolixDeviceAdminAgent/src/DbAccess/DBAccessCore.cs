@@ -21,6 +21,65 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
     /// </summary>
     internal sealed class DBAccessCore : IDisposable
     {
+        #region EDADBMigration
+        // Table (= file) names and DB versions (major << 24 | minor << 16 | patch) used by EDADBMigration.
+        public const string ALERT_GROUP_TABLE_NAME = "alert_group";
+        public const string ALERT_LOG_TABLE_NAME = "alert_log";
+        public const string ALERT_NOTIFIED_TABLE_NAME = "alert_notified";
+        public const string ALERT_TEMPLATE_TABLE_NAME = "alert_template";
+        public const string APP_SETTING_TABLE_NAME = "app_setting";
+        public const string CONFIG_SEND_LOG_DETAIL_TABLE_NAME = "config_send_log_detail";
+        public const string CONFIG_SEND_LOG_TABLE_NAME = "config_send_log";
+        public const string CONFIG_TEMPLATE_TABLE_NAME = "config_template";
+        public const string DATA_COLLECT_DATE_TABLE_NAME = "data_collect_date";
+        public const string DATA_COLLECT_INFO_TABLE_NAME = "data_collect_info";
+        public const string DATA_COLLECT_RESULT_TABLE_NAME = "data_collect_result";
+        public const string DATA_COLLECT_TABLE_NAME = "data_collect";
+        public const string DEVICE_INFO_COLLECT_DATE_TABLE_NAME = "device_info_collect_date";
+        public const string DEVICE_INFO_TABLE_NAME = "device_info";
+        public const string DEVICE_PARAM_TABLE_NAME = "device_param";
+        public const string DEVICE_TABLE_NAME = "device";
+        public const string FIRMWARE_CLAUSE_TABLE_NAME = "firmware_clause";
+        public const string FIRMWARE_FILE_INFO_TABLE_NAME = "firmware_file_info";
+        public const string FW_UPDATE_SCHEDULE_DEVICE_TABLE_NAME = "fw_update_schedule_device";
+        public const string FW_UPDATE_SCHEDULE_TABLE_NAME = "fw_update_schedule";
+        public const string GROUP_MEMBER_TABLE_NAME = "group_member";
+        public const string GROUP_TABLE_NAME = "group";
+        public const string JOBLOG_COLLECT_DATE_TABLE_NAME = "joblog_collect_date";
+        public const string JOBLOG_COLLECT_JOBINFO_TABLE_NAME = "joblog_collect_jobinfo";
+        public const string JOBLOG_COLLECT_RESULT_TABLE_NAME = "joblog_collect_result";
+        public const string JOBLOG_COLLECT_SURFACE_TABLE_NAME = "joblog_collect_surface";
+        public const string JOBLOG_COLLECT_TABLE_NAME = "joblog_collect";
+        public const string REPORT_ARCHIVE_TABLE_NAME = "report_archive";
+        public const string REPORT_COLLECT_ITEM_TABLE_NAME = "report_collect_item";
+        public const string REPORT_FORMAT_TABLE_NAME = "report_format";
+        public const string REPORT_GROUP_TABLE_NAME = "report_group";
+        public const string REPORT_SCHEDULE_TABLE_NAME = "report_schedule";
+        public const string VERSION_TABLE_NAME = "version";
+        public const string VIEW_SETTING_TABLE_NAME = "view_setting";
+        public const int STR_DB_VERSION_200 = 0x02000000;
+        public const int STR_DB_VERSION_201 = 0x02000001;
+        public const int STR_DB_VERSION_210 = 0x02010000;
+        public const int STR_DB_VERSION_211 = 0x02010001;
+        public const int STR_DB_VERSION_300 = 0x03000000;
+        public const int STR_DB_VERSION_310 = 0x03010000;
+        public const int STR_DB_VERSION_330 = 0x03030000;
+        public const int STR_DB_VERSION_331 = 0x03030001;
+        public const int STR_DB_VERSION_400 = 0x04000000;
+        public const int STR_DB_VERSION_401 = 0x04000001;
+        public const int STR_DB_VERSION_44 = 0x04040000;
+        public const int STR_DB_VERSION_45 = 0x04050000;
+        public const int STR_DB_VERSION_460 = 0x04060000;
+        public const int STR_DB_VERSION_461 = 0x04060001;
+        public const int STR_DB_VERSION_481 = 0x04080001;
+        public const int STR_DB_VERSION_4140 = 0x040E0000;
+        public const int STR_DB_VERSION_415 = 0x040F0000;
+        public const int STR_DB_VERSION_417 = 0x04110000;
+        public const int STR_DB_VERSION_4201 = 0x04140001;
+        public const int STR_DB_VERSION_500 = 0x05000000;
+        public const int STR_DB_VERSION_570 = 0x05070000;
+        #endregion
+
         /// <summary>
         /// ローテーションのファイルサイズを表します
         /// </summary>
@@ -873,7 +932,31 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
         /// <returns>データベースファイルが保存されているディレクトリ</returns>
         public static string GetDatabaseDirectory()
         {
-            return ConfigurationManager.AppSettings["DatabaseDirectory"];
+            return databaseDirectory ?? ConfigurationManager.AppSettings["DatabaseDirectory"];
+        }
+
+        /// <summary>
+        /// 設定されたデータベースディレクトリ(null: 設定ファイルの値)
+        /// </summary>
+        private static string databaseDirectory = null;
+
+        /// <summary>データベースディレクトリパス設定</summary>
+        /// <param name="databaseDir">データベースディレクトリパス</param>
+        public static void SetDatabaseDirectory(string databaseDir)
+        {
+            lock (DBAccessCore._databaseFilesLock)
+            {
+                databaseDirectory = databaseDir;
+                // the file list belongs to the directory
+                DBAccessCore._databaseFiles = null;
+            }
+        }
+
+        /// <summary>データベースディレクトリパス取得</summary>
+        /// <returns>データベースディレクトリパス</returns>
+        public static string SetDatabaseDirectory()
+        {
+            return GetDatabaseDirectory();
         }
 
         /// <summary>

@@ -352,7 +352,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                                         break;
                                 }
 
-                                var tempFwFilePath = string.Format("{0}\\{1}", tempPath, fileName);
+                                var tempFwFilePath = System.IO.Path.Combine(tempPath, fileName);
 
                                 // もしRCXのデータが1024byteであればfwfileのパスが返ってきているのでファイル移動させる
                                 if (fwInfo.RcxData.Length == 1024)

@@ -481,7 +481,7 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 AppSettingAccessor.GetInstance().OptionSettings.RegularDiscovery.AddPastDataType;
 
             // If Re-Add/Replace is disabled, do nothing.
-            if (addPastDataType == (int)KeepPastDataType.None)
+            if (addPastDataType == (int)AddPastDataTypeKind.NotAdd)
             {
                 return;
             }
@@ -504,7 +504,7 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
 
             int result = -1;
 
-            if (KeepPastDataType.ReplaceDevice == (KeepPastDataType)addPastDataType)
+            if (AddPastDataTypeKind.ReplaceToData == (AddPastDataTypeKind)addPastDataType)
             {
                 device.CreatedDatetime = item.RegisteredDate;
                 lock (m_DBAccessLock)
@@ -547,14 +547,14 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 DiscoveryDataManager.Instance.SetDiscoveredDevices(this.m_DeviceDiscoveryParameter.RunId, device);
 
                 // Both Re-add and Replace reach this point; only their log texts differ.
-                if (KeepPastDataType.ReturnDeviceInformation == (KeepPastDataType)addPastDataType)
+                if (AddPastDataTypeKind.ReAddToData == (AddPastDataTypeKind)addPastDataType)
                 {
                     DiscoveryLogger.GetInstance()
                         .InfoFormat("Re-add device. (MAC: {0}, IP: {1})", device.Mac, device.Ip);
                     logger.DebugFormat("[NW] Registerd re-add device. (MAC:{0}, IP:{1}, Id:{2})",
                         device.Mac, device.Ip, device.Id);
                 }
-                else if (KeepPastDataType.ReplaceDevice == (KeepPastDataType)addPastDataType)
+                else if (AddPastDataTypeKind.ReplaceToData == (AddPastDataTypeKind)addPastDataType)
                 {
                     DiscoveryLogger.GetInstance().InfoFormat("Replace device. (MAC: {0}, IP: {1})",
                         device.Mac, device.Ip);
@@ -765,7 +765,7 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 Userinput2 = null,
                 Userinput3 = null,
                 Userinput4 = null,
-                AdditionalInformation = (int)AdditionalInformationct.FetchCompleted
+                AdditionalInformation = (int)EDAdmin.ComLib.Dto.Device.AdditionalInformationType.NwConnect
             };
 
             // Flags come from the IP setting type read during DoWork.

@@ -18,7 +18,6 @@ using DbAccess = Mivolix.DeviceAdmin.Agent.DbAccess;
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.DataCollection;
-using Mivolix.DeviceAdmin.Agent.FileManagement;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using System.Reflection;
 
@@ -378,7 +377,7 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 }
                 // The in-memory flag is cleared only when that call returns OK; sorting and run
                 // data below use the device either way.
-                if (delResult == ResultCodeKind.OK)
+                if (delResult == ResultCodeKind.Success)
                 {// When Deletion succeeds
                     deletedDevice.DeleteFlag = 0;
                 }

@@ -61,5 +61,14 @@ namespace Mivolix.DeviceAdmin.Agent.Entity
         /// Specifies Recurrent datetime of the weeks.
         /// </summary>
         public DateTime? RecurrentDatetime { get; set; }
+
+        /// <summary>
+        /// Schedule status codes of the older numbering (EDADBMigration).
+        /// </summary>
+        public enum SchedulerStatusEnum
+        {
+            initialized = 10,
+            initialized_Manual = 11
+        }
     }
 }

@@ -91,5 +91,16 @@ namespace Mivolix.DeviceAdmin.Agent.Entity
         /// FileExt
         /// </summary>
         public int FileExt { get; set; }
+
+        /// <summary>
+        /// Device status codes of the older numbering (EDADBMigration).
+        /// </summary>
+        public enum EachDeviceFwUpdateStatus
+        {
+            initialized = 10,
+            downloading_Failed = 22,
+            FirmwDeletedBeforeRegistered = 56,
+            DNLDFailed = 57
+        }
     }
 }

@@ -622,13 +622,13 @@ namespace Mivolix.DeviceAdmin.Agent.Report
                 }
                 ReportSchedule reportSchedule = reportScheduleList[0];
 
-                if (reportSchedule.RecurrenceType == (int)Core.RecurrenceTypes.Monthly)
+                if (reportSchedule.RecurrenceType == (int)Core.ReportRecurrenceTypes.Monthly)
                 {
                     // 99 is the stored day-of-month value meaning "last day of the month".
                     // Quarterly-monthly schedules always end on a month's last day.
                     lastDayOfTheMonth = ((int)reportSchedule.RecurrenceDayOfMonth == 99);
                 }
-                else if (reportSchedule.RecurrenceType == (int)Core.RecurrenceTypes.QuarterlyMonthly)
+                else if (reportSchedule.RecurrenceType == (int)Core.ReportRecurrenceTypes.Quarterly)
                 {
                     lastDayOfTheMonth = true;
                 }

@@ -11,7 +11,6 @@ using Mivolix.PCC.Interfaces;
 
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
-using Mivolix.DeviceAdmin.Agent.Report.Device;
 
 namespace Mivolix.DeviceAdmin.Agent.Report
 {

@@ -1,8 +1,5 @@
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
-using Mivolix.DeviceAdmin.Agent.Exceptions;
-using Mivolix.DeviceAdmin.Agent.Logging;
-using Mivolix.DeviceAdmin.Agent.Report.Items;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
 using Mivolix.PCC;

@@ -1,7 +1,6 @@
 using Mivolix.Core;
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.Entity;
-using Mivolix.DeviceAdmin.Agent.Repository;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
 using Mivolix.PCC;

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using log4net;
+using Mivolix.DeviceAdmin.Agent.Plugin.AggregationService;
 using Mivolix.DeviceAdmin.Agent.Services;
 
 namespace Mivolix.DeviceAdmin.Agent.ServiceCore {

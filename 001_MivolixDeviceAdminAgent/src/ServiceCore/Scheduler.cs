@@ -469,7 +469,7 @@ namespace Mivolix.DeviceAdmin.Agent.ServiceCore
                                         else
                                         {
                                             logger.Debug("FW update cancel.");
-                                            JobController.GetInstance().CancelFWSchedule(item.FwUpdateScheduleId, suspend: true);
+                                            JobController.GetInstance().CancelFWSchedule(item.FwUpdateScheduleId, bReschedule: true);
                                         }
                                     };
                                     this.ScheduledJobs.Add(item);

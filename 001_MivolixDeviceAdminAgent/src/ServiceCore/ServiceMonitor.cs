@@ -1,3 +1,4 @@
+using Mivolix.DeviceAdmin.Agent.Plugin.AggregationService;
 using Mivolix.DeviceAdmin.Agent.Services;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using log4net;

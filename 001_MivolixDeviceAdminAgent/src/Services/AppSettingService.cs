@@ -28,7 +28,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             AppInformationDataContainer result = new AppInformationDataContainer()
             {
                 Request = ServiceHelper.CreateRequestContainer(),
-                SettingInfo = new AppSetting()
+                SettingInfo = new DTO.AppSetting()
             };
             
             try
@@ -54,12 +54,12 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         }
 
         /// <inheritdoc/>
-        public AppInformationDataContainer SetOption(AppSetting appSettingData)
+        public AppInformationDataContainer SetOption(DTO.AppSetting appSettingData)
         {
             AppInformationDataContainer result = new AppInformationDataContainer()
             {
                 Request = ServiceHelper.CreateRequestContainer(),
-                SettingInfo = new AppSetting()
+                SettingInfo = new DTO.AppSetting()
             };
 
             ServiceHelper.ThrowIfNull(appSettingData, result);

@@ -11,9 +11,10 @@ using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.Entity;
 using Mivolix.DeviceAdmin.Agent.DTO;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
-using Mivolix.DeviceAdmin.Agent.Resources;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
 using Mivolix.DeviceAdmin.Agent.Utils;
+
+using ConfigTemplate = Mivolix.DeviceAdmin.Agent.DTO.ConfigTemplate;
 
 namespace Mivolix.DeviceAdmin.Agent.Services
 {

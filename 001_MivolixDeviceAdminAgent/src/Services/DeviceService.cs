@@ -652,7 +652,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
                 foreach (var item in deviceIdList)
                 {
                     ResultCodeKind result = DBAccessProcedure.DeleteDevice(long.Parse(item.DeviceId), flag);
-                    if ( ResultCodeKind.DataSucceeded != result )
+                    if ( ResultCodeKind.Success != result )
                     {
                         // Once any device fails the result stays DataNotFound, but the rest of the
                         // list is still processed and the call still reports HTTP success.
@@ -900,7 +900,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
                 ResultCodeKind result = DBAccessProcedure.DeleteDeviceParam(mac);
                 // One combined result for the whole list, so the caller cannot tell which MACs
                 // were missing.
-                if ( ResultCodeKind.DataSucceeded != result )
+                if ( ResultCodeKind.Success != result )
                 {
                     returnValue.Response.Result = ResultCodeKind.DataNotFound;
                 }

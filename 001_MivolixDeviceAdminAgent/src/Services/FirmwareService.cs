@@ -366,7 +366,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
                 {
                     foreach (FwUpdateScheduleDeviceContainer x in lisFwUpdateSchedule[0].FirmwareUpdateScheduleDeviceList)
                     {
-                        FirmwareFileInfo fInfo = x.FirmwareFile;
+                        Entity.FirmwareFileInfo fInfo = x.FirmwareFile;
                         string tmpFirmwareId = string.Empty;
                         if (fInfo != null)
                         {
@@ -598,7 +598,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
                     ServiceHelper.ThrowNotFoundByRunId(firmwareDataContainer);
                 }
 
-                Dictionary<long, ProcessState> dicFwStatePrg = jobParameter.GetFwUpdateProcessStatus();
+                IDictionary<long, ProcessState> dicFwStatePrg = jobParameter.GetFwUpdateProcessStatus();
                 foreach (var processState in dicFwStatePrg)
                 {
                     firmwareDataContainer.ProcessingStatusList.Add(processState.Value);

@@ -9,6 +9,8 @@ using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.DeviceAdmin.Agent.Utils.Converter;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 
+using GroupMember = Mivolix.DeviceAdmin.Agent.Entity.GroupMember;
+
 namespace Mivolix.DeviceAdmin.Agent.Services {
     /**
      * <summary>

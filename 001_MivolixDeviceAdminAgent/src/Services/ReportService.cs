@@ -247,7 +247,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 				ServiceHelper.SetHttpResponseCode(HttpMethodKind.Delete);
 
 				//スケジュール変更通知
-				Agent.Core.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
+				Agent.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
 			}
 			catch (System.Data.SQLite.SQLiteException se)
 			{
@@ -263,7 +263,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 		/// <param name="id">要求受け付けたレポートフォーマットID/param>
 		/// <param name="reportData">レポート作成条件として登録する。</param>
 		/// <returns></returns>
-		public ReportFormatDataContainer StartReportCreation(string id, ManualReportParameter reportData)
+		public ReportFormatDataContainer StartReportCreation(string id, DTO.ManualReportParameter reportData)
 		{
 			ReportFormatDataContainer dto = new ReportFormatDataContainer()
 			{
@@ -277,7 +277,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 				ServiceHelper.ThrowIllegalOperation(dto);
 			}
 
-			ServiceHelper.ThrowIfNull<ManualReportParameter, ReportFormatDataContainer>(reportData, dto);
+			ServiceHelper.ThrowIfNull<DTO.ManualReportParameter, ReportFormatDataContainer>(reportData, dto);
 			ServiceHelper.ThrowIfNotLong(id, dto);
 
 			// The id in the path always replaces any FormatId sent in the body.
@@ -439,7 +439,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 				ServiceHelper.SetHttpResponseCode(HttpMethodKind.Post);
 
 				//スケジュール変更通知
-				Agent.Core.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
+				Agent.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
 			}
 			catch (System.Data.SQLite.SQLiteException se)
 			{
@@ -498,7 +498,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 				ServiceHelper.SetHttpResponseCode(HttpMethodKind.Put);
 
 				//スケジュール変更通知
-				Agent.Core.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
+				Agent.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
 			}
 			catch (System.Data.SQLite.SQLiteException se)
 			{
@@ -539,7 +539,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 				}
 				ServiceHelper.SetHttpResponseCode(HttpMethodKind.Delete);
 				//スケジュール変更通知
-				Agent.Core.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
+				Agent.EventMediator.GetInstance().RaiseReportScheduleChanged(this);
 			}
 			catch (System.Data.SQLite.SQLiteException se)
 			{

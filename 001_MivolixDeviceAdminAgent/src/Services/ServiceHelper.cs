@@ -40,7 +40,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (value == null)
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T2>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T2>(response, HttpStatusCode.BadRequest);
             }
         }
 
@@ -49,7 +49,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (string.IsNullOrWhiteSpace(value))
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T>(response, HttpStatusCode.BadRequest);
             }
         }
 
@@ -61,7 +61,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (!Guid.TryParse(value, out id) || Guid.Empty == id)
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T>(response, HttpStatusCode.BadRequest);
             }
 
             return id;
@@ -75,7 +75,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (!long.TryParse(value, out tmp))
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T>(response, HttpStatusCode.BadRequest);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (!Enum.IsDefined(enumType, value))
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T>(response, HttpStatusCode.BadRequest);
             }
         }
 
@@ -97,26 +97,26 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             if (string.Compare(parameterId, dataId) != 0)
             {
                 response.Response.Result = ResultCodeKind.IllegalArgument;
-                throw new WebFaultException<T>(response, HttpStatusCode.BadRequest);
+                throw new ServiceFaultException<T>(response, HttpStatusCode.BadRequest);
             }
         }
 
         public static void ThrowDataNotFound<T>(T response) where T : IDTOContainer
         {
             response.Response.Result = ResultCodeKind.DataNotFound;
-            throw new WebFaultException<T>(response, HttpStatusCode.NotFound);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.NotFound);
         }
 
         public static void ThrowNotFoundByRunId<T>(T response) where T : IDTOContainer
         {
             response.Response.Result = ResultCodeKind.NotFoundByRunId;
-            throw new WebFaultException<T>(response, HttpStatusCode.NotFound);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.NotFound);
         }
 
         public static void ThrowDataInconsistent<T>(T response) where T : IDTOContainer
         {
             response.Response.Result = ResultCodeKind.DataInconsistent;
-            throw new WebFaultException<T>(response, HttpStatusCode.Conflict);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.Conflict);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         public static void ThrowIllegalOperation<T>(T response) where T : IDTOContainer
         {
             response.Response.Result = ResultCodeKind.IllegalOperation;
-            throw new WebFaultException<T>(response, HttpStatusCode.NotAcceptable);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.NotAcceptable);
         }
 
         public static void ThrowSQLiteErrorProcess<T>(SQLiteException error, T response) where T : IDTOContainer
@@ -188,7 +188,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             // fault body the client receives.
             response.Response.Result = code;
 
-            throw new WebFaultException<T>(response, status);
+            throw new ServiceFaultException<T>(response, status);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         public static void ThrowFaildStartProcessDueToOtherJobs<T>(T response) where T : IDTOContainer
         {
             response.Response.Result = ResultCodeKind.FaildStartProcessDueToOtherJobs;
-            throw new WebFaultException<T>(response, HttpStatusCode.Forbidden);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.Forbidden);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             ErrorLogHelper.GetInstance().WriteEntry(error.ToString(), System.Diagnostics.EventLogEntryType.Error);
 
             // occur exception
-            throw new WebFaultException<T>(response, HttpStatusCode.InternalServerError);
+            throw new ServiceFaultException<T>(response, HttpStatusCode.InternalServerError);
         }
 
         private static bool IsWriteLogTarget(HttpStatusCode status)

@@ -135,6 +135,13 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 			return _key;
 		}
 		/// <summary>
+		/// Key of the option passwords (EDADBMigration)
+		/// </summary>
+		public static byte[] GetPasswordForOption()
+		{
+			return GetByteArrayPassword(0);
+		}
+		/// <summary>
 		/// 暗号化キーから作ったByte型のパスワードを取得する
 		/// </summary>
 		/// <param name="times">暗号化キーを指定された回数分ハッシュをかける</param>

@@ -195,14 +195,14 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 
 
                 // snmpv1
-                if (snmpParam.Version == Core.SnmpVersion.V1)
+                if (snmpParam.Version == Mivolix.Core.SnmpVersion.V1)
                 {
                     option.SNMPv1Settings.ArrayUsingDeviceId = AddToArray(deviceId, option.SNMPv1Settings.ArrayUsingDeviceId);
                     return;
                 }
 
                 // snmpv3
-                if (snmpParam.Version == Core.SnmpVersion.V3 && (snmpParam as SnmpV3CommonParameters) != null)
+                if (snmpParam.Version == Mivolix.Core.SnmpVersion.V3 && (snmpParam as SnmpV3CommonParameters) != null)
                 {
                     // SettingsNo is 1-based, so setting 1 maps to element 0.
                     var index = (snmpParam as SnmpV3CommonParameters).SettingsNo - 1;

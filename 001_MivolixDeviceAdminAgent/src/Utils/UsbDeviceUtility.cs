@@ -1,4 +1,3 @@
-using Mivolix.DeviceAdmin.Agent.Manager;
 using System.Collections.Generic;
 
 namespace Mivolix.DeviceAdmin.Agent.Utils

@@ -23,6 +23,7 @@ namespace EDAFirmwareUpdate.FirmwareUpdateEngine
         /// -99 matches the initial ret in Main.
         /// </summary>
         eFUEErr_Success       = 0
+        , eFUEErr_OK = eFUEErr_Success
         , eFUEErr_InitializeFailed = -1 //初期化失敗
         , eFUEErr_Uninitialized    = -2 //初期化されていない
         , eFUEErr_SetTimeoutFailed = -3 //タイムアウト設定失敗

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Codeplex.Data;
-using Mivolix.DeviceAdmin.Agent.ConfigureService;
 
 namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common
 {

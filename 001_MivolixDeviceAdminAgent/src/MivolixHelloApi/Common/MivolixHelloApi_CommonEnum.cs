@@ -585,6 +585,7 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common
         OperationNotSupported,
         OperationNotPermitted,
         UnknownError,
+        NotInScanSession,
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender
         public NetworkSettings NetworkSettings { get; set; }
         public NetworkSecuritySettings NetworkSecuritySettings { get; set; }
         public AccessControlSettings AccessControlSettings { get; set; }
-        public Services Services { get; set; }
+        public Configure.Services Services { get; set; }
         public OpenPlatformSettings OpenPlatformSettings { get; set; }
         public FaxSettings FaxSettings { get; set; }
         public ConfigureData()

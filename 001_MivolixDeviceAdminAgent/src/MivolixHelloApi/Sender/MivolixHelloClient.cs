@@ -535,7 +535,7 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender
                 }
                 catch (MivolixHelloApiFailedResultException e)
                 {
-                    if (e.Response.Error == ErrorType.notInScanSession)
+                    if (e.Response.Error == MivolixHelloApiErrorType.NotInScanSession)
                     {
                         ret = false;
                     }

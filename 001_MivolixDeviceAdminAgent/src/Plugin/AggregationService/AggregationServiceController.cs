@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Reflection;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using log4net;
@@ -27,7 +29,7 @@ namespace Mivolix.DeviceAdmin.Agent.Plugin.AggregationService
         /// </summary>
         /// <param name="types">指定のサービス</param>
         /// <returns>初期化したコントローラ</returns>
-        public static AggregationServiceController Create(Type[] types)
+        public static AggregationServiceController Create(params Type[] types)
         {
             // A null types array is rejected here, because Open would otherwise fail later inside
             // Array.ForEach.
@@ -62,6 +64,15 @@ namespace Mivolix.DeviceAdmin.Agent.Plugin.AggregationService
             Array.ForEach(serviceTypes, t => services.Add(new ServiceHost(t)));
             foreach (var service in services)
             {
+                // Mono does not apply IServiceBehavior attributes of the service class by itself.
+                foreach (var behavior in service.Description.ServiceType.GetCustomAttributes(true).OfType<IServiceBehavior>())
+                {
+                    if (!service.Description.Behaviors.Contains(behavior.GetType()))
+                    {
+                        service.Description.Behaviors.Add(behavior);
+                    }
+                }
+
                 // If one host fails to open, the exception stops the loop and later hosts stay
                 // unopened. Those already opened are still closed by Close.
                 service.Open();

@@ -9,6 +9,18 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
     /// </summary>
     internal static class PollingServiceDTOConverter
     {
+        /// <summary>
+        /// Per-device result of a polling request; values as in DeviceDetailListStatusKind.
+        /// </summary>
+        public enum PollingStatus
+        {
+            ValueAllGet = 30,
+            ValueGetMissing = 31,
+            NoOperation = 50,
+            NoTargetDevice = 51,
+            OperationFailed = 90
+        }
+
         #region to Form
 
         /// <summary>
@@ -107,7 +119,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// Mutates and returns the same instance; Pdf is kept as is, while Csv and Html are stored
         /// compressed in Base64.
         /// </summary>
-        public static ReportArchive ToDB(ReportArchive entity)
+        public static Entity.ReportArchive ToDB(Entity.ReportArchive entity)
         {
             entity.Csv = StringCompress.ToBase64(entity.Csv, null);
             entity.Html = StringCompress.ToBase64(entity.Html, null);
@@ -121,7 +133,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// blanked to "" rather than left in stored form. For example, HTML and CSV flags without
         /// PDF restore both texts and empty Pdf.
         /// </summary>
-        public static ReportArchive FromDB(ReportArchive entity, long archiveFormat)
+        public static Entity.ReportArchive FromDB(Entity.ReportArchive entity, long archiveFormat)
         {
             if ((archiveFormat & ArchiveTypeUtility.HtmlFlag) == ArchiveTypeUtility.HtmlFlag)
             {

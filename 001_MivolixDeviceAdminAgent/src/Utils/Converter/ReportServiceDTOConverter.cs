@@ -5,7 +5,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
     /// <summary>
     /// reportサービス用のコンバータクラスです。
     /// </summary>
-    class ReportServiceDTOConverter
+    static class ReportServiceDTOConverter
     {
         /// <summary>収集情報が機番のみ場合にセットされるキー名</summary>
         public const string SPECIFIC_KEY_MMXFD = "MMXFD";
@@ -23,7 +23,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDTO">ReportFormatのDTO</param>
         /// <returns>ReportFormatのコンテナ</returns>
-        public static Entity.ReportFormatContainer FromReportFormat(DTO.ReportFormat inDTO)
+        public static Entity.ReportFormatContainer FromReportFormat(this DTO.ReportFormat inDTO)
         {
             // A FormatId that is null or not a number leaves the id at 0 instead of throwing, so
             // the entity goes to the database with id 0.
@@ -112,7 +112,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDTO">ReportScheduleのDTO</param>
         /// <returns>ReportScheduleのコンテナ</returns>
-        public static Entity.ReportScheduleContainer FromReportSchedule(DTO.ReportSchedule inDTO)
+        public static Entity.ReportScheduleContainer FromReportSchedule(this DTO.ReportSchedule inDTO)
         {
             // A ScheduleId that cannot be parsed gives 0, but GroupId and FormatId below use
             // long.Parse and throw on bad input.
@@ -176,11 +176,44 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         }
 
         /// <summary>
+        /// 手動レポート作成条件のDTOをジョブ用のパラメータに変換します。
+        /// </summary>
+        /// <param name="inDTO">ManualReportParameterのDTO</param>
+        /// <returns>変換後のManualReportParameter</returns>
+        public static Core.ManualReportParameter FromManualReportParameter(this DTO.ManualReportParameter inDTO)
+        {
+            var converted = new Core.ManualReportParameter()
+            {
+                FormatId = long.Parse(inDTO.FormatId),
+                ReportName = inDTO.ReportName,
+                NotifyType = inDTO.NotifyType,
+                MailAddress = inDTO.MailAddress,
+                MailSubject = inDTO.MailSubject,
+                ReportPeriod = inDTO.ReportPeriod,
+                IsTimeRangeWholeDay = inDTO.IsTimeRangeWholeDay,
+                TimeRangeFrom = DTOConverter.ToUtcNullable(inDTO.TimeRangeFrom),
+                TimeRangeTo = DTOConverter.ToUtcNullable(inDTO.TimeRangeTo),
+                DateRangePrevious = inDTO.DateRangePrevious,
+                DateRangePreviousUnit = (Core.CalendarUnits)inDTO.DateRangePreviousUnit,
+                IsDateRangeFromGenerationDay = inDTO.IsDateRangeFromGenerationDay,
+                DateRangeFromDay = DTOConverter.ToUtcNullable(inDTO.DateRangeFromDay)
+            };
+            if (inDTO.Subscrivers != null)
+            {
+                foreach (DTO.GroupIdParts groupId in inDTO.Subscrivers)
+                {
+                    converted.Subscrivers.Add(new Core.GroupParameter() { GroupId = long.Parse(groupId.GroupId) });
+                }
+            }
+            return converted;
+        }
+
+        /// <summary>
         /// ReportArchiveのDTOを変換後のデータに変換します。
         /// </summary>
         /// <param name="inDTO">ReportArchiveのDTO</param>
         /// <returns>変換後のReportArchive</returns>
-        public static Entity.ReportArchive FromReportArchive(DTO.ReportArchive inDTO)
+        public static Entity.ReportArchive FromReportArchive(this DTO.ReportArchive inDTO)
         {
             // An id that cannot be parsed becomes 0. Mail must not be null.
             long archiveId = 0;
@@ -208,7 +241,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportFormat</param>
         /// <returns>対象IDのDTO</returns>
-        public static DTO.ReportIdParts ToReportIdParts(Entity.ReportFormat inDBAccess)
+        public static DTO.ReportIdParts ToReportIdParts(this Entity.ReportFormat inDBAccess)
         {
             var converted = new DTO.ReportIdParts()
             {
@@ -222,7 +255,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportGroup</param>
         /// <returns>グループ対象IDのDTO</returns>
-        public static DTO.GroupIdParts ToGroupIdParts(Entity.ReportGroup inDBAccess)
+        public static DTO.GroupIdParts ToGroupIdParts(this Entity.ReportGroup inDBAccess)
         {
             var converted = new DTO.GroupIdParts()
             {
@@ -236,7 +269,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportFormat</param>
         /// <returns>変換後のReportFormat</returns>
-        public static DTO.ReportFormat ToReportFormat(Entity.ReportFormat inDBAccess)
+        public static DTO.ReportFormat ToReportFormat(this Entity.ReportFormat inDBAccess)
         {
             var converted = new DTO.ReportFormat()
             {
@@ -256,7 +289,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportFormatのコンテナ</param>
         /// <returns>ReportFormatのDTO</returns>
-        public static DTO.ReportFormat ToReportFormat(Entity.ReportFormatContainer inDBAccess)
+        public static DTO.ReportFormat ToReportFormat(this Entity.ReportFormatContainer inDBAccess)
         {
             // Both lists are created even when there are no rows, so callers receive empty lists,
             // never null.
@@ -304,7 +337,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportSchedule</param>
         /// <returns>変換後のReportSchedule</returns>
-        public static DTO.ReportSchedule ToReportSchedule(Entity.ReportSchedule inDBAccess)
+        public static DTO.ReportSchedule ToReportSchedule(this Entity.ReportSchedule inDBAccess)
         {
             // GroupIdList starts empty here. This method does not fill it from ReportGroup rows.
             var converted = new DTO.ReportSchedule()
@@ -346,7 +379,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportArchive</param>
         /// <returns>変換後のReportArchive</returns>
-        public static DTO.ReportArchive ToReportArchive(Entity.ReportArchive inDBAccess)
+        public static DTO.ReportArchive ToReportArchive(this Entity.ReportArchive inDBAccess)
         {
             var converted = new DTO.ReportArchive()
             {
@@ -374,7 +407,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportArchive</param>
         /// <returns>変換後のArchiveIdParts</returns>
-        public static DTO.ArchiveIdParts ToArchiveIdParts(Entity.ReportArchive inDBAccess)
+        public static DTO.ArchiveIdParts ToArchiveIdParts(this Entity.ReportArchive inDBAccess)
         {
             var converted = new DTO.ArchiveIdParts()
             {
@@ -388,7 +421,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         /// </summary>
         /// <param name="inDBAccess">ReportScheduleのID</param>
         /// <returns>変換後のScheduleIdParts</returns>
-        public static DTO.ScheduleIdParts ToScheduleIdParts(long inDBAccess)
+        public static DTO.ScheduleIdParts ToScheduleIdParts(this long inDBAccess)
         {
             var converted = new DTO.ScheduleIdParts()
             {

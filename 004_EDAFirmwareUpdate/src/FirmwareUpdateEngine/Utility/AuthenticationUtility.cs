@@ -35,7 +35,7 @@ namespace EDAFirmwareUpdate.FirmwareUpdateEngine.Utility
 
 			// The key depends on the product name of a DLL in the entry assembly's folder.
 			// Changing that attribute changes every derived key and breaks decryption.
-			string DLLPath = string.Format("{0}\\Mivolix.PCC.USB.dll", Path.GetDirectoryName(Assembly.GetEntryAssembly().Location));
+			string DLLPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Mivolix.PCC.USB.dll");
 
 			// Acquire the product name of Mivolix.PCC.USB.dll (assuming that Mivolix.PCC.USB.dll exists in the same folder)
 			string key = ((System.Reflection.AssemblyProductAttribute)Attribute.GetCustomAttribute(System.Reflection.Assembly.LoadFrom(DLLPath), typeof(System.Reflection.AssemblyProductAttribute))).Product;

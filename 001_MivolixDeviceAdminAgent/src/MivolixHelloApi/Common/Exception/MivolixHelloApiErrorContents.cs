@@ -24,7 +24,8 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common.Exception
             { "invalid_job",MivolixHelloApiErrorType.InvalidJob},
             { "invalid_ticket",MivolixHelloApiErrorType.InvalidTicket},
             { "operation_not_supported",MivolixHelloApiErrorType.OperationNotSupported},
-            { "operation_not_permitted",MivolixHelloApiErrorType.OperationNotPermitted}
+            { "operation_not_permitted",MivolixHelloApiErrorType.OperationNotPermitted},
+            { "not_in_scan_session",MivolixHelloApiErrorType.NotInScanSession}
         };
 
         /// <summary>

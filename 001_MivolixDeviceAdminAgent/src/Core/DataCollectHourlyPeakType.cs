@@ -1,0 +1,11 @@
+namespace Mivolix.DeviceAdmin.Agent.Core
+{
+    /// <summary>
+    /// OptionSettings.DeviceDataCollection.CollectHourlyPeak (0 = do not collect, 1 = collect).
+    /// </summary>
+    public enum DataCollectHourlyPeakType
+    {
+        NotCollect = 0,
+        CollectNoUsage = 1
+    }
+}
