@@ -1,9 +1,9 @@
-using Mivolix.EDAdmin.ComLib.Dto.Locale;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Mivolix.DeviceAdmin.Agent.Core;
@@ -1362,7 +1362,7 @@ namespace EDADBMigration
         {
             // The new file is named after the table, in the same directory as the others, with a
             // ".db" extension. The directory itself is not checked here and is assumed to exist.
-            string strDBName = strDBDir + "\\" + dbName + ".db";
+            string strDBName = Path.Combine(strDBDir, dbName + ".db");
 
             //ファイルが存在しない場合のみ処理を行う
             if (!(File.Exists(strDBName)))
@@ -1370,7 +1370,7 @@ namespace EDADBMigration
                 // app_setting.db serves as the template for every new database file. If it is
                 // missing, File.Copy throws, the catch below returns false, and no file is
                 // created.
-                string strOriginDBFile = strDBDir + "\\" + DBAccessCore.APP_SETTING_TABLE_NAME + ".db";
+                string strOriginDBFile = Path.Combine(strDBDir, DBAccessCore.APP_SETTING_TABLE_NAME + ".db");
                 try
                 {
                     //app_setting.dbファイルを見本にコピー
@@ -1868,7 +1868,7 @@ namespace EDADBMigration
 
                 // Every file holding the table is opened with its own transaction, so all of them
                 // are committed together below.
-                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true);
+                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true).ToArray();
                 foreach (string dbName in dbNames)
                 {
                     dbAccessMulti.OpenAndBeginTransaction(new string[] { dbName });
@@ -1927,7 +1927,7 @@ namespace EDADBMigration
                     typeof(ConfigSendLogDetail)
                 };
 
-                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true);
+                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true).ToArray();
                 foreach (string dbName in dbNames)
                 {
                     dbAccessMulti.OpenAndBeginTransaction(new string[] { dbName });
@@ -1982,7 +1982,7 @@ namespace EDADBMigration
                     typeof(ConfigTemplate)
                 };
 
-                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true);
+                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true).ToArray();
                 foreach (string dbName in dbNames)
                 {
                     dbAccessMulti.OpenAndBeginTransaction(new string[] { dbName });
@@ -2063,7 +2063,7 @@ namespace EDADBMigration
                     typeof(ConfigTemplate)
                 };
 
-                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true);
+                string[] dbNames = DBAccessCore.SortDbNames(DBAccessCore.GetDbNames(true, EntityUtility.GetTableNames(types)), true).ToArray();
                 foreach (string dbName in dbNames)
                 {
                     dbAccessMulti.OpenAndBeginTransaction(new string[] { dbName });
