@@ -294,12 +294,12 @@ namespace ElnoVan
                 // default proxy below.
                 switch (SiteAccess.UseProxySettingType)
                 {
-                    case (int)OuterSiteAccess.UseProxySettingTypeEnum.UseIESetting:
+                    case (int)OuterSiteAccess.ProxySettingType.UseSystemProxy:
                         return pProxyDefault;
-                    case (int)OuterSiteAccess.UseProxySettingTypeEnum.DoNotUseProxySetting:
+                    case (int)OuterSiteAccess.ProxySettingType.NoProxy:
                         // A null proxy makes requests connect directly.
                         return null;
-                    case (int)OuterSiteAccess.UseProxySettingTypeEnum.UseOriginalSetting:
+                    case (int)OuterSiteAccess.ProxySettingType.ManualProxy:
                         System.Net.WebProxy pProxyNew = new System.Net.WebProxy(SiteAccess.ProxySettingHostName, SiteAccess.ProxySettingPortNumber);
                         // Credentials are attached only when both the login ID and the password
                         // are non-empty. Otherwise the proxy has none.

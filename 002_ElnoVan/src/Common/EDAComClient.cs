@@ -907,7 +907,7 @@ namespace ElnoVan.Common
         /// <param name="runId">Run ID</param>
         /// <param name="runStatus">Run status</param>
         /// <returns>Report data spread situation</returns>
-        public Mivolix.EDAdmin.ComLib.Dto.DataCollect.CollectingStatus[] GetReportDataAccumulationStatus(string runId, ref Mivolix.EDAdmin.ComLib.Dto.DataCollect.RunStatusCode runStatus)
+        public Mivolix.EDAdmin.ComLib.Dto.Device.CollectingStatus[] GetReportDataAccumulationStatus(string runId, ref Mivolix.EDAdmin.ComLib.Dto.DataCollect.RunStatusCode runStatus)
         {
             Mivolix.EDAdmin.ComLib.Dto.DataCollect.DataCollectService incService;
             int dbResult = 0;
@@ -2229,7 +2229,7 @@ namespace ElnoVan.Common
 
                 List<Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet> tmpList =
                     new List<Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet>();
-                foreach (Common.IPAddressSet tmpUIipAddressSet in optionSettings.DiscoverSetting.IPAddrRanges)
+                foreach (IPAddressSet tmpUIipAddressSet in optionSettings.DiscoverSetting.IPAddrRanges)
                 {
                     Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet tmpEDAipAddressSet =
                         new Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet(tmpUIipAddressSet.IPAddress1, tmpUIipAddressSet.IPAddress2,
@@ -2241,7 +2241,7 @@ namespace ElnoVan.Common
                 request.SettingInfo.Option.DiscoverSetting.DiscoverByNetworkAddress = optionSettings.DiscoverSetting.DiscoverByNetworkAddress;
 
                 List<Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet> tmpNALists = new List<Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet>();
-                foreach (Common.IPAddressSet tmpUINetworkApd in optionSettings.DiscoverSetting.NetworkAddresses)
+                foreach (IPAddressSet tmpUINetworkApd in optionSettings.DiscoverSetting.NetworkAddresses)
                 {
                     Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet tmpEdaNetworkApd = new Mivolix.EDAdmin.ComLib.Dto.Option.IPAddressSet(
                                                                         tmpUINetworkApd.IPAddress1, tmpUINetworkApd.IPAddress2,

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ElnoVan.Log;
 using ElnoVan.ViewModel;
 using Xceed.Wpf.DataGrid;
 using Xceed.Wpf.DataGrid.Views;

@@ -310,7 +310,7 @@ namespace ElnoVan.View
 				}
 
 				//アップデートファイルのバージョンが退行もしくはダウングレードであるかのチェック
-				if (CreateFWUpScheduleViewModel.Data.CustomFWInfo.FileExt != FileExtensions.UpKey)
+				if (CreateFWUpScheduleViewModel.Data.CustomFWInfo.FileExt != FWFileExtention.UpKey)
 				{
 					foreach (var item in CreateFWUpScheduleViewModel.Data.ScheduledDeviceList)
 					{

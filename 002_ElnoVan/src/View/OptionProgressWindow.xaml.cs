@@ -1,4 +1,3 @@
-using ElnoVan.Log4Net;
 using ElnoVan.ViewModel.Option;
 using System;
 using System.Windows;

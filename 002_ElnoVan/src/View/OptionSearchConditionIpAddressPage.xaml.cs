@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ElnoVan.Utility;
 using ElnoVan.ViewModel;
 using ElnoVan.ViewModel.SubViewModel;
 using ElnoVan.Data;

@@ -1,5 +1,4 @@
 using Mivolix.EDAdmin.ComLib.Dto.Report;
-using Mivolix.EDAdmin.ComLib.Service;
 using ElnoVan.ViewModel;
 using System;
 using System.Threading.Tasks;

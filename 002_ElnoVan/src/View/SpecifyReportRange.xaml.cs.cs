@@ -1,6 +1,5 @@
 using ElnoVan.Common;
 using ElnoVan.Data;
-using ElnoVan.View.Dialog;
 using ElnoVan.ViewModel;
 using System.ComponentModel;
 using System.Windows;

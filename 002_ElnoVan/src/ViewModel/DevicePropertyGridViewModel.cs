@@ -9,6 +9,7 @@ using System.Globalization;
 
 using ElnoVan.Properties;
 using ElnoVan.ViewModel;
+using ElnoVan.ViewModel.SubViewModel;
 using ElnoVan.View;
 using Microsoft.Win32;
 
@@ -156,6 +157,11 @@ namespace ElnoVan.ViewModel
         public int Property
         {
             get { return _value; }
+        }
+        public static class InformationType
+        {
+            public const int General = 1;
+            public const int Toner = 2;
         }
     }
 

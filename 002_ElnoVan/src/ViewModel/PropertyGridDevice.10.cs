@@ -19,7 +19,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2607")]
         [DisplayName("Index953")]
         [PropertyOrder(790)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceLiquidModelNumberC2 { get; set; }
 
         #endregion
@@ -34,7 +34,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index945")]
         [PropertyOrder(795)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerRemaining { get; set; }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index946")]
         [PropertyOrder(796)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerRemainingC1 { get; set; }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index947")]
         [PropertyOrder(797)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerRemainingC2 { get; set; }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index948")]
         [PropertyOrder(798)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerReplacements { get; set; }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index949")]
         [PropertyOrder(799)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerReplacementsC1 { get; set; }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index950")]
         [PropertyOrder(800)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? OptimizerReplacementsC2 { get; set; }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index951")]
         [PropertyOrder(801)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string OptimizerModelNumber { get; set; }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index952")]
         [PropertyOrder(802)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string OptimizerModelNumberC1 { get; set; }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2609")]
         [DisplayName("Index953")]
         [PropertyOrder(803)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string OptimizerModelNumberC2 { get; set; }
 
 
@@ -143,7 +143,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2612")]
         [DisplayName("Index951")]
         [PropertyOrder(804)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string VarnishModelNumber { get; set; }
 
         #endregion
@@ -157,7 +157,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1876")]
         [DisplayName("Index945")]
         [PropertyOrder(805)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? RearASFRollerRemaining { get; set; }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1876")]
         [DisplayName("Index948")]
         [PropertyOrder(806)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? RearASFRollerReplacements { get; set; }
 
 
@@ -184,7 +184,7 @@ namespace ElnoVan.ViewModel
         [Category("Index941")]
         [DisplayName("Index945")]
         [PropertyOrder(807)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller1Remaining { get; set; }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace ElnoVan.ViewModel
         [Category("Index941")]
         [DisplayName("Index948")]
         [PropertyOrder(808)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller1Replacements { get; set; }
 
         [ReadOnly(true)]
@@ -204,7 +204,7 @@ namespace ElnoVan.ViewModel
         [Category("Index941")]
         [DisplayName("Index951")]
         [PropertyOrder(809)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRoller1ModelNumber { get; set; }
 
         #endregion
@@ -214,7 +214,7 @@ namespace ElnoVan.ViewModel
         [Category("Index942")]
         [DisplayName("Index945")]
         [PropertyOrder(810)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller2Remaining { get; set; }
 
         [ReadOnly(true)]
@@ -222,7 +222,7 @@ namespace ElnoVan.ViewModel
         [Category("Index942")]
         [DisplayName("Index948")]
         [PropertyOrder(811)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller2Replacements { get; set; }
 
         [ReadOnly(true)]
@@ -230,7 +230,7 @@ namespace ElnoVan.ViewModel
         [Category("Index942")]
         [DisplayName("Index951")]
         [PropertyOrder(812)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRoller2ModelNumber { get; set; }
 
         #endregion
@@ -244,7 +244,7 @@ namespace ElnoVan.ViewModel
         [Category("Index943")]
         [DisplayName("Index945")]
         [PropertyOrder(820)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller3Remaining { get; set; }
 
         [ReadOnly(true)]
@@ -252,7 +252,7 @@ namespace ElnoVan.ViewModel
         [Category("Index943")]
         [DisplayName("Index948")]
         [PropertyOrder(821)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller3Replacements { get; set; }
 
         [ReadOnly(true)]
@@ -260,7 +260,7 @@ namespace ElnoVan.ViewModel
         [Category("Index943")]
         [DisplayName("Index951")]
         [PropertyOrder(822)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRoller3ModelNumber { get; set; }
 
         #endregion
@@ -270,7 +270,7 @@ namespace ElnoVan.ViewModel
         [Category("Index944")]
         [DisplayName("Index945")]
         [PropertyOrder(830)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller4Remaining { get; set; }
 
         [ReadOnly(true)]
@@ -278,7 +278,7 @@ namespace ElnoVan.ViewModel
         [Category("Index944")]
         [DisplayName("Index948")]
         [PropertyOrder(831)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller4Replacements { get; set; }
 
         [ReadOnly(true)]
@@ -286,7 +286,7 @@ namespace ElnoVan.ViewModel
         [Category("Index944")]
         [DisplayName("Index951")]
         [PropertyOrder(832)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRoller4ModelNumber { get; set; }
 
         #endregion
@@ -300,7 +300,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2690")]
         [DisplayName("Index945")]
         [PropertyOrder(840)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller5Remaining { get; set; }
 
         [ReadOnly(true)]
@@ -308,7 +308,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2690")]
         [DisplayName("Index948")]
         [PropertyOrder(841)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRoller5Replacements { get; set; }
 
         [ReadOnly(true)]
@@ -316,7 +316,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2690")]
         [DisplayName("Index951")]
         [PropertyOrder(842)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRoller5ModelNumber { get; set; }
 
         #endregion
@@ -330,7 +330,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2098")]
         [DisplayName("Index945")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRollerHCRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -338,7 +338,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2098")]
         [DisplayName("Index948")]
         [PropertyOrder(2)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MaintenanceRollerHCReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -346,7 +346,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2098")]
         [DisplayName("Index951")]
         [PropertyOrder(3)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MaintenanceRollerHCModelNumber { get; set; }
         #endregion
 
@@ -358,7 +358,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2099")]
         [DisplayName("Index945")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? ADFRollerRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -366,7 +366,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2099")]
         [DisplayName("Index948")]
         [PropertyOrder(2)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? ADFRollerReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -374,7 +374,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2099")]
         [DisplayName("Index951")]
         [PropertyOrder(3)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string ADFRollerModelNumber { get; set; }
         #endregion
 
@@ -387,7 +387,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1872")]
         [DisplayName("Index945")]
         [PropertyOrder(840)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? CyanDevelopingUnitRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -395,7 +395,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1872")]
         [DisplayName("Index948")]
         [PropertyOrder(841)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? CyanDevelopingUnitReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -403,7 +403,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1872")]
         [DisplayName("Index951")]
         [PropertyOrder(842)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string CyanDevelopingUnitModelNumber { get; set; }
 
         #endregion
@@ -413,7 +413,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1873")]
         [DisplayName("Index945")]
         [PropertyOrder(850)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MagentaDevelopingUnitRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -421,7 +421,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1873")]
         [DisplayName("Index948")]
         [PropertyOrder(851)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? MagentaDevelopingUnitReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -429,7 +429,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1873")]
         [DisplayName("Index951")]
         [PropertyOrder(852)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string MagentaDevelopingUnitModelNumber { get; set; }
 
         #endregion
@@ -439,7 +439,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1874")]
         [DisplayName("Index945")]
         [PropertyOrder(860)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? YellowDevelopingUnitRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -447,7 +447,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1874")]
         [DisplayName("Index948")]
         [PropertyOrder(861)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? YellowDevelopingUnitReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -455,7 +455,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1874")]
         [DisplayName("Index951")]
         [PropertyOrder(862)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string YellowDevelopingUnitModelNumber { get; set; }
 
         #endregion
@@ -469,7 +469,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1875")]
         [DisplayName("Index945")]
         [PropertyOrder(870)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? BlackDevelopingUnitRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -477,7 +477,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1875")]
         [DisplayName("Index948")]
         [PropertyOrder(871)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? BlackDevelopingUnitReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -485,7 +485,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1875")]
         [DisplayName("Index951")]
         [PropertyOrder(872)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string BlackDevelopingUnitModelNumber { get; set; }
 
         #endregion
@@ -498,7 +498,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2097")]
         [DisplayName("Index945")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? TransportBeltRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -506,7 +506,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2097")]
         [DisplayName("Index948")]
         [PropertyOrder(2)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public int? TransportBeltReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -514,7 +514,7 @@ namespace ElnoVan.ViewModel
         [Category("Index2097")]
         [DisplayName("Index951")]
         [PropertyOrder(3)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string TransportBeltModelNumber { get; set; }
 
         #endregion
@@ -530,7 +530,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1384")]
         [DisplayName("Index2222")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string Cassette1PaperSize { get; set; }
 
         /// <summary>
@@ -542,7 +542,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1384")]
         [DisplayName("Index945")]
         [PropertyOrder(2)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string Cassette1PaperRemaining { get; set; }
 
         #endregion
@@ -554,7 +554,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1385")]
         [DisplayName("Index2222")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string Cassette2PaperSize { get; set; }
 
         [ReadOnly(true)]
@@ -562,7 +562,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1385")]
         [DisplayName("Index945")]
         [PropertyOrder(2)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string Cassette2PaperRemaining { get; set; }
 
         #endregion
@@ -578,7 +578,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1386")]
         [DisplayName("Index2222")]
         [PropertyOrder(1)]
-        [InfoType(InfoType.Event)]
+        [InfoType(InfoTypes.Event)]
         public string Cassette3PaperSize { get; set; }
         #endregion
         #endregion

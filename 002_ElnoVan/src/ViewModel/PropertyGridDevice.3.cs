@@ -16,7 +16,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1233")]
         [DisplayName("Index953")]
         [PropertyOrder(88)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string CyanInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index945")]
         [PropertyOrder(100)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkRemaining { get; set; }
 
         /// <summary>
@@ -39,13 +39,13 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index946")]
         [PropertyOrder(101)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkRemainingC1 { get; set; }
 
         [Category("Index1234")]
         [DisplayName("Index947")]
         [PropertyOrder(102)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkRemainingC2 { get; set; }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index948")]
         [PropertyOrder(103)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -66,7 +66,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index949")]
         [PropertyOrder(104)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkReplacementsC1 { get; set; }
 
         [ReadOnly(true)]
@@ -74,7 +74,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index950")]
         [PropertyOrder(105)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? MagentaInkReplacementsC2 { get; set; }
 
         [ReadOnly(true)]
@@ -82,7 +82,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index951")]
         [PropertyOrder(106)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string MagentaInkModelNumber { get; set; }
 
         [ReadOnly(true)]
@@ -90,7 +90,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index952")]
         [PropertyOrder(107)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string MagentaInkModelNumberC1 { get; set; }
 
         [ReadOnly(true)]
@@ -98,7 +98,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1234")]
         [DisplayName("Index953")]
         [PropertyOrder(108)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string MagentaInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -108,19 +108,19 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index945")]
         [PropertyOrder(120)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkRemaining { get; set; }
 
         [Category("Index1235")]
         [DisplayName("Index946")]
         [PropertyOrder(121)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkRemainingC1 { get; set; }
 
         [Category("Index1235")]
         [DisplayName("Index947")]
         [PropertyOrder(122)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkRemainingC2 { get; set; }
 
         [ReadOnly(true)]
@@ -128,7 +128,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index948")]
         [PropertyOrder(123)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -136,7 +136,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index949")]
         [PropertyOrder(124)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkReplacementsC1 { get; set; }
 
         [ReadOnly(true)]
@@ -144,7 +144,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index950")]
         [PropertyOrder(125)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? YellowInkReplacementsC2 { get; set; }
 
         [ReadOnly(true)]
@@ -152,7 +152,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index951")]
         [PropertyOrder(126)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string YellowInkModelNumber { get; set; }
 
         [ReadOnly(true)]
@@ -160,7 +160,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index952")]
         [PropertyOrder(127)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string YellowInkModelNumberC1 { get; set; }
 
         [ReadOnly(true)]
@@ -168,7 +168,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1235")]
         [DisplayName("Index953")]
         [PropertyOrder(128)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string YellowInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -178,19 +178,19 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index945")]
         [PropertyOrder(140)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkRemaining { get; set; }
 
         [Category("Index1236")]
         [DisplayName("Index946")]
         [PropertyOrder(141)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkRemainingC1 { get; set; }
 
         [Category("Index1236")]
         [DisplayName("Index947")]
         [PropertyOrder(142)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkRemainingC2 { get; set; }
 
         [ReadOnly(true)]
@@ -198,7 +198,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index948")]
         [PropertyOrder(143)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -206,7 +206,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index949")]
         [PropertyOrder(144)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkReplacementsC1 { get; set; }
 
         [ReadOnly(true)]
@@ -214,7 +214,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index950")]
         [PropertyOrder(145)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? BlackInkReplacementsC2 { get; set; }
 
         [ReadOnly(true)]
@@ -222,7 +222,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index951")]
         [PropertyOrder(146)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string BlackInkModelNumber { get; set; }
 
         [ReadOnly(true)]
@@ -230,7 +230,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index952")]
         [PropertyOrder(147)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string BlackInkModelNumberC1 { get; set; }
 
         [ReadOnly(true)]
@@ -238,7 +238,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1236")]
         [DisplayName("Index953")]
         [PropertyOrder(148)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string BlackInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -248,19 +248,19 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index945")]
         [PropertyOrder(160)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkRemaining { get; set; }
 
         [Category("Index1237")]
         [DisplayName("Index946")]
         [PropertyOrder(161)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkRemainingC1 { get; set; }
 
         [Category("Index1237")]
         [DisplayName("Index947")]
         [PropertyOrder(162)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkRemainingC2 { get; set; }
 
         [ReadOnly(true)]
@@ -268,7 +268,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index948")]
         [PropertyOrder(163)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -276,7 +276,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index949")]
         [PropertyOrder(164)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkReplacementsC1 { get; set; }
 
         [ReadOnly(true)]
@@ -284,7 +284,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index950")]
         [PropertyOrder(165)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? OrangeInkReplacementsC2 { get; set; }
 
         [ReadOnly(true)]
@@ -292,7 +292,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index951")]
         [PropertyOrder(166)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string OrangeInkModelNumber { get; set; }
 
         [ReadOnly(true)]
@@ -300,7 +300,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index952")]
         [PropertyOrder(167)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string OrangeInkModelNumberC1 { get; set; }
 
         [ReadOnly(true)]
@@ -308,7 +308,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1237")]
         [DisplayName("Index953")]
         [PropertyOrder(168)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string OrangeInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1238")]
         [DisplayName("Index945")]
         [PropertyOrder(170)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? GreenInkRemaining { get; set; }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1238")]
         [DisplayName("Index948")]
         [PropertyOrder(171)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? GreenInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -339,7 +339,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1238")]
         [DisplayName("Index951")]
         [PropertyOrder(172)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string GreenInkModelNumber { get; set; }
 
         /// <summary>
@@ -348,19 +348,19 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index945")]
         [PropertyOrder(180)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkRemaining { get; set; }
 
         [Category("Index1239")]
         [DisplayName("Index946")]
         [PropertyOrder(181)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkRemainingC1 { get; set; }
 
         [Category("Index1239")]
         [DisplayName("Index947")]
         [PropertyOrder(182)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkRemainingC2 { get; set; }
 
         [ReadOnly(true)]
@@ -368,7 +368,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index948")]
         [PropertyOrder(183)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -376,7 +376,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index949")]
         [PropertyOrder(184)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkReplacementsC1 { get; set; }
 
         [ReadOnly(true)]
@@ -384,7 +384,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index950")]
         [PropertyOrder(185)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? WhiteInkReplacementsC2 { get; set; }
 
         [ReadOnly(true)]
@@ -392,7 +392,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index951")]
         [PropertyOrder(186)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string WhiteInkModelNumber { get; set; }
 
         [ReadOnly(true)]
@@ -400,7 +400,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index952")]
         [PropertyOrder(187)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string WhiteInkModelNumberC1 { get; set; }
 
         [ReadOnly(true)]
@@ -408,7 +408,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1239")]
         [DisplayName("Index953")]
         [PropertyOrder(188)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string WhiteInkModelNumberC2 { get; set; }
 
         /// <summary>
@@ -417,7 +417,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1240")]
         [DisplayName("Index945")]
         [PropertyOrder(200)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? RedInkRemaining { get; set; }
 
         [ReadOnly(true)]
@@ -425,7 +425,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1240")]
         [DisplayName("Index948")]
         [PropertyOrder(201)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? RedInkReplacements { get; set; }
 
         [ReadOnly(true)]
@@ -433,7 +433,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1240")]
         [DisplayName("Index951")]
         [PropertyOrder(202)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public string RedInkModelNumber { get; set; }
 
         /// <summary>
@@ -444,19 +444,19 @@ namespace ElnoVan.ViewModel
         [Category("Index1241")]
         [DisplayName("Index945")]
         [PropertyOrder(210)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? VioletInkRemaining { get; set; }
 
         [Category("Index1241")]
         [DisplayName("Index946")]
         [PropertyOrder(211)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? VioletInkRemainingC1 { get; set; }
 
         [Category("Index1241")]
         [DisplayName("Index947")]
         [PropertyOrder(212)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? VioletInkRemainingC2 { get; set; }
 
         [ReadOnly(true)]
@@ -464,7 +464,7 @@ namespace ElnoVan.ViewModel
         [Category("Index1241")]
         [DisplayName("Index948")]
         [PropertyOrder(213)]
-        [InfoType(InfoType.ColourInk)]
+        [InfoType(InfoTypes.ColourInk)]
         public int? VioletInkReplacements { get; set; }
     }
 }

@@ -17,6 +17,8 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// 使用する
         /// </summary>
         [EnumMember()]
-        Use = 1
+        Use = 1,
+        // Names the admin client (002) uses.
+        OFF = NotUse, ON = Use
     }
 }

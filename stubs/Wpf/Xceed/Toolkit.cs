@@ -72,6 +72,7 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid
 	{
 		public object Value { get; set; }
 		public string DisplayName { get; set; }
+		public bool IsReadOnly { get; set; }
 	}
 }
 
@@ -96,6 +97,7 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid.Attributes
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class CategoryOrderAttribute : Attribute
 	{
+		public CategoryOrderAttribute() { }
 		public CategoryOrderAttribute(string name, int order) { Name = name; Order = order; }
 
 		public string Name { get; private set; }

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using ElnoVan.ViewModel.SubViewModel;
 using ElnoVan.Model;
 using System.Windows;
-using ElnoVan.Model.AutoSorting;
 
 namespace ElnoVan.View.Group
 {

@@ -1,6 +1,4 @@
 using ElnoVan.Common;
-using ElnoVan.Service.Proxy;
-using ElnoVan.View.ADFDialog;
 using ElnoVan.ViewModel.Option;
 using System.Windows;
 using System.Windows.Controls;

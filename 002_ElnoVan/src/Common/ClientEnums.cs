@@ -1,0 +1,91 @@
+// Small enums the client names but no file of the first commit declares; members are the ones its files use.
+namespace ElnoVan.Data
+{
+    // Whether a template was applied to devices or to groups (written to the apply log as its name).
+    public enum ApplyUnit
+    {
+        ApplyDevice,
+        ApplyGroup,
+    }
+}
+
+namespace ElnoVan.ViewModel
+{
+    public enum FWFileExtention
+    {
+        RCX,
+        UpKey,
+    }
+
+    public enum FWUpScheduleEditMode
+    {
+        CreateSchedule,
+        EditSchedule,
+    }
+
+    public enum GenerateReportMode
+    {
+        CreateReport,
+        EditSchedule,
+    }
+
+    public enum ConfigCommand
+    {
+        Idle,
+        Apply,
+        Backup,
+        Import,
+        Duplicate,
+    }
+
+    public enum EditCommand
+    {
+        Paste,
+        Clear,
+    }
+
+    public enum DeviceColumnCategory
+    {
+        Basic,
+        Supplies,
+        Counter,
+        Other,
+    }
+
+    public enum DeviceCategory
+    {
+    }
+}
+
+namespace ElnoVan.ViewModel.Option
+{
+    public enum OptionSystemCommand
+    {
+        SystemBackup,
+        SystemRestore,
+    }
+
+    public enum MasterPasswordEnterMode
+    {
+        INIT,
+        Confirm,
+    }
+}
+
+namespace ElnoVan.ViewModel.SubViewModel
+{
+    public enum UPDATEMODE
+    {
+        CONFIRM,
+    }
+}
+
+namespace ElnoVan.Common
+{
+    // On/off flag of the agent's option and password fields (sent as int).
+    public enum FlagSw
+    {
+        OFF = 0,
+        ON = 1,
+    }
+}
