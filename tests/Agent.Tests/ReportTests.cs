@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
-using Mivolix.DeviceAdmin.Agent;
-using Mivolix.EDAdmin.ComLib.Dto.Option;
-using Dto = Mivolix.EDAdmin.ComLib.Dto.Report;
-using Mivolix.EDAdmin.ComLib.IF;
-using netDumbster.smtp;
 using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 using Mivolix.DeviceAdmin.Agent.Entity;
@@ -120,6 +112,68 @@ namespace Agent.Tests
 			Assert.Contains("\"bob\",\"Sales\"", csv);
 		}
 
+		private static List<ReportDataContainer> Devices(params string[] tppValues)
+		{
+			var devices = new List<DeviceCollectDataContainer>();
+			for (int i = 0; i < tppValues.Length; i++)
+			{
+				devices.Add(new DeviceCollectDataContainer { Device = new Device { Id = i + 1, Modelname = "PX-" + (i + 1), Sn = "SN000" + (i + 1), Ip = "127.0.0." + (i + 2) }, CollectData = new Dictionary<string, string> { { "TPP", tppValues[i] } } });
+			}
+			return new List<ReportDataContainer> { new ReportDataContainer { GroupName = "Office", DeviceCollectData = devices } };
+		}
+
+		/// <summary>Device usage: one CSV line per device and date with the collected counter.</summary>
+		[Fact]
+		public void DeviceUsageCsvHasDeviceLines()
+		{
+			var builder = new DeviceUsageBuilder(Param(), Format(DataCollectKind.DeviceUsage, new ReportCollectItem { CollectItem = "DES", ItemType = 1 }, new ReportCollectItem { CollectItem = "TPP", ItemType = 2 }), false);
+			builder.SetData("2026/12/12", Devices("500", "70"));
+
+			var csv = builder.CreateCsv(ReportCreateParameter.GetParameter(JobTypes.Reporting));
+
+			Assert.Contains(",2026/12/12,PX-1,500", csv);
+			Assert.Contains(",2026/12/12,PX-2,70", csv);
+			Assert.Contains(",Total,,570", csv);
+		}
+
+		/// <summary>Hourly peak usage: the counter of each device lands in its hour's line.</summary>
+		[Fact]
+		public void HourlyPeakUsageCsvHasHourLines()
+		{
+			var builder = new HourlyPeakUsageBuilder(Param(), Format(DataCollectKind.HourlyPeakUsage, new ReportCollectItem { CollectItem = "TPP", ItemType = 2 }), false);
+			builder.SetData(new DateTime(2026, 12, 12, 9, 0, 0), Devices("40"));
+
+			var csv = builder.CreateCsv(ReportCreateParameter.GetParameter(JobTypes.Reporting));
+
+			Assert.Contains(",DailyTotal,40", csv);
+		}
+
+		/// <summary>Supply usage: one CSV line per device with the collected value.</summary>
+		[Fact]
+		public void SupplyUsageCsvHasDeviceLines()
+		{
+			var builder = new SupplyUsageBuilder(Param(), Format(DataCollectKind.SupplyUsage, new ReportCollectItem { CollectItem = "DES", ItemType = 1 }, new ReportCollectItem { CollectItem = "TPP", ItemType = 2 }), false);
+			builder.SetData("2026/12/12", Devices("25"));
+
+			var csv = builder.CreateCsvWithTotal(ReportCreateParameter.GetParameter(JobTypes.Reporting));
+
+			Assert.Contains(",2026/12/12,PX-1,25", csv);
+		}
+
+		/// <summary>Scanner job log: one CSV line per scan job with its destination and pages.</summary>
+		[Fact]
+		public void ScannerJobLogCsvHasJobLines()
+		{
+			var builder = new ScannerJobLogDataBuilder(Param(), Format(DataCollectKind.ScannerJobLogData), false);
+			var job = Job("Sales", "Scan", "Color", "OneSided", "A4", 0);
+			job.UserId = "carol"; job.ScanType = "Mail"; job.ScanTo = "carol@example.test"; job.ScanNumSurfaces = "6";
+			builder.SetData(new List<JobLogReportDataHistory> { job });
+
+			var csv = builder.CreateCsv(ReportCreateParameter.GetParameter(JobTypes.Reporting));
+
+			Assert.Contains("\"Scan\",\"carol\",\"Sales\",\"\",\"\",\"Mail\",\"carol@example.test\"", csv);
+		}
+
 		/// <summary>A cancel request stops the CSV with CancelOfCreatingReportException (CreateReport turns it into Canceled).</summary>
 		[Fact]
 		public void CancelStopsUserUsageCsv()
@@ -153,168 +207,6 @@ namespace Agent.Tests
 				Assert.Contains("Root", text);
 			}
 			File.Delete(path);
-		}
-	}
-
-	/// <summary>
-	/// Runs the agent as its service does (AgentService.OnStart: REST services, scheduler) in an
-	/// AppDomain over its own App.config with a free port, a fresh lower-case DB folder, a device
-	/// file and a netDumbster SMTP server on 127.0.0.1; the reports go through 006's EDAConnection.
-	/// </summary>
-	public sealed class ReportAgent : IDisposable
-	{
-		readonly AppDomain domain;
-
-		public ReportAgent()
-		{
-			string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-			Directory = Path.Combine(Path.GetTempPath(), "reportagent" + Guid.NewGuid().ToString("N")).ToLowerInvariant();
-			System.IO.Directory.CreateDirectory(Directory);
-			Port = FreePort();
-			string config = Path.Combine(Directory, "EDAAgent.exe.config");
-			File.WriteAllText(config, File.ReadAllText(Path.Combine(baseDir, "EDAAgent.exe.config")).Replace(":64100/", ":" + Port + "/")
-				.Replace("key=\"ReportStoreLocation\" value=\"\"", "key=\"ReportStoreLocation\" value=\"" + Path.Combine(Directory, "store") + "\""));
-			domain = AppDomain.CreateDomain("reportagent", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config });
-			domain.SetData("dir", Directory);
-			domain.SetData("port", Port);
-			Run(nameof(ReportRunTests.StartBody));
-		}
-
-		public string Directory { get; private set; }
-
-		public int Port { get; private set; }
-
-		public static int FreePort()
-		{
-			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
-
-		/// <summary>Calls a static method of ReportRunTests in the agent's domain.</summary>
-		public void Run(string method)
-		{
-			domain.SetData("method", method);
-			domain.DoCallBack(Invoke);
-			var error = (string)domain.GetData("error");
-			if (error != null) throw new Exception(error);
-		}
-
-		static void Invoke()
-		{
-			AppDomain.CurrentDomain.SetData("error", null);
-			try
-			{
-				typeof(ReportRunTests).GetMethod((string)AppDomain.CurrentDomain.GetData("method"), BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).Invoke(null, null);
-			}
-			catch (TargetInvocationException e)
-			{
-				AppDomain.CurrentDomain.SetData("error", e.InnerException.ToString());
-			}
-		}
-
-		public void Dispose()
-		{
-			Run(nameof(ReportRunTests.StopBody));
-			AppDomain.Unload(domain);
-		}
-	}
-
-	public class ReportRunTests : IClassFixture<ReportAgent>
-	{
-		readonly ReportAgent agent;
-		static AgentService service;
-		static SimpleSmtpServer smtp;
-		static EDAConnection connection;
-
-		const string Printers = "[printer]\nip = 127.0.0.2\nmac = 00:26:AB:00:00:01\nserial = NWSN000001\nmodel = Mivolix LX-4200\nfirmware = 1.02\nready = true\ndevicetype = MivolixLasers\nipsetting = static\nprop.MF = Mivolix\nprop.TPP = {0}\nprop.MPP = {1}\n"
-			+ "[printer]\nip = 127.0.0.3\nmac = 00:26:AB:00:00:02\nserial = NWSN000002\nmodel = Mivolix LX-5200\nfirmware = 1.10\nready = true\ndevicetype = MivolixLasers\nipsetting = static\nprop.MF = Mivolix\nprop.TPP = 300\nprop.MPP = 200\n";
-
-		public ReportRunTests(ReportAgent agent)
-		{
-			this.agent = agent;
-		}
-
-		internal static void StartBody()
-		{
-			string dir = (string)AppDomain.CurrentDomain.GetData("dir");
-			Environment.SetEnvironmentVariable("MIVOLIX_DEVICE_FILE", Path.Combine(dir, "devices.ini"));
-			File.WriteAllText(Path.Combine(dir, "devices.ini"), string.Format(Printers, 1000, 600));
-			DBAccessCore.SetDatabaseDirectory(dir);
-			smtp = SimpleSmtpServer.Start(ReportAgent.FreePort());
-			service = new AgentService();
-			typeof(AgentService).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { new string[0] });
-			OptionSettings options = AppSettingAccessor.GetInstance().Load();
-			options.DiscoverSetting.DiscoverByIPAddressRange = 1;
-			options.DiscoverSetting.IPAddrRanges = new[] { new IPAddressSet("127.0.0.2", "127.0.0.3", 1) };
-			options.SMTPSetting.SMTPHostName = "127.0.0.1";
-			options.SMTPSetting.SMTPPortNumber = smtp.Configuration.Port;
-			options.SMTPSetting.SourceMailAddress = "agent@example.test";
-			options.SMTPSetting.AttachedMaxSize = 10 * 1024 * 1024;
-			// The date and language settings the client stores (CreateReport formats with them).
-			options.Forms.Language = "en-US";
-			options.Forms.DateTimeCultureName = "en-US";
-			options.Forms.CalendarName = "System.Globalization.GregorianCalendar";
-			options.Forms.CalendarType = "Localized";
-			options.Forms.ShortDatePattern = "yyyy/MM/dd";
-			options.Forms.ShortTimePattern = "HH:mm";
-			options.Forms.DateSeparator = "/";
-			options.Forms.AMDesignator = "AM";
-			options.Forms.PMDesignator = "PM";
-			AppSettingAccessor.GetInstance().Save(options);
-			connection = new EDAConnection();
-			connection.Initialize(new ConnectInfo { ServerName = "127.0.0.1", PortNum = (uint)(int)AppDomain.CurrentDomain.GetData("port"), RecvTimeout = 30000 });
-			Run(DeviceDiscoveryParameter.GetParameter(JobTypes.AllDeviceDiscovery));
-			GroupId = DBAccessProcedure.AddGroup(new Group { Name = "Office" });
-			DBAccessProcedure.AddGroupMember(DBAccessProcedure.GetDevice(DBAccessProcedure.ALL_ID).Select(d => new GroupMember { GroupId = GroupId, DeviceId = d.Id }).ToList());
-		}
-
-		static long GroupId;
-
-		internal static void StopBody()
-		{
-			typeof(AgentService).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
-			smtp.Stop();
-		}
-
-		static JobParameter Run(JobParameter parameter)
-		{
-			JobParameter started = JobController.GetInstance().ExecuteRequest(parameter);
-			for (int i = 0; i < 600; i++)
-			{
-				JobParameter now = JobController.GetInstance().GetParameter(started.RunId);
-				if (now.IsFinished) return now;
-				Thread.Sleep(100);
-			}
-			throw new TimeoutException(parameter.JobType.ToString());
-		}
-
-		[Fact]
-		public void Explore()
-		{
-			agent.Run(nameof(ExploreBody));
-		}
-
-		static void ExploreBody()
-		{
-			for (long g = 0; g < 4; g++) foreach (var x in DBAccessProcedure.GetGroup(g)) Console.WriteLine("group {0} {1} {2} members {3}", x.Id, x.Name, x.ParentId, DBAccessProcedure.GetReportGroupMemberDevice(x.Id).Count);
-			Run(ReportDataCollectParameter.GetParameter(JobTypes.ReportDataCollectingForDeviceUsage));
-			File.WriteAllText(Environment.GetEnvironmentVariable("MIVOLIX_DEVICE_FILE"), string.Format(Printers, 1500, 900));
-			Run(ReportDataCollectParameter.GetParameter(JobTypes.ReportDataCollectingForDeviceUsage));
-			var format = new Mivolix.DeviceAdmin.Agent.DTO.ReportFormat { FormatId = "0", ReportCondition = (int)DataCollectKind.DeviceUsage, FileFormat = "2", SortKey1 = "", OrderBy1 = "ASC", SortKey2 = "", OrderBy2 = "ASC",
-				DeviceItems = new List<Mivolix.DeviceAdmin.Agent.DTO.DeviceItem> { new Mivolix.DeviceAdmin.Agent.DTO.DeviceItem { Item = "DES", Order = 1 }, new Mivolix.DeviceAdmin.Agent.DTO.DeviceItem { Item = "SN", Order = 2 } },
-				CollectedItems = new List<Mivolix.DeviceAdmin.Agent.DTO.CollectedItem> { new Mivolix.DeviceAdmin.Agent.DTO.CollectedItem { Item = "TPP", Order = 1 }, new Mivolix.DeviceAdmin.Agent.DTO.CollectedItem { Item = "MPP", Order = 2 } } };
-			long formatId = DBAccessProcedure.AddReportFormatCollection(Mivolix.DeviceAdmin.Agent.Utils.Converter.ReportServiceDTOConverter.FromReportFormat(format));
-			var parameter = ReportCreateParameter.GetParameter(JobTypes.Reporting);
-			parameter.Manual = Mivolix.DeviceAdmin.Agent.Utils.Converter.ReportServiceDTOConverter.FromManualReportParameter(new Mivolix.DeviceAdmin.Agent.DTO.ManualReportParameter { FormatId = formatId.ToString(), ReportName = "usage", Subscrivers = new List<Mivolix.DeviceAdmin.Agent.DTO.GroupIdParts> { new Mivolix.DeviceAdmin.Agent.DTO.GroupIdParts { GroupId = GroupId.ToString() } },
-				NotifyType = NotifyTypes.EmailAndArchive, MailAddress = "admin@example.test", MailSubject = "usage report", ReportPeriod = ReportPeriodKind.Daily, IsTimeRangeWholeDay = true, DateRangePrevious = 1, DateRangePreviousUnit = 0, IsDateRangeFromGenerationDay = true });
-			var done = Run(parameter);
-			Console.WriteLine("run {0}", done.RunState);
-			Console.WriteLine("mails {0}", smtp.ReceivedEmailCount);
-			foreach (var m in smtp.ReceivedEmail) Console.WriteLine(m.Data.Substring(0, Math.Min(2000, m.Data.Length)));
-			foreach (var a in DBAccessProcedure.GetReportArchiveAll()) Console.WriteLine("archive {0} {1} {2} csv:{3}", a.Id, a.FileName, a.HasArchive, a.Csv);
 		}
 	}
 }

@@ -48,5 +48,45 @@ namespace ElnoVan.Common
         internal extern static bool CloseHandle(
             System.IntPtr hNamedPipe
         );
+    
+
+        // user32: finding the setting helper's windows and bringing them forward (NdSettingModalView).
+        internal delegate bool WNDENUMPROC(System.IntPtr hWnd, System.IntPtr lParam);
+
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct FLASHWINFO
+        {
+            public uint cbSize;
+            public System.IntPtr hwnd;
+            public uint dwFlags;
+            public uint uCount;
+            public uint dwTimeout;
+        }
+
+        internal enum FLASHW : uint
+        {
+            FLASHW_STOP = 0,
+            FLASHW_CAPTION = 1,
+            FLASHW_TRAY = 2,
+            FLASHW_ALL = 3,
+        }
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        internal extern static System.IntPtr FindWindow(string lpClassName, string lpWindowName);
+
+        [DllImport("user32.dll")]
+        internal extern static uint GetWindowThreadProcessId(System.IntPtr hWnd, out int lpdwProcessId);
+
+        [DllImport("user32.dll")]
+        internal extern static bool EnumWindows(WNDENUMPROC lpEnumFunc, System.IntPtr lParam);
+
+        [DllImport("user32.dll")]
+        internal extern static bool SetForegroundWindow(System.IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        internal extern static bool FlashWindowEx(ref FLASHWINFO pwfi);
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
     }
 }

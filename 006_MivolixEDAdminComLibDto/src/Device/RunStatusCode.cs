@@ -43,6 +43,13 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values.
+        INIT = UnDefined,
+        DB_ACCESS = Waiting,
+        RUNNING = Running,
+        NORMAL_TERMINATION = Complete,
+        ABNORMAL_TERMINATION = Failure
     }
 }

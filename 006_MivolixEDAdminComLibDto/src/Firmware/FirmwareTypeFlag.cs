@@ -24,6 +24,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
         /// カスタムFW
         /// </summary>
         [EnumMember()]
-        CustomFW = 2
+        CustomFW = 2,
+
+        // The client's names for the same values.
+        Standard = StandardFW,
+        Url = CustomFW
     }
 }

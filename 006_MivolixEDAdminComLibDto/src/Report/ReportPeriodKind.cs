@@ -33,6 +33,14 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         /// <summary>
         /// 隔調（2週単位）
         /// </summary>
-        Per2Weeks = 6
+        Per2Weeks = 6,
+
+        // The client's names for the same periods.
+        ReportPeriodDaily = Daily,
+        ReportPeriodWeekly = Weekly,
+        ReportPeriodByWeekly = Per2Weeks,
+        ReportPeriodMonthly = Monthly,
+        ReportPeriodQuarter = Quarterly,
+        ReportPeriodYearly = Yearly
     }
 }
