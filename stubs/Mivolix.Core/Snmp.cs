@@ -127,7 +127,7 @@ namespace Mivolix.Core
 			return SnmpResult.BadSnmpVersion;
 		}
 
-		SortedDictionary<string, string> Oids()
+		internal SortedDictionary<string, string> Oids()
 		{
 			var result = new SortedDictionary<string, string>(OidComparer.Instance);
 			if (Check(IPAddress, SnmpParameters) != SnmpResult.None) return result;

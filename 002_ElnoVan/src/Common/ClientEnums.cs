@@ -107,4 +107,11 @@ namespace ElnoVan.Common
         OFF = 0,
         ON = 1,
     }
+
+    // Whether a discovery setting is in use: the int the option settings store (ONOFF values).
+    public static class NeedDeviceSearch
+    {
+        public const int No = (int)ONOFF.OFF;
+        public const int Yes = (int)ONOFF.ON;
+    }
 }

@@ -9,7 +9,7 @@ using ElnoVan.Common;
 using log4net;
 using System.Reflection;
 using ElnoVan.Data;
-using ElnoVan.Data.ReportTypes;
+using static ElnoVan.Data.ReportTypes;
 using Mivolix.EDAdmin.ComLib.Dto.Report;
 
 namespace ElnoVan.View

@@ -1,6 +1,6 @@
 using ElnoVan.Common;
 using ElnoVan.Data;
-using ElnoVan.Data.ReportTypes;
+using static ElnoVan.Data.ReportTypes;
 using ElnoVan.Properties;
 using ElnoVan.View;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using ElnoVan.Common;
 using ElnoVan.Data;
-using ElnoVan.Data.ReportTypes;
+using static ElnoVan.Data.ReportTypes;
 using ElnoVan.View;
 
 namespace ElnoVan.ViewModel
