@@ -75,7 +75,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract]
         [WebInvoke(
             Method = "GET",
-            UriTemplate = "collections/{runid}?mode=status",
+            UriTemplate = "collections/{runid}/status",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer GetDeviceCollectionStatus( string runid );
 
@@ -105,7 +105,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract]
         [WebInvoke(
             Method = "GET",
-            UriTemplate = "informations/{runid}?mode=status?process=set",
+            UriTemplate = "informations/{runid}",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer GetSetDeviceInputColumnStatus( string runid );
 
@@ -125,7 +125,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract(Name = "StartDeviceCollectionModeAll")]
         [WebInvoke(
             Method = "POST",
-            UriTemplate = "collections?mode=all",
+            UriTemplate = "collections/all",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer StartDeviceCollection();
 
@@ -185,7 +185,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract]
         [WebInvoke(
             Method = "GET",
-            UriTemplate = "devices/{runid}?mode=status?process=set",
+            UriTemplate = "devices/{runid}",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer GetUpdateDeviceDeletedStatus( string runid );
 
@@ -234,8 +234,8 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         /// </summary>
         [OperationContract(Name = "DeleteDevicePasswordModeSelection")]
         [WebInvoke(
-            Method = "DELETE",
-            UriTemplate = "params",
+            Method = "POST",
+            UriTemplate = "params/delete",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer DeleteDevicePassword( IList<PasswordParts> addressList );
 
@@ -245,7 +245,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract(Name = "DeleteDevicePasswordModeAll")]
         [WebInvoke(
             Method = "DELETE",
-            UriTemplate = "params?mode=all",
+            UriTemplate = "params/all",
             ResponseFormat = WebMessageFormat.Json)]
         DeviceDataContainer DeleteDevicePassword();
 

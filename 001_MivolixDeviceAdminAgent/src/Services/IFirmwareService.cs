@@ -97,7 +97,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract]
         [WebInvoke(
             Method = "GET",
-            UriTemplate = "schedules/{runid}?mode=status",
+            UriTemplate = "schedules/{runid}/status",
             ResponseFormat = WebMessageFormat.Json)]
         FirmwareDataContainer GetSetFirmwareScheduleStatus(string runid);
 

@@ -84,8 +84,8 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         /// </summary>
         [OperationContract]
         [WebInvoke(
-            Method = "DELETE",
-            UriTemplate = "groups/{id}/members",
+            Method = "POST",
+            UriTemplate = "groups/{id}/members/delete",
             ResponseFormat = WebMessageFormat.Json)]
         GroupDataContainer DeleteGroupDevice( string id, IList<DeviceIdParts> deviceIdList );
     }

@@ -8,9 +8,8 @@ namespace Mivolix.DeviceAdmin.Agent.Services
     /// <summary>
     /// Report creation runs in the background: StartReportCreation returns a runid that is then
     /// passed to GetReportCreation. Schedule routes carry both the format id and the schedule id,
-    /// and AddReportSchedule gets its format id from the "{id}" segment. The sendmail template
-    /// "archives?sendmail" names a query key with no value, and it is told apart from other POST
-    /// calls on "archives" only by that query.
+    /// and AddReportSchedule gets its format id from the "{id}" segment. SendReportMail is the only
+    /// POST on "archives"; clients call it as "archives?sendmail" (Mono cannot parse that template).
     /// </summary>
     [ServiceContract]
     public interface IReportService
@@ -145,7 +144,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
         [OperationContract]
         [WebInvoke(
             Method = "POST",
-            UriTemplate = "archives?sendmail",
+            UriTemplate = "archives",
             ResponseFormat = WebMessageFormat.Json)]
         ReportFormatDataContainer SendReportMail( SendReportArchive archiveData );
 

@@ -13,7 +13,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 {
     /// <summary>
     /// Turns a ServiceFaultException into its DTO as the JSON reply with the exception's HTTP status;
-    /// any other exception becomes an empty 500 reply. Mono ignores this attribute on the service
+    /// any other exception becomes a 500 reply with an empty JSON object. Mono ignores this attribute on the service
     /// class, so AggregationServiceController adds it to the host's behaviors.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class)]
@@ -43,7 +43,7 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 
         public bool HandleError(Exception error)
         {
-            if (!(error is ServiceFaultException))
+            if (!(Unwrap(error) is ServiceFaultException))
             {
                 logger.Error("Service error", error);
             }
@@ -52,22 +52,28 @@ namespace Mivolix.DeviceAdmin.Agent.Services
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
-            var serviceFault = error as ServiceFaultException;
+            var serviceFault = Unwrap(error) as ServiceFaultException;
             var status = HttpStatusCode.InternalServerError;
+            object detail = new object();
             if (serviceFault != null && serviceFault.Detail != null)
             {
                 status = serviceFault.StatusCode;
-                fault = Message.CreateMessage(version, null, serviceFault.Detail, new DataContractJsonSerializer(serviceFault.Detail.GetType()));
-                fault.Properties.Add(WebBodyFormatMessageProperty.Name, new WebBodyFormatMessageProperty(WebContentFormat.Json));
+                detail = serviceFault.Detail;
             }
-            else
-            {
-                fault = Message.CreateMessage(version, null);
-            }
+            fault = Message.CreateMessage(version, null, detail, new DataContractJsonSerializer(detail.GetType()));
+            fault.Properties.Add(WebBodyFormatMessageProperty.Name, new WebBodyFormatMessageProperty(WebContentFormat.Json));
 
             var response = new HttpResponseMessageProperty { StatusCode = status };
             response.Headers[HttpResponseHeader.ContentType] = "application/json; charset=utf-8";
             fault.Properties[HttpResponseMessageProperty.Name] = response;
+        }
+
+        /// <summary>
+        /// Mono hands the handler the operation's exception wrapped in a TargetInvocationException.
+        /// </summary>
+        private static Exception Unwrap(Exception error)
+        {
+            return error is TargetInvocationException && error.InnerException != null ? error.InnerException : error;
         }
     }
 }

@@ -1588,9 +1588,9 @@ namespace Mivolix.EDAdmin.ComLib.IF
                 uri = EDAURI.GenerateBaseUri(stconnInfo, "device");
                 if (RunID != null)	// 実行ID有り
                 {
-                    // The "mode=status" query asks for the progress of the run, e.g. run "abc"
-                    // gives "collections/abc?mode=status".
-                    uri += String.Format("collections/{0}?mode=status", RunID);
+                    // The "status" segment asks for the progress of the run, e.g. run "abc"
+                    // gives "collections/abc/status".
+                    uri += String.Format("collections/{0}/status", RunID);
                 }
 
                 eStatus = EDAJsonHandler.RequestJson(eReqType, stconnInfo, uri, null, out cBase, typeof(Mivolix.EDAdmin.ComLib.Dto.Device.DeviceService), out Result);
@@ -1754,14 +1754,14 @@ namespace Mivolix.EDAdmin.ComLib.IF
             {
                 uri = EDAURI.GenerateBaseUri(stconnInfo, "device");
                 // A list selects the named devices ("mode=selection"); null collects every device
-                // ("mode=all") and sends a null body.
+                // ("collections/all") and sends a null body.
                 if (DeviceIDList != null)	// デバイスIDの指定あり
                 {
                     uri += String.Format("collections?mode=selection");
                 }
                 else
                 {
-                    uri += String.Format("collections?mode=all");
+                    uri += String.Format("collections/all");
                 }
 
                 eStatus = EDAJsonHandler.RequestJson(eReqType, stconnInfo, uri, DeviceIDList, out cBase, typeof(Mivolix.EDAdmin.ComLib.Dto.Device.DeviceService), out Result);
@@ -2051,15 +2051,17 @@ namespace Mivolix.EDAdmin.ComLib.IF
             try
             {
                 uri = EDAURI.GenerateBaseUri(stconnInfo, "device");
-                // With a list only those addresses are deleted; null sends "mode=all", which
+                // With a list only those addresses are deleted; null sends "params/all", which
                 // covers every entry.
                 if (MacAddrList != null)	// MACアドレス有り
                 {
-                    uri += String.Format("params");
+                    // A DELETE body is not read by the agent's host (Mono), so the list goes by POST.
+                    eReqType = EDAJsonHandler.HttpRequestType.HTTP_RESUEST_TYPE_POST;
+                    uri += String.Format("params/delete");
                 }
                 else
                 {
-                    uri += String.Format("params?mode=all");
+                    uri += String.Format("params/all");
                 }
 
                 eStatus = EDAJsonHandler.RequestJson(eReqType, stconnInfo, uri, MacAddrList, out cBase, typeof(Mivolix.EDAdmin.ComLib.Dto.Device.DeviceService), out Result);
@@ -2636,8 +2638,8 @@ namespace Mivolix.EDAdmin.ComLib.IF
                 if (RunID != null)	// 実行ID有り
                 {
                     // Progress of a started set or delete run, e.g. run "x" gives
-                    // "schedules/x?mode=status".
-                    uri += String.Format("schedules/{0}?mode=status", RunID);
+                    // "schedules/x/status".
+                    uri += String.Format("schedules/{0}/status", RunID);
                 }
 
                 eStatus = EDAJsonHandler.RequestJson(eReqType, stconnInfo, uri, null, out cBase, typeof(Mivolix.EDAdmin.ComLib.Dto.Firmware.FirmwareService), out Result);
@@ -3138,7 +3140,7 @@ namespace Mivolix.EDAdmin.ComLib.IF
         {
             string uri;
             ResultCode eStatus = ResultCode.EDAC_STATUS_ERROR_UNKNOWN;
-            EDAJsonHandler.HttpRequestType eReqType = EDAJsonHandler.HttpRequestType.HTTP_RESUEST_TYPE_DELETE;
+            EDAJsonHandler.HttpRequestType eReqType = EDAJsonHandler.HttpRequestType.HTTP_RESUEST_TYPE_POST;
             IServiceBase cBase = null;
 
             Result = 0;
@@ -3151,7 +3153,7 @@ namespace Mivolix.EDAdmin.ComLib.IF
             try
             {
                 uri = EDAURI.GenerateBaseUri(stconnInfo, "group");
-                uri += String.Format("groups/{0}/members",GroupID);
+                uri += String.Format("groups/{0}/members/delete",GroupID);
 
                 eStatus = EDAJsonHandler.RequestJson(eReqType, stconnInfo, uri, DeviceIDList, out cBase, typeof(Mivolix.EDAdmin.ComLib.Dto.Group.GroupService), out Result);
 
