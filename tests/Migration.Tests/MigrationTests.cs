@@ -130,6 +130,18 @@ namespace Migration.Tests
 		}
 
 		[Fact]
+		// the agent creates a fresh DB from its entities; where DBTableData defines a table, the columns agree
+		public void FreshAgentTablesHaveThe57Columns()
+		{
+			DBValidator.Validate();
+
+			foreach (var table in OtherTables.Concat(FwTables).Concat(JoblogTables))
+			{
+				Assert.Equal(Layout570(table).OrderBy(n => n), Columns(table).OrderBy(n => n));
+			}
+		}
+
+		[Fact]
 		public void MigrateDatabase_OldSetReaches57()
 		{
 			CreateOldSet(DBTableData.VERSION_400, new Dictionary<string, object> { { "name", "Factory Settings (All)" }, { "fw_update_status", 10 } }, Options("4.0.0.0"));
