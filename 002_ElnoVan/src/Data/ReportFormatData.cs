@@ -1145,13 +1145,13 @@ namespace ElnoVan.Data
 					type = 0;
 					break;
 				case ReportConditionCode.SupplyUsage:
-					type = 1;
-					break;
-				case ReportConditionCode.AccessoryInventory:
 					type = 2;
 					break;
-				case ReportConditionCode.HourlyPeakUsage:
+				case ReportConditionCode.AccessoryInventory:
 					type = 3;
+					break;
+				case ReportConditionCode.HourlyPeakUsage:
+					type = 1;
 					break;
 				case ReportConditionCode.AuthUserTotalUsage:
 					type = (int)ReportTypes.ReportTypeCode.AuthUserTotalUsage;
@@ -1181,13 +1181,13 @@ namespace ElnoVan.Data
 				case 0:
 					code = ReportConditionCode.DeviceUsage;
 					break;
-				case 1:
+				case 2:
 					code = ReportConditionCode.SupplyUsage;
 					break;
-				case 2:
+				case 3:
 					code = ReportConditionCode.AccessoryInventory;
 					break;
-				case 3:
+				case 1:
 					code = ReportConditionCode.HourlyPeakUsage;
 					break;
 				case (int)ReportTypes.ReportTypeCode.AuthUserTotalUsage:

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Threading;
 using Mivolix.EDAdmin.ComLib.Dto.DataCollect;
 using Mivolix.EDAdmin.ComLib.Dto.Report;
+using RunStatusCode = Mivolix.EDAdmin.ComLib.Dto.DataCollect.RunStatusCode;
 
 namespace ElnoVan.Model
 {
@@ -97,7 +98,7 @@ namespace ElnoVan.Model
                         {
                             continue;
                         }
-                        switch (statusList[i].Status)
+                        switch ((CollectingStatusCode)statusList[i].Status)
                         {
                             case CollectingStatusCode.Wait:
                             case CollectingStatusCode.Execute:
@@ -110,7 +111,7 @@ namespace ElnoVan.Model
                                 {
                                     DeviceId = statusList[i].DeviceId,
                                     CollectedTime = statusList[i].CollectedTime,
-                                    Status = statusList[i].Status,
+                                    Status = (CollectingStatusCode)statusList[i].Status,
                                 };
                                 list.Add(status);
                                 hash.Remove(statusList[i].DeviceId);

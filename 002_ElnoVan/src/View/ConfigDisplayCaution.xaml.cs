@@ -1,4 +1,3 @@
-using Mivolix.EDAdmin.ComLib.App;
 using System.Windows;
 using WinForms = System.Windows.Forms;
 

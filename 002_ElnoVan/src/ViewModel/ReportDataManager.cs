@@ -14,6 +14,7 @@ using ElnoVan.Common;
 using Mivolix.EDAdmin.ComLib.IF;
 using Mivolix.EDAdmin.ComLib.Dto.Report;
 using Mivolix.EDAdmin.ComLib.Dto.DataCollect;
+using RunStatusCode = Mivolix.EDAdmin.ComLib.Dto.Report.RunStatusCode;
 using ElnoVan.Data;
 using ElnoVan.Properties;
 

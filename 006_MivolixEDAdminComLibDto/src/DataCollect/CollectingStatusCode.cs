@@ -60,6 +60,12 @@ namespace Mivolix.EDAdmin.ComLib.Dto.DataCollect
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values.
+        Wait = Waiting, Execute = Running, Success = Complete, Completed = Complete,
+        NotFind = NoResponse, Error = Failure, Fail = Failure,
+        // No agent code: the agent folds a protocol-support error into NoResponse (001 CollectStateKind).
+        NotSupport = -1
     }
 }

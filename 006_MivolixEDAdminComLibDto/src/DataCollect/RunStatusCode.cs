@@ -43,6 +43,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.DataCollect
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values.
+        ExecuteError = Failure
     }
 }

@@ -13,6 +13,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         /// <summary>
         /// レポートをメール配信とアーカイブに保存する
         /// </summary>
-        EmailAndArchive = 1
+        EmailAndArchive = 1,
+
+        // The client's names for the same values.
+        SendNotify = ArchiveOnly, SendEMail = EmailAndArchive
     }
 }

@@ -60,6 +60,14 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         /// Sv_ScanJobLogレポートデータ(EDAdmin_ReportJobLogData)
         /// </summary>
         [EnumMember()]
-        ScannerJobLogData = 504
+        ScannerJobLogData = 504,
+
+        // The client's names for the same values.
+        DeviceUsageRate = DeviceUsage, HourlyPeakUsageRate = HourlyPeakUsage,
+        SupplyUsage = ConsumableUsage, SupplyUsageRate = ConsumableUsage,
+        AccessoryInventory = AccessaryInventory, InventoryReport = AccessaryInventory,
+        AuthUserTotalUsage = UserUsage, AuthUserJobHistory = JobLogData,
+        // Client report types with no agent report (the agent refuses them).
+        AuthGuestTotalUsage = -1, AuthDeviceTransitionUsage = -2
     }
 }

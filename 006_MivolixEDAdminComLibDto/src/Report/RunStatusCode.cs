@@ -49,6 +49,11 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values.
+        Completed = Complete, SMProcessError = Failure,
+        // No agent code.
+        ReportRecordNotFound = -1
     }
 }
