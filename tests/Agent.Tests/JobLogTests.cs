@@ -8,7 +8,6 @@ using Mivolix.DeviceAdmin.Agent.Core;
 using Mivolix.DeviceAdmin.Agent.DbAccess;
 using Mivolix.DeviceAdmin.Agent.DTO;
 using Mivolix.DeviceAdmin.Agent.Entity;
-using Mivolix.DeviceAdmin.Agent.Gdpr;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common.Exception;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common.NotificationSectionData;
@@ -17,14 +16,26 @@ using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using AdditionalInformationType = Mivolix.EDAdmin.ComLib.Dto.Device.AdditionalInformationType;
 using EnableClientFunctionType = Mivolix.EDAdmin.ComLib.Dto.Device.EnableClientFunctionType;
+using Mivolix.EDAdmin.ComLib.Dto.AppSetting;
+using Mivolix.EDAdmin.ComLib.Dto.DataCollect;
+using Mivolix.EDAdmin.ComLib.Dto.Report;
+using Mivolix.EDAdmin.ComLib.IF;
+using ComDevice = Mivolix.EDAdmin.ComLib.Dto.Device;
+using ComGdpr = Mivolix.EDAdmin.ComLib.Dto.Gdpr;
+using GdprService = Mivolix.EDAdmin.ComLib.Dto.Gdpr.GdprService;
+using GdprSpecifiedDataContainer = Mivolix.EDAdmin.ComLib.Dto.Gdpr.GdprSpecifiedDataContainer;
+using GdprReplacingProcessStatusContainer = Mivolix.EDAdmin.ComLib.Dto.Gdpr.GdprReplacingProcessStatusContainer;
+using DataCollectService = Mivolix.EDAdmin.ComLib.Dto.DataCollect.DataCollectService;
+using RunStatusCode = Mivolix.EDAdmin.ComLib.Dto.DataCollect.RunStatusCode;
 using Xunit;
 
 namespace Agent.Tests
 {
 	/// <summary>
 	/// Job-log collection over the printers' HTTPS API (stand-in stubs/PrinterApi, started here on
-	/// 127.0.0.40 and 127.0.0.41) and GDPR replacing of the stored job logs, through JobController
-	/// and a fresh agent DB. Printer A answers to the stored admin password, B's stored one is wrong.
+	/// 127.0.0.40 and 127.0.0.41) and GDPR replacing of the stored job logs: through 006 with the
+	/// agent's REST services running, and its error paths through JobController on a fresh agent DB.
+	/// Printer A answers to the stored admin password, B's stored one is wrong.
 	/// </summary>
 	public class JobLogTests : IDisposable
 	{
@@ -135,36 +146,83 @@ namespace Agent.Tests
 			Run(ReportDataCollectParameter.GetParameter(DataCollectKind.JobLog, false));
 		}
 
-		/// <summary>A collection stores every job of every type (paged by the printer), a second
-		/// one only the job added since.</summary>
+		/// <summary>Through 006 with the agent's REST services running (fresh DB, set up through 006 too):
+		/// a job-log collection stores every job of every type of A (paged by the printer) and sets B's
+		/// state for its wrong admin password; a second one fetches only the job added since; a GDPR
+		/// replace of a user id rewrites its rows and reports its count.</summary>
 		[Fact]
-		public void CollectionStoresEveryJobThenOnlyNewOnes()
+		public void CollectionAndGdprReplaceThroughComLib()
 		{
 			StartPrinterApi();
-			Collect();
-			int before = Rows(A).Count;
-			Assert.Equal(CollectStateKind.Complete, (CollectStateKind)State(A));
-			Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, Rows(A).Select(r => r.JobType).Distinct().OrderBy(t => t));
-			var scan = Rows(A).First(r => r.JobType == 2);
-			Assert.Equal("a@x.org;b@y.org", scan.ScanTo);
-			Assert.Equal(1, scan.ScanType);
-			Assert.Equal("doc.pdf", Rows(A).First(r => r.JobType == 6).PrintDocumentName);
+			using (var host = new AgentServiceHost())
+			{
+				EDAConnection c = host.Connect();
+				int result;
+				AppSettingService settings;
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetOption(out settings, out result));
+				settings.SettingInfo.Id = "1";
+				settings.SettingInfo.Option.LocalAuthenticationSettings.EnableLocalAuthenticationSettings = 1;
+				settings.SettingInfo.Option.PassManager.AutoPWManagement = 1;
+				OptionSettingInfo saved;
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.SetOption(settings.SettingInfo, out saved, out result));
+				var passwords = new List<ComDevice.DeviceParam>();
+				foreach (var printer in new[] { new { Ip = A, Password = "pa ss!(A)" }, new { Ip = B, Password = "wrong" } })
+				{
+					// the client sends MACs without separators
+					string mac = "0026AB0000" + printer.Ip.Substring(8), encrypted;
+					ComDevice.Device added;
+					Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.SetDeviceInformation(false, new ComDevice.Device { DeviceId = "0", Ip = printer.Ip, Mac = mac, Sn = "JLSN0000" + printer.Ip.Substring(8), Manufacturer = "Mivolix", ModelName = "Mivolix LX-4200", UserInputData = new ComDevice.UserInputData(),
+						AdditionalInformation = (int)(AdditionalInformationType.NwConnect | AdditionalInformationType.LocalAuthenticationActivation), EnableClientFunction = (int)EnableClientFunctionType.LocalAuthenticationConfig }, out added, out result));
+					AuthenticationUtility.EncryptPassword(printer.Password, out encrypted);
+					passwords.Add(new ComDevice.DeviceParam { Mac = mac, Param = encrypted, Use = ComDevice.DeviceParamUseFlag.Use });
+				}
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.SetDevicePassword(passwords.ToArray(), out result));
+				DBAccessCore.SetDatabaseDirectory(host.DbDirectory);
 
-			string text = File.ReadAllText(DeviceFile);
-			File.WriteAllText(DeviceFile, text.Replace(PrinterB, J(7, "dave", "copy", "") + PrinterB));
-			Collect();
-			Assert.Equal(before + 1, Rows(A).Count);
-			Assert.Equal(1, Rows(A).Count(r => r.UserLoginId == "dave"));
+				CollectThroughComLib(c);
+				int before = Rows(A).Count;
+				Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, Rows(A).Select(r => r.JobType).Distinct().OrderBy(t => t));
+				var scan = Rows(A).First(r => r.JobType == 2);
+				Assert.Equal("a@x.org;b@y.org", scan.ScanTo);
+				Assert.Equal(1, scan.ScanType);
+				Assert.Equal("doc.pdf", Rows(A).First(r => r.JobType == 6).PrintDocumentName);
+				DataCollectService devices;
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetReportDeviceInfo(ReportConditionCode.JobLog, out devices, out result));
+				Assert.Equal(new[] { (int)CollectStateKind.Complete, (int)CollectStateKind.FailedAutenticationOpenAPI }, new[] { A, B }.Select(ip => devices.ReportDevice.JobLogList.Single(d => d.DeviceId == DeviceId(ip).ToString()).Status));
+				Assert.Empty(Rows(B));
+
+				string text = File.ReadAllText(DeviceFile);
+				File.WriteAllText(DeviceFile, text.Replace(PrinterB, J(7, "dave", "copy", "") + PrinterB));
+				CollectThroughComLib(c);
+				Assert.Equal(before + 1, Rows(A).Count);
+				Assert.Equal(1, Rows(A).Count(r => r.UserLoginId == "dave"));
+
+				GdprSpecifiedDataContainer users;
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetJobLogSpecifiedDataList("1", out users, out result));
+				Assert.Contains(users.SpecifiedDataList, u => u.SrcString == "alice");
+				GdprService started;
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.StartReplacingJobLog(new[] { new ComGdpr.GdprReplaceData { Type = (int)ComGdpr.JobLogDataType.UserID, SrcString = "alice" } }, out started, out result));
+				GdprReplacingProcessStatusContainer status = null;
+				for (int i = 0; i < 300 && (status == null || status.RunStatus < ComGdpr.RunStatusCode.Complete); i++, Thread.Sleep(100))
+					Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetReplacingJobLogStatus(started.RunId, out status, out result));
+				Assert.Equal(ComGdpr.RunStatusCode.Complete, status.RunStatus);
+				Assert.Equal(before + 1, status.TargetJobLogRecordCount);
+				Assert.Equal(0, status.BeforeProcessJobLogRecordCount);
+				Assert.Equal(0, Rows(A).Count(r => r.UserLoginId == "alice"));
+				Assert.True(GdprUtility.IsReplacedString(Rows(A).First(r => r.JobType == 5).PrintDocumentName));
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetJobLogSpecifiedDataList("1", out users, out result));
+				Assert.DoesNotContain(users.SpecifiedDataList, u => u.SrcString == "alice");
+			}
 		}
 
-		/// <summary>A stored admin password the printer refuses gives FailedAutenticationOpenAPI.</summary>
-		[Fact]
-		public void WrongAdminPasswordGivesFailedAuthenticationState()
+		static void CollectThroughComLib(EDAConnection c)
 		{
-			StartPrinterApi();
-			Collect();
-			Assert.Equal(CollectStateKind.FailedAutenticationOpenAPI, (CollectStateKind)State(B));
-			Assert.Empty(Rows(B));
+			int result;
+			DataCollectService run, status = null;
+			Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.StartReportCollect(ReportConditionCode.JobLog, out run, out result));
+			for (int i = 0; i < 600 && (status == null || status.RunStatus < RunStatusCode.Complete); i++, Thread.Sleep(100))
+				Assert.Equal(ResultCode.EDAC_STATUS_SUCCESS, c.GetReportCollectStatus(run.RunId, out status, out result));
+			Assert.Equal(RunStatusCode.Complete, status.RunStatus);
 		}
 
 		/// <summary>A printer whose HTTPS API does not answer is recorded as NoResponse.</summary>
@@ -204,20 +262,5 @@ namespace Agent.Tests
 			Assert.Equal(type == JobType.Scan ? "a@x.org;b@y.org" : null, log.ScanInfo?.Destinations);
 		}
 
-		/// <summary>GDPR replacing of a user id rewrites its stored job logs and counts them.</summary>
-		[Fact]
-		public void GdprReplaceOfUserIdChangesRowsAndCounts()
-		{
-			StartPrinterApi();
-			Collect();
-			int alice = DBAccessProcedure.GetJoblogCollectJobInfo().Count(r => r.UserLoginId == "alice");
-			Assert.True(alice >= 3);
-			var parameter = ReplaceDataParameter.GetParameter(JobTypes.GdprReplacingJobLog);
-			parameter.SetSettings(new List<GdprReplaceData> { new GdprReplaceData { Type = (int)JobLogDataTypeUtility.JobLogDataType.UserID, SrcString = "alice" } });
-			var done = (ReplaceDataParameter)Run(parameter);
-			Assert.Equal(alice, done.ReplacedCountList[0]);
-			Assert.Equal(0, DBAccessProcedure.GetJoblogCollectJobInfo().Count(r => r.UserLoginId == "alice"));
-			Assert.True(GdprUtility.IsReplacedString(Rows(A).First(r => r.JobType == 5).PrintDocumentName));
-		}
 	}
 }
