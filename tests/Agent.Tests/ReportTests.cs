@@ -117,7 +117,7 @@ namespace Agent.Tests
 			var devices = new List<DeviceCollectDataContainer>();
 			for (int i = 0; i < tppValues.Length; i++)
 			{
-				devices.Add(new DeviceCollectDataContainer { Device = new Device { Id = i + 1, Modelname = "PX-" + (i + 1), Sn = "SN000" + (i + 1), Ip = "127.0.0." + (i + 2) }, CollectData = new Dictionary<string, string> { { "TPP", tppValues[i] } } });
+				devices.Add(new DeviceCollectDataContainer { Device = new Device { Id = i + 1, Modelname = "PX-" + (i + 1), Sn = "SN000" + (i + 1), Ip = "127.0.0." + (i + 2) }, CollectedDateTime = new DateTime(2026, 12, 12, 9, 0, 0), CollectData = new Dictionary<string, string> { { "TPP", tppValues[i] } } });
 			}
 			return new List<ReportDataContainer> { new ReportDataContainer { GroupName = "Office", DeviceCollectData = devices } };
 		}
@@ -146,6 +146,7 @@ namespace Agent.Tests
 			var csv = builder.CreateCsv(ReportCreateParameter.GetParameter(JobTypes.Reporting));
 
 			Assert.Contains(",DailyTotal,40", csv);
+			Assert.Contains("12/12/2026 09 - 10", csv);
 		}
 
 		/// <summary>Supply usage: one CSV line per device with the collected value.</summary>
@@ -207,6 +208,244 @@ namespace Agent.Tests
 				Assert.Contains("Root", text);
 			}
 			File.Delete(path);
+		}
+	}
+}
+
+namespace Agent.Tests
+{
+	using System.Linq;
+	using System.Net;
+	using System.Net.Sockets;
+	using System.Text.RegularExpressions;
+	using System.Threading;
+	using Mivolix.EDAdmin.ComLib.Dto.AppSetting;
+	using Mivolix.EDAdmin.ComLib.Dto.Report;
+	using Mivolix.EDAdmin.ComLib.IF;
+	using MimeKit;
+	using DeviceDto = Mivolix.EDAdmin.ComLib.Dto.Device;
+	using GroupDto = Mivolix.EDAdmin.ComLib.Dto.Group;
+
+	/// <summary>
+	/// Reports as the client makes them through 006: the agent under mono-service with one printer of a
+	/// device file, Debian's Python smtpd on 127.0.0.1 as mail server (each message to a file).
+	/// </summary>
+	public class ReportServiceTests
+	{
+		const ResultCode Ok = ResultCode.EDAC_STATUS_SUCCESS;
+		const string Printer = "[printer]\nip = 127.0.0.2\nmac = 00:26:AB:00:00:01\nserial = NWSN000001\nmodel = Mivolix LX-4200\nfirmware = 1.02\ndevicetype = MivolixLasers\nprop.TPP = 1234\n";
+		const string SmtpSink = "import smtpd,asyncore,sys,os\nclass S(smtpd.SMTPServer):\n def process_message(s,peer,mf,rt,data,**k):\n  n=len(os.listdir(sys.argv[2]));open(os.path.join(sys.argv[2],'%03d.eml'%n),'wb').write(data)\nS(('127.0.0.1',int(sys.argv[1])),None)\nasyncore.loop()";
+		static readonly string Midnight = DateTime.Today.ToUniversalTime().ToString("yyyyMMddTHHmmss");
+		string root, mails;
+		EDAConnection c;
+		int result;
+
+		static int FreePort()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		static void WaitFor(Func<bool> condition, int seconds = 60)
+		{
+			for (int i = 0; i < seconds * 2 && !condition(); i++)
+			{
+				Thread.Sleep(500);
+			}
+			Assert.True(condition());
+		}
+
+		List<MimeMessage> Mails()
+		{
+			return Directory.GetFiles(mails).OrderBy(f => f).Select(f => MimeMessage.Load(f)).ToList();
+		}
+
+		string Format(ReportConditionCode kind, string fileFormat)
+		{
+			ReportFormat format;
+			Assert.Equal(Ok, c.SetReportFormat(new ReportFormat { FormatId = "0", ReportCondition = kind, FileFormat = fileFormat, DeviceItems = new[] { new DeviceItem { item = "DES", Order = 1 }, new DeviceItem { item = "SN", Order = 2 } }, CollectedItems = new[] { new CollectedItem { item = "TPP", Order = 3 } } }, out format, out result));
+			return format.FormatId;
+		}
+
+		/// <summary>Creates a report of a new format as the client does; returns its final run status.</summary>
+		RunStatusCode Generate(ReportConditionCode kind, string fileFormat, string group, string name, bool cancel = false)
+		{
+			ReportService report;
+			Assert.Equal(Ok, c.GenerateReport(new ManualReportParameter { FormatId = Format(kind, fileFormat), ReportName = name, Subscrivers = new[] { new GroupId { Id = group } }, NotifyType = NotifyTypes.EmailAndArchive, MailAddress = "admin@example.test", MailSubject = name, ReportPeriod = ReportPeriodKind.Daily, IsTimeRangeWholeDay = true, TimeRangeFrom = Midnight, TimeRangeTo = Midnight, DateRangePrevious = 1, DateRangePreviousUnit = 1, IsDateRangeFromGenerationDay = true, DateRangeFromDay = DateTime.Now }, out report, out result));
+			if (cancel)
+			{
+				DeviceDto.DeviceService stopped;
+				Assert.Equal(Ok, c.StopDeviceJob(report.RunId, out stopped, out result));
+			}
+			string runId = report.RunId;
+			WaitFor(() => c.GetGenerateReportStatus(runId, out report, out result) == Ok && report.RunStatus != RunStatusCode.Waiting && report.RunStatus != RunStatusCode.Running);
+			return report.RunStatus;
+		}
+
+		ReportArchive Archive(string name, string type)
+		{
+			ReportService reports;
+			Assert.Equal(Ok, c.GetArchiveReportList(out reports, out result));
+			var archive = reports.reportArchiveList.Single(a => a.ReportName == name);
+			Assert.Equal(Ok, c.GetArchiveReport(archive.ArchiveId, type, out reports, out result));
+			return reports.reportArchiveList.Single();
+		}
+
+		[Fact]
+		public void ReportsOfEveryKindAreArchivedAndMailedScheduledAndResent()
+		{
+			root = Path.Combine(Path.GetTempPath(), "reportsvc-" + Guid.NewGuid().ToString("N")).ToLowerInvariant();
+			string bin = Path.Combine(root, "bin"), db = Path.Combine(root, "db"), store = Path.Combine(root, "reports");
+			mails = Path.Combine(root, "mails");
+			Directory.CreateDirectory(bin);
+			Directory.CreateDirectory(db);
+			Directory.CreateDirectory(mails);
+			foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+			{
+				File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+			}
+			File.WriteAllText(Path.Combine(root, "devices.ini"), Printer);
+			int port = FreePort(), smtpPort = FreePort();
+			var configPath = Path.Combine(bin, "EDAAgent.exe.config");
+			var config = Regex.Replace(File.ReadAllText(configPath), @"(key=""DatabaseDirectory"" value="")[^""]*", "${1}" + db);
+			config = Regex.Replace(config, @"(key=""ReportStoreLocation"" value="")[^""]*", "${1}" + store);
+			File.WriteAllText(configPath, Regex.Replace(config, @"127\.0\.0\.1:\d+", "127.0.0.1:" + port));
+
+			var smtp = Process.Start(new ProcessStartInfo("python3", string.Format("-W ignore -c \"{0}\" {1} {2}", SmtpSink, smtpPort, mails)) { UseShellExecute = false });
+			var agentInfo = new ProcessStartInfo("mono-service", string.Format("--no-daemon -d:{0} -l:{1} {0}/EDAAgent.exe", bin, Path.Combine(root, "agent.lock"))) { UseShellExecute = false };
+			agentInfo.EnvironmentVariables["MIVOLIX_DEVICE_FILE"] = Path.Combine(root, "devices.ini");
+			var agent = Process.Start(agentInfo);
+			try
+			{
+				c = new EDAConnection();
+				c.Initialize(new ConnectInfo { ServerName = "127.0.0.1", PortNum = (uint)port, RecvTimeout = 30000 });
+				AppSettingService options = null;
+				WaitFor(() => c.GetOption(out options, out result) == Ok, 30);
+
+				// The client sends its date/time format with the options (fresh agent: empty = unusable for reports).
+				var option = options.SettingInfo.Option;
+				option.Forms.DateTimeCultureName = "en-US";
+				option.Forms.CalendarName = "System.Globalization.GregorianCalendar";
+				option.Forms.CalendarType = "Localized";
+				option.Forms.ShortDatePattern = "M/d/yyyy";
+				option.Forms.ShortTimePattern = "h:mm tt";
+				option.Forms.DateSeparator = "/";
+				option.Forms.AMDesignator = "AM";
+				option.Forms.PMDesignator = "PM";
+				option.SMTPSetting.SMTPHostName = "127.0.0.1";
+				option.SMTPSetting.SMTPPortNumber = smtpPort;
+				option.SMTPSetting.SourceMailAddress = "agent@example.test";
+				option.LocalAuthenticationSettings.EnableLocalAuthenticationSettings = 1;
+				options.SettingInfo.Id = "1";
+				OptionSettingInfo saved;
+				Assert.Equal(Ok, c.SetOption(options.SettingInfo, out saved, out result));
+
+				DeviceDto.Device device;
+				Assert.Equal(Ok, c.SetDeviceInformation(false, new DeviceDto.Device { DeviceId = "0", Mac = "0026AB000001", Ip = "127.0.0.2", ModelName = "Mivolix LX-4200", Sn = "NWSN000001", CreateDate = DateTime.Now.AddDays(-2), UserInputData = new DeviceDto.UserInputData() }, out device, out result));
+				GroupDto.Group office, empty;
+				Assert.Equal(Ok, c.SetGroup(new GroupDto.Group { GroupId = "0", GroupName = "office", ParentId = "0" }, out office, out result));
+				Assert.Equal(Ok, c.SetGroup(new GroupDto.Group { GroupId = "0", GroupName = "empty", ParentId = "0" }, out empty, out result));
+				Assert.Equal(Ok, c.AddGroupDeviceList(office.GroupId, new[] { new DeviceDto.DeviceID { DeviceId = device.DeviceId } }, out result));
+
+				// collected data: the report collection of device usage reads the printer's counters
+				Mivolix.EDAdmin.ComLib.Dto.DataCollect.DataCollectService collect;
+				Assert.Equal(Ok, c.StartReportCollect(ReportConditionCode.DeviceUsage, out collect, out result));
+				string collectRun = collect.RunId;
+				WaitFor(() => c.GetReportCollectStatus(collectRun, out collect, out result) == Ok && (int)collect.RunStatus >= 20);
+
+				// PDF: the mail carries the PDF, the archive holds PDF, CSV and HTML, the CSV copy lands in the store
+				Assert.Equal(RunStatusCode.Complete, Generate(ReportConditionCode.DeviceUsage, "3", office.GroupId, "usage"));
+				var pdf = Archive("usage", "4");
+				Assert.Contains("Mivolix LX-4200", PdfText(Convert.FromBase64String(pdf.Pdf)));
+				Assert.Contains("NWSN000001", Archive("usage", "2").Csv);
+				Assert.Single(Directory.GetFiles(store, "usage*.csv"));
+				Assert.EndsWith(".pdf", Attachment(Mails().Last(), "usage").FileName);
+
+				// the other kinds (no collected data / no job logs): complete, archived, CSV mailed
+				foreach (var kind in new[] { ReportConditionCode.HourlyPeakUsage, ReportConditionCode.SupplyUsage, ReportConditionCode.AccessaryInventory, ReportConditionCode.UserUsage, ReportConditionCode.DepartmentUsage, ReportConditionCode.ScannerJobLogData })
+				{
+					Assert.Equal(RunStatusCode.Complete, Generate(kind, "2", office.GroupId, kind.ToString()));
+					Assert.NotEmpty(Archive(kind.ToString(), "2").Csv);
+					Assert.EndsWith(".csv", Attachment(Mails().Last(), kind.ToString()).FileName);
+				}
+				// job log CSV is mailed zipped; HTML is the mail body; an empty group gives a report without devices
+				Assert.Equal(RunStatusCode.Complete, Generate(ReportConditionCode.JobLogData, "2", office.GroupId, "joblog"));
+				Assert.EndsWith(".csv", ZipEntries(Attachment(Mails().Last(), "joblog")).Single());
+				Assert.Equal(RunStatusCode.Complete, Generate(ReportConditionCode.DeviceUsage, "1", empty.GroupId, "nodata"));
+				Assert.DoesNotContain("NWSN000001", Archive("nodata", "2").Csv);
+				Assert.Contains("empty", Mails().Last().HtmlBody);
+
+				// cancel: no archive row
+				Assert.Equal(RunStatusCode.Canceled, Generate(ReportConditionCode.DeviceUsage, "3", office.GroupId, "canceled", true));
+				ReportService reports;
+				Assert.Equal(Ok, c.GetArchiveReportList(out reports, out result));
+				Assert.DoesNotContain(reports.reportArchiveList, a => a.ReportName == "canceled");
+
+				// a schedule due in a few seconds runs by itself
+				Schedule schedule;
+				Assert.Equal(Ok, c.SetReportSchedule(new Schedule { ScheduleId = "0", FormatId = Format(ReportConditionCode.DeviceUsage, "3"), ReportName = "scheduled", NotifyType = 1, Mail = new ReportMail { Address = "admin@example.test", Subject = "scheduled" }, GroupIdList = new[] { new GroupId { Id = office.GroupId } }, RecurrenceType = 1, StartDate = DateTime.Now.AddSeconds(5), ReportPeriod = 1, TimeRangeFlag = 1, TimeRangeFrom = DateTime.Today, TimeRangeTo = DateTime.Today, DateRangePrevious = 1, DateRangeSpan = 1, DateRangeFrom = DateTime.Now }, out schedule, out result));
+				WaitFor(() => Mails().Any(m => m.Subject == "scheduled"));
+				Assert.Contains("Mivolix LX-4200", PdfText(Convert.FromBase64String(Archive("scheduled", "4").Pdf)));
+
+				// resend: the archived PDF zipped; over AttachedMaxSize: refused
+				var send = new ReportArchiveMail { Type = 3, Mail = "admin@example.test", Subject = "resent", ReportArchiveList = new[] { new ReportArchiveId { Id = pdf.ArchiveId } } };
+				Assert.Equal(Ok, c.SendArchiveReportMail(send, out result));
+				Assert.EndsWith(".pdf", ZipEntries(Attachment(Mails().Last(), "resent")).Single());
+				option.SMTPSetting.AttachedMaxSize = 100;
+				Assert.Equal(Ok, c.SetOption(options.SettingInfo, out saved, out result));
+				Assert.Equal(Ok, c.SendArchiveReportMail(send, out result));
+				Assert.Equal((int)Mivolix.DeviceAdmin.Agent.Core.ResultCodeKind.AttachmentFileSizeOver, result);
+
+				// mail server gone: the report is archived, the run ends with MailSendError
+				smtp.Kill();
+				smtp.WaitForExit();
+				Assert.Equal(RunStatusCode.MailSendError, Generate(ReportConditionCode.DeviceUsage, "3", office.GroupId, "unsent"));
+				Archive("unsent", "4");
+			}
+			finally
+			{
+				Process.Start("kill", agent.Id.ToString()).WaitForExit();
+				agent.WaitForExit(60000);
+				if (!smtp.HasExited)
+				{
+					smtp.Kill();
+				}
+			}
+			Directory.Delete(root, true);
+		}
+
+		static MimePart Attachment(MimeMessage mail, string subject)
+		{
+			Assert.Equal(subject, mail.Subject);
+			return mail.Attachments.OfType<MimePart>().Single();
+		}
+
+		static List<string> ZipEntries(MimePart attachment)
+		{
+			var stream = new MemoryStream();
+			attachment.Content.DecodeTo(stream);
+			stream.Position = 0;
+			using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(stream))
+			{
+				return zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => e.Name).ToList();
+			}
+		}
+
+		static string PdfText(byte[] pdf)
+		{
+			var path = Path.GetTempFileName();
+			File.WriteAllBytes(path, pdf);
+			var info = new ProcessStartInfo("pdftotext", "\"" + path + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+			using (var process = Process.Start(info))
+			{
+				var text = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				File.Delete(path);
+				return text;
+			}
 		}
 	}
 }
