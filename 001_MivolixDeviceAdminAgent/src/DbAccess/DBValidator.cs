@@ -52,7 +52,8 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
 
 		private static string ToColumnType(PropertyInfo property)
 		{
-			if (property.Name == "Id")
+			// fw_update_schedule_device.id is its schedule's id, shared by the schedule's devices
+			if (property.Name == "Id" && property.DeclaringType != typeof(FwUpdateScheduleDevice))
 			{
 				return "INTEGER PRIMARY KEY";
 			}
