@@ -18,7 +18,7 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
         private const string DISCOVERYLOG_NAME = "DiscoveryLogger";
 
         /// <summary>DiscoveryLogger FilePath</summary>
-        private const string DISCOVERYLOG_FILEPATH = @"DiscoveryLogs\EDAAgent.DiscoveryLog";
+        private const string DISCOVERYLOG_FILEPATH = @"DiscoveryLogs/EDAAgent.DiscoveryLog";
 
         /// <summary>DiscoveryLogger DatePattern</summary>
         private const string DISCOVERYLOG_DATEPATTERN = ".yyyyMMdd.lo\\g";
