@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using Mivolix.DeviceAdmin.Agent.Core;
@@ -15,17 +14,12 @@ namespace Agent.Tests
 	{
 		public ReportTests()
 		{
-			// A fresh lower-case DB folder per test class instance; the agent reads it from appSettings.
+			// A fresh lower-case DB folder per test class instance.
 			var dir = Path.Combine(Path.GetTempPath(), "reporttests" + Guid.NewGuid().ToString("N")).ToLowerInvariant();
 			Directory.CreateDirectory(dir);
-			var map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-			var config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-			config.AppSettings.Settings.Remove("DatabaseDirectory");
-			config.AppSettings.Settings.Add("DatabaseDirectory", dir);
-			config.Save();
-			ConfigurationManager.RefreshSection("appSettings");
+			DBAccessCore.SetDatabaseDirectory(dir);
 			DBValidator.Validate();
-			DBAccessProcedure.DeleteInsertAppSetting(new Mivolix.EDAdmin.ComLib.Dto.Option.OptionSettings());
+			AppSettingAccessor.GetInstance().Save(new Mivolix.EDAdmin.ComLib.Dto.Option.OptionSettings());
 		}
 
 		private static ManualReportParameter Param()
