@@ -197,7 +197,7 @@ static int update(int type, const char *target, const uint8_t *rcx, PFN_ON_CALLB
 	r = compare(&p, rcx, &fw, path, &cmp);
 	if (r != OK) return r;
 	if (cmp != 1 && !(updateOption == 2 && cmp == -1)) return cmp == -4 ? -18 : E_NOUPDATE;
-	timeout = 60 + (stat(path, &st) == 0 ? (int)(st.st_size / 65536) : 0);
+	timeout = 60000 + (stat(path, &st) == 0 ? (int)(st.st_size / 65536) * 1000 : 0);   /* ms, as FUE_SetTimeout */
 	if (cb) cb(0, timeout);
 	if (cb) cb(12, timeout);
 	for (int step = 1; cb && step <= 4; step++) cb(2, step * 25);
