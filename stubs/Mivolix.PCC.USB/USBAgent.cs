@@ -99,26 +99,15 @@ namespace Mivolix.PCC.USB
 		internal MessageDataCollection(PrinterData data) { Data = data; }
 	}
 
-	public class USBPrinter : IPrinter
+	public class USBPrinter : FilePrinter
 	{
-		readonly PrinterData m_Data;
-
-		public USBPrinter(MessageDataCollection data) { m_Data = data.Data; }
-
-		public IList<IPrinterProperty> Properties { get { return m_Data.Properties; } }
-		public StatusCategory StatusCategory { get { return m_Data.StatusCategory; } }
-		public object Status { get { return m_Data.Status; } }
-		public string ModelName { get { return m_Data.ModelName; } }
-		public string SerialNumber { get { return m_Data.SerialNumber; } }
-		public string MAC { get { return m_Data.MAC; } }
+		public USBPrinter(MessageDataCollection data) : base(data.Data) { }
 
 		/// <summary>Value of the first property with this key, null when there is none.</summary>
 		public string this[string key]
 		{
-			get { var p = m_Data.Properties.FirstOrDefault(x => x.Key == key); return p == null ? null : p.Value; }
+			get { var p = Properties.FirstOrDefault(x => x.Key == key); return p == null ? null : p.Value; }
 		}
-
-		public void Dispose() { }
 	}
 
 	/// <summary>The gateway of one USB printer attached to this machine.</summary>

@@ -141,12 +141,13 @@ namespace Mivolix.PCC
 		}
 	}
 
-	internal class FilePrinter : IPrinter
+	/// <summary>A printer of the device file; the kinds below differ only in their type.</summary>
+	public class FilePrinter : IPrinter
 	{
 		readonly PrinterData m_Data;
 		internal FilePrinter(PrinterData data) { m_Data = data; }
 		public IList<IPrinterProperty> Properties { get { return m_Data.Properties; } }
-		public StatusCategory StatusCategory { get { return m_Data.StatusCategory; } }
+		public virtual StatusCategory StatusCategory { get { return m_Data.StatusCategory; } }
 		public object Status { get { return m_Data.Status; } }
 		public string ModelName { get { return m_Data.ModelName; } }
 		public string SerialNumber { get { return m_Data.SerialNumber; } }
@@ -155,45 +156,22 @@ namespace Mivolix.PCC
 	}
 
 	/// <summary>A printer that answers but is not ready.</summary>
-	public class NotReady : IPrinter
+	public class NotReady : FilePrinter
 	{
-		readonly PrinterData m_Data;
-		internal NotReady(PrinterData data) { m_Data = data; }
-		public IList<IPrinterProperty> Properties { get { return m_Data.Properties; } }
-		public StatusCategory StatusCategory { get { return StatusCategory.NotReady; } }
-		public object Status { get { return m_Data.Status; } }
-		public string ModelName { get { return m_Data.ModelName; } }
-		public string SerialNumber { get { return m_Data.SerialNumber; } }
-		public string MAC { get { return m_Data.MAC; } }
-		public void Dispose() { }
+		internal NotReady(PrinterData data) : base(data) { }
+		public override StatusCategory StatusCategory { get { return StatusCategory.NotReady; } }
 	}
 
 	/// <summary>A scanner's alert answer (devicetype = AlertScanner).</summary>
-	public class AlertScanner : IPrinter
+	public class AlertScanner : FilePrinter
 	{
-		readonly PrinterData m_Data;
-		internal AlertScanner(PrinterData data) { m_Data = data; }
-		public IList<IPrinterProperty> Properties { get { return m_Data.Properties; } }
-		public StatusCategory StatusCategory { get { return m_Data.StatusCategory; } }
-		public object Status { get { return m_Data.Status; } }
-		public string ModelName { get { return m_Data.ModelName; } }
-		public string SerialNumber { get { return m_Data.SerialNumber; } }
-		public string MAC { get { return m_Data.MAC; } }
-		public void Dispose() { }
+		internal AlertScanner(PrinterData data) : base(data) { }
 	}
 
 	/// <summary>A device known only through ENPC (devicetype = ENPCDevice).</summary>
-	public class ENPCDevice : IPrinter
+	public class ENPCDevice : FilePrinter
 	{
-		readonly PrinterData m_Data;
-		internal ENPCDevice(PrinterData data) { m_Data = data; }
-		public IList<IPrinterProperty> Properties { get { return m_Data.Properties; } }
-		public StatusCategory StatusCategory { get { return m_Data.StatusCategory; } }
-		public object Status { get { return m_Data.Status; } }
-		public string ModelName { get { return m_Data.ModelName; } }
-		public string SerialNumber { get { return m_Data.SerialNumber; } }
-		public string MAC { get { return m_Data.MAC; } }
-		public void Dispose() { }
+		internal ENPCDevice(PrinterData data) : base(data) { }
 	}
 
 	/// <summary>Alert reads of network printers: the printer at item.ID if it takes one of the SNMP settings.</summary>
