@@ -57,6 +57,13 @@ namespace ElnoVan.ViewModel
         Duplicate,
     }
 
+    // The two lists of the Configuration view (ConfigTreeView's Templates and Logs items).
+    public enum ConfigViewMode
+    {
+        Templates,
+        ConfigLogs,
+    }
+
     public enum EditCommand
     {
         Paste,
@@ -106,6 +113,21 @@ namespace ElnoVan.Common
     {
         OFF = 0,
         ON = 1,
+    }
+
+    // Bits of a device's AdditionalInformation the setting models test: RemotePolling is the agent's
+    // UsbConnect bit (006 AdditionalInformationType), a device the agent reaches through the USB agent.
+    public enum PollingState
+    {
+        RemotePolling = 0x2,
+    }
+
+    // A device's IP mode as the setting models report it: the agent's DHCPFlag values.
+    public enum DhcpModeID
+    {
+        Off = 0,
+        On = 1,
+        Unknown = 2,
     }
 
     // Whether a discovery setting is in use: the int the option settings store (ONOFF values).

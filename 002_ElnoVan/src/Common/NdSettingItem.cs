@@ -25,6 +25,9 @@ namespace ElnoVan.Common
             CompleteConfirmIpManual = 7,
             SettingFailureIpAuto = 8,
             SettingFailureIpManual = 9,
+            // Not one of the agent's codes (GetResult never gives it): an item the helper took in
+            // without an outcome yet, which CallSettingModel passes over.
+            Accept = 10,
         }
 
         #region variable
