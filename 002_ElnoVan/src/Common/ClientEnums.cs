@@ -64,6 +64,17 @@ namespace ElnoVan.ViewModel
         ConfigLogs,
     }
 
+    // The views' names for a user template (not a preset one): ConfigTemplateData.PresetType.None.
+    public static class Preset
+    {
+        public const ElnoVan.Data.ConfigTemplateData.PresetType OFF = ElnoVan.Data.ConfigTemplateData.PresetType.None;
+    }
+
+    public static class TemplateType
+    {
+        public const ElnoVan.Data.ConfigTemplateData.PresetType USER = ElnoVan.Data.ConfigTemplateData.PresetType.None;
+    }
+
     public enum EditCommand
     {
         Paste,
