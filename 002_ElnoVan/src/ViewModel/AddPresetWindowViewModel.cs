@@ -14,7 +14,7 @@ namespace ElnoVan.ViewModel
                 // A new list is built on every read, so callers never hold the live custom view
                 // collection.
                 var viewNameList = new List<string>();
-                foreach (var view in BindData.BindDataManager.Instance.CustomViewList)
+                foreach (var view in BindDataManager.Instance.CustomViewList)
                 {
                     if (PresetViewUtility.IsReservedName(view.Name) == false)
                     {

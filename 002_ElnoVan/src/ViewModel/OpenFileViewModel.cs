@@ -554,7 +554,7 @@ namespace ElnoVan.ViewModel
 
             if (this.StartGetTxtFormatItems(filePath) == false)
             {
-                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindData.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
+                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                 return false;
             }
 
@@ -619,7 +619,7 @@ namespace ElnoVan.ViewModel
 
             if (this.StartGetPlfFormatItems(filePath) == false)
             {
-                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindData.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
+                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                 return false;
             }
 
@@ -701,7 +701,7 @@ namespace ElnoVan.ViewModel
 
             if (devices == null)
             {
-                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindData.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
+                MessageBox.Show(this.m_View, ElnoVan.Properties.Resources.Index563, ElnoVan.ViewModel.BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                 return false;
             }
             BackLogDataManager backLogDataManager = BackLogDataManager.Instance;

@@ -148,7 +148,7 @@ namespace ElnoVan.ViewModel
                 int nRetryMax = 0;
                 // Any non-zero result, including null, counts as failure and only shows an error;
                 // the new settings are not retried.
-                int? result = eDAComClient.SetOptionSettings(out nRetryMax);
+                int? result = (int)eDAComClient.SetOptionSettings(out nRetryMax);
                 if (result != 0)
                 {
                     //Failed to change. Program will use old settings

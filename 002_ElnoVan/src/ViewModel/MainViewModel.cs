@@ -1,0 +1,108 @@
+using ElnoVan.Common;
+using ElnoVan.View;
+using System.Text.RegularExpressions;
+using System.Windows;
+using System.Windows.Input;
+
+namespace ElnoVan.ViewModel
+{
+    /// <summary>
+    /// View model of the main window: the commands of its menu and the view models of its views.
+    /// Each client issue adds its commands and view models in its own block below.
+    /// </summary>
+    public class MainViewModel : ViewModelBase
+    {
+        private const int MACADDR_LENGTH = 12;
+
+        public MainViewModel(MainWindow view)
+        {
+            View = view;
+            DeviceMainViewModel = new DeviceMainViewModel(this);
+
+            RefreshCommand = new RelayCommand(obj => View.LoadFromAgent(), obj => BindDataManager.IsIdle);
+            ExitCommand = new RelayCommand(obj => View.Close());
+
+            // device jobs (issue 18 item 5)
+
+            // groups/presets
+
+            // alerts
+
+            // configuration
+
+            // reports
+
+            // firmware
+
+            // options
+        }
+
+        public MainWindow View { get; private set; }
+
+        public string ApplicationTitle
+        {
+            get { return BindDataManager.ApplicationTitle; }
+        }
+
+        /// <summary>
+        /// The client's data the main window binds to (group tree, status text).
+        /// </summary>
+        public BindDataManager BindDataManager
+        {
+            get { return BindDataManager.Instance; }
+        }
+
+        public DeviceMainViewModel DeviceMainViewModel { get; private set; }
+
+        public DeviceMainView DeviceView
+        {
+            get { return DeviceMainViewModel.DeviceView; }
+        }
+
+        /// <summary>
+        /// Loads the devices, groups and views from the agent again.
+        /// </summary>
+        public ICommand RefreshCommand { get; private set; }
+
+        public ICommand ExitCommand { get; private set; }
+
+        // device jobs (issue 18 item 5)
+
+        // groups/presets
+
+        // alerts
+
+        // configuration
+
+        // reports
+
+        // firmware
+
+        // options
+
+        /// <summary>
+        /// Returns the MAC in colon form: a string holding a colon-separated MAC is returned as
+        /// given, 12 characters without separators are split into pairs, anything else gives "".
+        /// </summary>
+        public static string GetMAC(string str)
+        {
+            if (string.IsNullOrEmpty(str))
+            {
+                return string.Empty;
+            }
+
+            string macAddr = string.Empty;
+            if (Regex.IsMatch(str, "([0-9a-fA-F][0-9a-fA-F]:){5}([0-9a-fA-F][0-9a-fA-F])"))
+            {
+                macAddr = str;
+            }
+            else if (str.Length == MACADDR_LENGTH)
+            {
+                macAddr = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", str.Substring(0, 2), str.Substring(2, 2),
+                                        str.Substring(4, 2), str.Substring(6, 2), str.Substring(8, 2), str.Substring(10, 2));
+            }
+
+            return macAddr;
+        }
+    }
+}
