@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Interop;
 
+using ElnoVan.Common;
 using ElnoVan.ViewModel;
 
 namespace ElnoVan.View

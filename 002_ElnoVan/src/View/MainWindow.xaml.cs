@@ -52,5 +52,37 @@ namespace ElnoVan.View
         {
             ChangeSelectedGroupMemberView();
         }
+
+        // configuration
+        /// <summary>
+        /// Set while the options' system backup or restore runs (the scheduled template apply
+        /// waits for neither).
+        /// </summary>
+        public bool IsExecuteOptionBackup { get; set; }
+
+        public bool IsExecuteOptionRestore { get; set; }
+
+        /// <summary>
+        /// While the maker's configuration program shows its window, a click on this window brings
+        /// that window forward instead.
+        /// </summary>
+        public void EnableNdSettingModal()
+        {
+            PreviewMouseDown += NdSettingModal_PreviewMouseDown;
+        }
+
+        public void DisableNdSettingModal()
+        {
+            PreviewMouseDown -= NdSettingModal_PreviewMouseDown;
+        }
+
+        private void NdSettingModal_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            if (!NdSettingModalView.GetInstance().IsShowModalWindow())
+            {
+                NdSettingModalView.GetInstance().SetForegroundWindowWithBlink();
+                e.Handled = true;
+            }
+        }
     }
 }

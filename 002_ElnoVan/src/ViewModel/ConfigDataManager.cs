@@ -144,8 +144,8 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Saves a template under a new name (plain XML; EDAComClient encrypts it) and adds it to the
-        /// list. Returns the new template's ID, or null.
+        /// Saves a template under a new name (plain XML; EDAComClient encrypts it). Returns the new
+        /// template's ID (GetAndAddTemplate shows it), or null.
         /// </summary>
         public string SaveTemplate(string templateName, string templateXml)
         {
@@ -160,7 +160,7 @@ namespace ElnoVan.ViewModel
                 DataSaveFormat = (int)XmlDataSaveFormatType.Encrypted,
             };
             string templateId = client.SetConfigTemplate(template, ref svResult, ref dbResult);
-            if (templateId == null || !GetAndAddTemplate(templateId))
+            if (templateId == null)
             {
                 logger.InfoFormat("[Config] SetConfigTemplate Error: {0} {1}", svResult, dbResult);
                 return null;

@@ -29,6 +29,13 @@ namespace ElnoVan.ViewModel
             // alerts
 
             // configuration
+            ApplyTemplateCommand = new RelayCommand(obj => ExecuteApplyTemplate(), obj => BindDataManager.IsIdle);
+            AutoApplyTemplateCommand = new RelayCommand(obj => new ConfigAutoApplyTemplateViewModel(this).Execute(), obj => BindDataManager.IsIdle);
+            DuplicateTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.DuplicateTemplate(), obj => BindDataManager.IsIdle && SelectedTemplate != null);
+            BackupTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.BackupTemplate(), obj => BindDataManager.IsIdle && ConfigMainViewModel != null);
+            ImportTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.ImportTemplate(), obj => BindDataManager.IsIdle && ConfigMainViewModel != null);
+            DeleteTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.DeleteTemplate(), obj => BindDataManager.IsIdle && SelectedTemplate != null);
+            DeleteConfigLogCommand = new RelayCommand(obj => ConfigMainViewModel.DeleteLog(), obj => BindDataManager.IsIdle && ConfigMainViewModel != null && View.ConfigMainViewControl.GridConfigLogList.SelectedItem != null);
 
             // reports
 
@@ -73,6 +80,76 @@ namespace ElnoVan.ViewModel
         // alerts
 
         // configuration
+        public ConfigMainViewModel ConfigMainViewModel { get; set; }
+
+        public ConfigTreeViewModel ConfigTreeViewModel { get; set; }
+
+        /// <summary>
+        /// The running template apply (its results are shown from it after the apply).
+        /// </summary>
+        public CallApplyTemplateViewModel ViewModel_callApplyTemplate { get; set; }
+
+        public ICommand ApplyTemplateCommand { get; private set; }
+        public ICommand AutoApplyTemplateCommand { get; private set; }
+        public ICommand DuplicateTemplateCommand { get; private set; }
+        public ICommand BackupTemplateCommand { get; private set; }
+        public ICommand ImportTemplateCommand { get; private set; }
+        public ICommand DeleteTemplateCommand { get; private set; }
+        public ICommand DeleteConfigLogCommand { get; private set; }
+
+        private Data.ConfigTemplateData SelectedTemplate
+        {
+            get { return ConfigMainViewModel == null ? null : View.ConfigMainViewControl.GridConfigTemplate.SelectedItem as Data.ConfigTemplateData; }
+        }
+
+        /// <summary>
+        /// Runs a job of the maker's configuration program; while it runs, a click on the main
+        /// window brings the program's window forward.
+        /// </summary>
+        private void RunNdSetting(System.Action execute)
+        {
+            View.EnableNdSettingModal();
+            try
+            {
+                execute();
+            }
+            finally
+            {
+                View.DisableNdSettingModal();
+            }
+        }
+
+        /// <summary>
+        /// Picks the template and the devices or groups (ConfigApplyWindow, which registers the
+        /// apply log), runs the apply and shows its results, as ConfigAutoApplyTemplateViewModel does.
+        /// </summary>
+        private void ExecuteApplyTemplate()
+        {
+            ViewModel_callApplyTemplate = new CallApplyTemplateViewModel(View, ConfigMainViewModel);
+            Data.ConfigTemplateData template = SelectedTemplate;
+            ConfigApplyWindow window = template != null ? new ConfigApplyWindow(ViewModel_callApplyTemplate, template.TemplateId) : new ConfigApplyWindow(ViewModel_callApplyTemplate);
+            window.Owner = View;
+            if (window.ShowDialog() != true)
+            {
+                return;
+            }
+            RunNdSetting(() => ViewModel_callApplyTemplate.Execute());
+
+            ConfigApplyResultWindow resultWindow = new ConfigApplyResultWindow(ViewModel_callApplyTemplate);
+            resultWindow.Owner = View;
+            resultWindow.ShowDialog();
+            if (ViewModel_callApplyTemplate.DisplayDetailResult)
+            {
+                if (!ConfigDataManager.Instance.GetLogContent(ViewModel_callApplyTemplate.LogId))
+                {
+                    AlertMessageBox.Show(View, Properties.Resources.Index551, MessageBoxImage.Error);
+                    return;
+                }
+                ConfigApplyDetailResultWindow detailWindow = new ConfigApplyDetailResultWindow(ViewModel_callApplyTemplate, ViewModel_callApplyTemplate.LogId);
+                detailWindow.Owner = View;
+                detailWindow.ShowDialog();
+            }
+        }
 
         // reports
 

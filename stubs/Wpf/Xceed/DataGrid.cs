@@ -19,10 +19,10 @@ namespace Xceed.Wpf.DataGrid
 		public static readonly DependencyProperty SelectedIndexProperty =
 			DependencyProperty.Register("SelectedIndex", typeof(int), typeof(DataGridControl), new PropertyMetadata(-1));
 
-		private readonly ObservableCollection<Column> columns = new ObservableCollection<Column>();
+		private readonly ColumnCollection columns = new ColumnCollection();
 		private readonly List<object> selectedItems = new List<object>();
 
-		public ObservableCollection<Column> Columns { get { return columns; } }
+		public ColumnCollection Columns { get { return columns; } }
 		public IList SelectedItems { get { return selectedItems; } }
 		public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
 		public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
@@ -58,7 +58,25 @@ namespace Xceed.Wpf.DataGrid
 		public DataGridControl DataGridControl { get; private set; }
 		public IList SelectedItems { get { return DataGridControl.SelectedItems; } }
 		public object CurrentItem { get { return DataGridControl.CurrentItem; } }
-		public ObservableCollection<Column> Columns { get { return DataGridControl.Columns; } }
+		public ColumnCollection Columns { get { return DataGridControl.Columns; } }
+	}
+
+	public class ColumnCollection : ObservableCollection<Column>
+	{
+		public Column this[string fieldName]
+		{
+			get
+			{
+				foreach (Column column in this)
+				{
+					if (column.FieldName == fieldName)
+					{
+						return column;
+					}
+				}
+				return null;
+			}
+		}
 	}
 
 	public class Column : FrameworkContentElement
@@ -123,6 +141,19 @@ namespace Xceed.Wpf.DataGrid
 
 	public class DataGridCollectionViewSource : CollectionViewSource
 	{
+	}
+
+	public class DataGridGroupDescription : PropertyGroupDescription
+	{
+		public DataGridGroupDescription(string propertyName) : base(propertyName) { }
+
+		public GroupConfiguration GroupConfiguration { get; set; }
+	}
+
+	public class GroupConfiguration
+	{
+		public bool UseDefaultHeadersFooters { get; set; }
+		public bool InitiallyExpanded { get; set; }
 	}
 }
 
