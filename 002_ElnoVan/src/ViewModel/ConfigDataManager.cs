@@ -329,11 +329,18 @@ namespace ElnoVan.ViewModel
                 details.Add(detail);
             }
 
+            // The list names the results; each one's XML comes with the result itself.
             ApplyDetailLog[] results = client.GetApplyLogDetailList(logId, ref svResult, ref dbResult);
             if (results != null)
             {
-                foreach (ApplyDetailLog result in results)
+                foreach (ApplyDetailLog listed in results)
                 {
+                    ApplyDetailLog result = client.GetApplyLogDetail(logId, listed.DetailLogId, ref svResult, ref dbResult);
+                    if (result == null)
+                    {
+                        logger.InfoFormat("[Config] GetApplyLogDetail Error: {0} {1}", svResult, dbResult);
+                        return false;
+                    }
                     string resultXml = result.DataSaveFormat == (int)XmlDataSaveFormatType.Compressed ? client.DecompressTemplate(result.DetailLogData) : result.DetailLogData;
                     // Every row of the device (one a group it was applied through) takes the result.
                     foreach (ConfigLogDeviceDetail detail in details.Where(x => IsSameDevice(x, result)))
