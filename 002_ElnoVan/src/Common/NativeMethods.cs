@@ -88,5 +88,12 @@ namespace ElnoVan.Common
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
+
+        // user32: greying out a progress window's close box.
+        [DllImport("user32.dll")]
+        internal extern static System.IntPtr GetSystemMenu(System.IntPtr hWnd, bool bRevert);
+
+        [DllImport("user32.dll")]
+        internal extern static bool EnableMenuItem(System.IntPtr hMenu, uint uIDEnableItem, uint uEnable);
     }
 }

@@ -19,10 +19,10 @@ namespace Xceed.Wpf.DataGrid
 		public static readonly DependencyProperty SelectedIndexProperty =
 			DependencyProperty.Register("SelectedIndex", typeof(int), typeof(DataGridControl), new PropertyMetadata(-1));
 
-		private readonly ObservableCollection<Column> columns = new ObservableCollection<Column>();
+		private readonly ColumnCollection columns = new ColumnCollection();
 		private readonly List<object> selectedItems = new List<object>();
 
-		public ObservableCollection<Column> Columns { get { return columns; } }
+		public ColumnCollection Columns { get { return columns; } }
 		public IList SelectedItems { get { return selectedItems; } }
 		public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
 		public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
@@ -37,6 +37,11 @@ namespace Xceed.Wpf.DataGrid
 		public event DataGridSelectionChangedEventHandler SelectionChanged;
 		public event DataGridCurrentChangedEventHandler CurrentChanged;
 		public event ColumnSortDirectionChangingEventHandler SortDirectionChanging;
+
+		public bool BringItemIntoView(object item)
+		{
+			return Items.Contains(item);
+		}
 
 		public object GetItemFromContainer(DependencyObject container)
 		{
@@ -69,6 +74,34 @@ namespace Xceed.Wpf.DataGrid
 		public bool ReadOnly { get; set; }
 		public bool Visible { get; set; }
 		public DataTemplate CellContentTemplate { get; set; }
+	}
+
+	public class ColumnCollection : ObservableCollection<Column>
+	{
+		public Column this[string fieldName]
+		{
+			get
+			{
+				foreach (Column column in this)
+				{
+					if (column.FieldName == fieldName)
+					{
+						return column;
+					}
+				}
+				return null;
+			}
+		}
+	}
+
+	// The grid's column width; the first commit's XAML gives Width as a GridLength text.
+	public struct ColumnWidth
+	{
+		public ColumnWidth(double value) { Value = value; }
+
+		public double Value { get; private set; }
+
+		public static implicit operator GridLength(ColumnWidth width) { return new GridLength(width.Value); }
 	}
 
 	public class Row : Control

@@ -38,6 +38,7 @@ namespace Xceed.Wpf.Toolkit
 		public DateTimeFormat Format { get; set; }
 		public string FormatString { get; set; }
 		public TextAlignment TextAlignment { get; set; }
+		public bool IsOpen { get; set; }
 	}
 
 	public class DateTimePicker : DateTimeUpDown

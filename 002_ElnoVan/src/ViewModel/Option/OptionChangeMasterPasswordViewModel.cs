@@ -48,9 +48,8 @@ namespace ElnoVan.ViewModel.Option
             view.DataContext = this;
             view.Owner = (Window)MainViewModel.View;
 
-            // ShowDialog
-            ShowDialogBox();
-            return NewPassword;
+            // ShowDialog; closing the window by its frame is a cancel too
+            return ShowDialogBox() ? NewPassword : "";
         }
 
         private string OldPassword = "";

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Text.RegularExpressions;
+// Settings.OptionSettings below is the root OptionSettings.
+using Settings = ElnoVan;
 
 
 namespace ElnoVan.ViewModel.SubViewModel
