@@ -49,14 +49,17 @@ namespace ElnoVan.ViewModel
         }
 
         private int _SelectedIndex;
-        private Page[] m_Pages;
         private ICommand _OkCommand;
         private ICommand _CancelCommand;
+
+        // No field holds a WPF type, so that the class loads where WPF is absent: the tests run
+        // the save of the OK command under Mono.
+        private static object m_View;
 
         /// <summary>
         /// The option window while it is shown; the pages use it as the owner of their messages.
         /// </summary>
-        public static Window View { get; private set; }
+        public static Window View { get { return m_View as Window; } }
 
         public MainViewModel MainViewModel { get; private set; }
 
@@ -84,21 +87,19 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// The page of the selected entry, made on first show and kept while the window is open.
+        /// The page of the selected entry, made anew each time; what it shows is kept by its view
+        /// model.
         /// </summary>
         public Page CurrentPage
         {
             get
             {
-                if (m_Pages[SelectedIndex] == null)
+                Page page = CreatePage((OptionPageIndex)SelectedIndex);
+                if (page != null)
                 {
-                    m_Pages[SelectedIndex] = CreatePage((OptionPageIndex)SelectedIndex);
-                    if (m_Pages[SelectedIndex] != null)
-                    {
-                        m_Pages[SelectedIndex].DataContext = PageVmList[SelectedIndex];
-                    }
+                    page.DataContext = PageVmList[SelectedIndex];
                 }
-                return m_Pages[SelectedIndex];
+                return page;
             }
         }
 
@@ -151,7 +152,6 @@ namespace ElnoVan.ViewModel
             {
                 pageVm.MainViewModel = mainViewModel;
             }
-            m_Pages = new Page[PageVmList.Count];
 
             // Only what the user changes from here on marks the settings to be written on OK.
             settings.IsSettingChanged = false;
@@ -167,14 +167,14 @@ namespace ElnoVan.ViewModel
             OptionView view = new OptionView();
             view.DataContext = this;
             view.Owner = MainViewModel.View;
-            View = view;
+            m_View = view;
             try
             {
                 return ShowDialogBox();
             }
             finally
             {
-                View = null;
+                m_View = null;
             }
         }
 
