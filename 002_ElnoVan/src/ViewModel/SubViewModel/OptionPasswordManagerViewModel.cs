@@ -197,7 +197,7 @@ namespace ElnoVan.ViewModel.SubViewModel
         private ObservableCollection<OptionDevicePassword> CreateDevicePasswordList()
         {
             var rows = new Dictionary<string, OptionDevicePassword>();
-            foreach (DataGridDevice device in BindDataManager.Instance.DBDeviceDict.Values)
+            foreach (DataGridDevice device in BindDataManager.Instance.DeviceListRefererDate)
             {
                 string mac = ToPasswordListMac(device.MACAddress);
                 if (mac == null)
