@@ -11,9 +11,19 @@ namespace Mivolix.PCC
 {
 	public static class GlobalResources
 	{
-		/// <summary>The text of a resource key; there is no localized table here, so the key itself (never null).</summary>
+		/// <summary>Keys the agent formats with a value (alert mail lines, report sort header): their text carries it.</summary>
+		static readonly string[] FormatKeys =
+		{
+			"AlertMailEWS", "AlertMailDevice", "AlertMailHostName", "AlertMailIPAddress", "AlertMailMAC",
+			"AlertMailFWVersion", "AlertMailSerialNumber", "AlertMailDepartment", "AlertMailOffice",
+			"AlertMailContact", "AlertMailContact2", "PrimarySort", "SecondarySort",
+		};
+
+		/// <summary>The text of a resource key; there is no localized table here, so the key itself (never null),
+		/// followed by " {0}" for the keys formatted with a value.</summary>
 		public static string GetString(string key)
 		{
+			if (Array.IndexOf(FormatKeys, key) >= 0) return key + " {0}";
 			return key ?? string.Empty;
 		}
 	}

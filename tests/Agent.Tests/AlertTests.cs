@@ -97,7 +97,7 @@ namespace Agent.Tests
 		}
 
 		/// <summary>Paper jam, then ink low: each is logged and mailed with the template's subject and
-		/// body; a recorded alert is not mailed again, a cleared and returned one is.</summary>
+		/// body and the printer's details; a recorded alert is not mailed again, a cleared and returned one is.</summary>
 		[Fact]
 		public void WatcherMailsPaperJamThenInkLowAndFollowsRepeatRule()
 		{
@@ -118,6 +118,9 @@ namespace Agent.Tests
 				Assert.Equal("Jam at office PaperJam Mivolix LX-4200", jam.Subject);
 				Assert.StartsWith("Body of Jam at office", jam.TextBody);
 				Assert.Contains("PaperJam", jam.TextBody);
+				Assert.Contains("-AlertMailIPAddress 127.0.0.2", jam.TextBody);
+				Assert.Contains("-AlertMailMAC 00:26:AB:00:00:01", jam.TextBody);
+				Assert.Contains("-AlertMailSerialNumber NWSN000001", jam.TextBody);
 				Assert.Equal("admin@example.test", jam.To.Mailboxes.Single().Address);
 				Assert.Equal(new[] { "Jam at office PaperJam Mivolix LX-4200 " }, Logs().Select(l => l.MailSubject).ToArray());
 

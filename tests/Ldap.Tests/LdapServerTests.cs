@@ -42,9 +42,9 @@ namespace Ldap.Tests
 			};
 		}
 
-		private static LdapSettingInfoDetail Entry(LdapSyncTargetUser target, string filter = null)
+		private static LdapSettingInfoDetail Entry(LdapSyncTargetUser target, string filter = null, string scope = null)
 		{
-			return new LdapSettingInfoDetail { TargetUser = target, SearchFilter = filter };
+			return new LdapSettingInfoDetail { TargetUser = target, SearchFilter = filter, SyncScope = scope };
 		}
 
 		private static string Guid(int ou)
@@ -107,11 +107,13 @@ namespace Ldap.Tests
 		}
 
 		[Fact]
-		public void GetLdapUsers_CustomFilter()
+		public void GetLdapUsers_SyncEntryFilterAndScope()
 		{
 			var users = LdapServer.GetLdapUsers(Setting(), Entry(LdapSyncTargetUser.Custom, "(departmentNumber=Sales)"));
+			var osaka = LdapServer.GetLdapUsers(Setting(), Entry(LdapSyncTargetUser.AllUser, scope: "ou=Osaka," + SlapdFixture.BaseDn));
 
 			Assert.Equal(new[] { "alice", "bob" }, users.Select(u => u.UserID).OrderBy(u => u));
+			Assert.Equal(new[] { "dave" }, osaka.Select(u => u.UserID));
 		}
 
 		[Fact]

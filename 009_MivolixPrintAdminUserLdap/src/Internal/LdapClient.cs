@@ -307,7 +307,7 @@ namespace Mivolix.PrintAdmin.User.Ldap.Internal {
         }
 
         protected virtual SearchRequest CreateSearchRequest(bool getAll) {
-            string baseDn = this.ldapSetting.BaseDN;
+            string baseDn = this.syncEntry != null && !string.IsNullOrEmpty(this.syncEntry.SyncScope) ? this.syncEntry.SyncScope : this.ldapSetting.BaseDN;
 
             SearchRequest searchRequest = new SearchRequest();
             searchRequest.DistinguishedName = baseDn;
