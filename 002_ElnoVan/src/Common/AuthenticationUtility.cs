@@ -41,11 +41,11 @@ namespace ElnoVan.Common {
                 elements[i] = "";
             }
 
-            // The product name is split on spaces into at most three elements. A fourth word would
-            // overflow elements and throw IndexOutOfRangeException; unused elements stay as "".
+            // The first three words of the product name are the elements (as the agent takes them
+            // for its key); further words are ignored, unused elements stay as "".
             string[] _prod = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(
                 Assembly.GetExecutingAssembly(), typeof(AssemblyProductAttribute))).Product.Split(' ');
-            for (int idx = 0; idx < _prod.Length; idx++) {
+            for (int idx = 0; idx < _prod.Length && idx < elements.Length; idx++) {
                 elements[idx] = _prod[idx];
             }
             
@@ -90,7 +90,7 @@ namespace ElnoVan.Common {
         /// </summary>
         private static string CreateKey() {
             string output = "";
-            // Any failure, such as an overflowing product name, leaves the key as an empty string.
+            // Any failure leaves the key as an empty string.
             // Construction of _pass is not guarded in the same way and would fail the type
             // initializer.
             try {
