@@ -49,6 +49,7 @@ namespace ElnoVan.ViewModel
         }
 
         private int _SelectedIndex;
+        private bool m_IsLoaded;
         private ICommand _OkCommand;
         private ICommand _CancelCommand;
 
@@ -121,7 +122,7 @@ namespace ElnoVan.ViewModel
             MainViewModel = mainViewModel;
             int result;
             EDAComClient client = EDAComClient.GetInstance();
-            client.GetOptionSettings(out result);
+            m_IsLoaded = client.GetOptionSettings(out result) == ResultCode.RESULT_CODE_NORMAL;
             client.GetDevicePasswordList(out result);
 
             OptionSettings settings = OptionSettings.GetInstance();
@@ -160,10 +161,16 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Shows the window modally; true when it was closed with OK.
+        /// Shows the window modally; true when it was closed with OK. Without the settings from
+        /// the agent the window is not shown, so that OK cannot write others over them.
         /// </summary>
         public bool ShowDialog()
         {
+            if (!m_IsLoaded)
+            {
+                MessageBox.Show(MainViewModel.View, Properties.Resources.Index613, BindDataManager.Instance.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+                return false;
+            }
             OptionView view = new OptionView();
             view.DataContext = this;
             view.Owner = MainViewModel.View;

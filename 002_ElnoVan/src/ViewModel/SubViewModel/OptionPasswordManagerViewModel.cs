@@ -172,10 +172,14 @@ namespace ElnoVan.ViewModel.SubViewModel
                 }
             }
 
+            // The tree's two roots are headings; the list starts with the all-devices group.
             GroupList = new List<DeviceGroup>();
-            foreach (DeviceGroup group in BindDataManager.Instance.GroupTree)
+            foreach (DeviceGroup root in BindDataManager.Instance.GroupTree)
             {
-                AddGroups(group);
+                foreach (DeviceGroup group in root.ChildGroups)
+                {
+                    AddGroups(group);
+                }
             }
             DevicePasswordList = CreateDevicePasswordList();
 
