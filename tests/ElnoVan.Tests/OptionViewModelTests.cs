@@ -35,6 +35,39 @@ namespace ElnoVan.Tests
 			}
 		}
 
+		[Fact]
+		public void DevicePasswordAndItsAutomaticSignInReachTheAgent()
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(SetADevicePasswordWithoutAutomaticSignIn);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
+		// The password manager's row of a MAC address no listed device has.
+		private static void SetADevicePasswordWithoutAutomaticSignIn()
+		{
+			var row = new OptionDevicePassword("00:26:AB:00:00:01", null);
+			row.SetPassword("secret");
+			row.SetUseAutoAuthentication(false);
+
+			OptionSettings.GetInstance().PasswordManager.ArrayPasswordSet = new PasswordSet[0];
+			int result;
+			Assert.Equal(ResultCode.RESULT_CODE_NORMAL, EDAComClient.GetInstance().GetDevicePasswordList(out result));
+			PasswordSet stored = Assert.Single(OptionSettings.GetInstance().PasswordManager.ArrayPasswordSet);
+			Assert.Equal("00:26:AB:00:00:01", stored.MacAddress);
+			Assert.Equal("secret", stored.Password);
+			Assert.Equal(0, stored.UseAutoAuthentication);
+		}
+
 		// What the options dialog does with its SNMP page: load the settings, let the page change
 		// them, then the save of the OK command.
 		private static void SetCommunityNameOnTheSnmpPageAndSave()
