@@ -22,16 +22,17 @@ namespace ElnoVan.View
         }
 
         /// <summary>
-        /// Loads the client's data from the agent, selects the all-devices group and shows its
-        /// devices. A failed load shows a message; the window stays empty.
+        /// Loads the client's devices, groups and views from the agent, selects the all-devices
+        /// group and shows its devices. A failed load shows a message; the window stays empty.
         /// </summary>
         public void LoadFromAgent()
         {
             BindDataManager bindDataManager = BindDataManager.Instance;
-            if (!bindDataManager.DBLoadAll())
+            if (!bindDataManager.DBLoadDevicesAndGroups())
             {
                 AlertMessageBox.Show(this, Properties.Resources.Index613, MessageBoxImage.Error);
             }
+            PresetSubViewModel.DBLoadPresetViewList();
             if (DeviceGroup.SelectedItem == null)
             {
                 bindDataManager.AllGroup.IsSelected = true;

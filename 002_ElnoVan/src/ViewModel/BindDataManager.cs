@@ -211,9 +211,24 @@ namespace ElnoVan.ViewModel
             get { return m_DBDeviceDict; }
         }
 
+        /// <summary>
+        /// The temporary state (waiting, failed setting, latest firmware, unit image) of every
+        /// device. An entry is made when a job first touches the device or when this dictionary is
+        /// read, so each device of DBDeviceDict has one.
+        /// </summary>
         public Dictionary<string, DeviceTmpData> DeviceTmpDataDict
         {
-            get { return m_DeviceTmpDataDict; }
+            get
+            {
+                lock (m_LockDevice)
+                {
+                    foreach (string deviceId in m_DBDeviceDict.Keys.Where(id => !m_DeviceTmpDataDict.ContainsKey(id)).ToList())
+                    {
+                        m_DeviceTmpDataDict.Add(deviceId, new DeviceTmpData() { DeviceID = deviceId });
+                    }
+                    return m_DeviceTmpDataDict;
+                }
+            }
         }
 
         /// <summary>
@@ -267,10 +282,10 @@ namespace ElnoVan.ViewModel
         #region Load
 
         /// <summary>
-        /// Loads the devices, group members, groups and views from the agent. Returns false when
-        /// the agent does not answer the device or group request.
+        /// Loads the devices, group members and groups from the agent. Returns false when the agent
+        /// does not answer the device request. (The views are loaded by PresetSubViewModel.)
         /// </summary>
-        public bool DBLoadAll()
+        public bool DBLoadDevicesAndGroups()
         {
             EDAComClient client = EDAComClient.GetInstance();
             Device[] devices = null;
@@ -303,8 +318,6 @@ namespace ElnoVan.ViewModel
                 groups = new Group[0];
             }
             BuildUserGroupTree(groups);
-
-            PresetSubViewModel.DBLoadPresetViewList();
             RaisePropertyChanged("DeviceListRefererDateCount");
             return true;
         }
@@ -410,19 +423,10 @@ namespace ElnoVan.ViewModel
 
             lock (m_LockDevice)
             {
-                DeviceTmpData tmp;
-                if (!m_DeviceTmpDataDict.TryGetValue(device.DeviceId, out tmp))
+                if (m_DeviceTmpDataDict.ContainsKey(device.DeviceId))
                 {
-                    tmp = new DeviceTmpData() { DeviceID = device.DeviceId };
-                    m_DeviceTmpDataDict.Add(device.DeviceId, tmp);
+                    CopyTmpState(row, renew);
                 }
-                if (!renew)
-                {
-                    row.IsWaitState = tmp.IsWaitState;
-                    row.IsFailedSetting = tmp.IsFailedSetting;
-                }
-                row.IsExistLatestFW = tmp.IsExistLatestFW;
-                row.LatestFirmwareVersion = tmp.LatestFirmwareVersion;
 
                 bool isNew = !m_DBDeviceDict.ContainsKey(device.DeviceId);
                 m_DBDeviceDict[device.DeviceId] = device;
@@ -618,6 +622,22 @@ namespace ElnoVan.ViewModel
                     ? m_DeviceListRefererDate
                     : m_DeviceListRefererDate.Where(row => group.GroupMemberList.Contains(row.DeviceID)));
             }
+        }
+
+        /// <summary>
+        /// Copies the device's temporary state onto its new row; renew drops the waiting and
+        /// failed-setting marks.
+        /// </summary>
+        private void CopyTmpState(DataGridDevice row, bool renew)
+        {
+            DeviceTmpData tmp = m_DeviceTmpDataDict[row.DeviceID];
+            if (!renew)
+            {
+                row.IsWaitState = tmp.IsWaitState;
+                row.IsFailedSetting = tmp.IsFailedSetting;
+            }
+            row.IsExistLatestFW = tmp.IsExistLatestFW;
+            row.LatestFirmwareVersion = tmp.LatestFirmwareVersion;
         }
 
         private void SetTmpState(string deviceId, Action<DeviceTmpData> setTmp, Action<DataGridDevice> setRow)

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElnoVan.Common;
+using ElnoVan.ViewModel;
+using Mivolix.EDAdmin.ComLib.Dto.Device;
+using Mivolix.EDAdmin.ComLib.Dto.Group;
+using Xunit;
+
+namespace ElnoVan.Tests
+{
+	public class BindDataManagerTests
+	{
+		[Fact]
+		public void LoadsDevicesAndGroupTreeFromTheAgent()
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(LoadTwoGroupsAndThreeDevices);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
+		private static void LoadTwoGroupsAndThreeDevices()
+		{
+			EDAComClient client = EDAComClient.GetInstance();
+			BindDataManager manager = BindDataManager.Instance;
+			var ids = new List<string>();
+			for (int i = 1; i <= 3; i++)
+			{
+				var device = new Device { DeviceId = "0", Ip = "127.0.0." + (i + 1), Mac = "0026AB00000" + i, Sn = "NWSN00000" + i, ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", UserInputData = manager.NewUserInputData() };
+				Assert.Equal(0, client.SetDeviceInformation(ref device, false));
+				ids.Add(device.DeviceId);
+			}
+			Group office = client.SetGroup(new Group { GroupId = "0", GroupName = "Office", ParentId = "0", PreviousGroupId = "0", NextGroupId = "0" });
+			Group floor = client.SetGroup(new Group { GroupId = "0", GroupName = "Floor 2", ParentId = office.GroupId, PreviousGroupId = "0", NextGroupId = "0" });
+			Assert.Equal(0, client.AddGroupDeviceList(office.GroupId, new HashSet<string> { ids[0], ids[1] }));
+			Assert.Equal(0, client.AddGroupDeviceList(floor.GroupId, new HashSet<string> { ids[1] }));
+
+			Assert.True(manager.DBLoadDevicesAndGroups());
+
+			Assert.Equal(ids.OrderBy(id => id), manager.DBDeviceDict.Keys.OrderBy(id => id));
+			Assert.Equal(3, manager.DeviceListRefererDateCount);
+			DeviceGroup officeGroup = Assert.Single(manager.GroupTree[1].ChildGroups);
+			Assert.Equal(2, officeGroup.DeviceCount);
+			DeviceGroup floorGroup = Assert.Single(officeGroup.ChildGroups);
+			Assert.Equal(new[] { ids[1] }, floorGroup.GroupMemberList);
+			Assert.Equal("Office\\Floor 2", floorGroup.Path);
+			Assert.Equal(new[] { ids[2] }, manager.UnGrouped.GroupMemberList);
+			Assert.Equal(3, manager.AllGroup.DeviceCount);
+		}
+	}
+}
