@@ -771,6 +771,52 @@ namespace ElnoVan.ViewModel
             return result;
         }
 
+        /// <summary>
+        /// Deletes the group and the groups below it in the agent, then from the tree and from
+        /// AllGroupMemberList. False (and the tree unchanged) when the agent refuses a deletion.
+        /// </summary>
+        public bool DBDeleteGroup(DeviceGroup group)
+        {
+            var groups = new ObservableCollection<DeviceGroup>();
+            group.SearchChildGroupList(groups);
+            groups.Add(group);
+            EDAComClient client = EDAComClient.GetInstance();
+            foreach (DeviceGroup target in groups.Reverse())
+            {
+                if (client.DeleteGroup(target.GroupID) == null)
+                {
+                    return false;
+                }
+            }
+            group.Parent.ChildGroups.Remove(group);
+            var ids = new HashSet<string>(groups.Select(g => g.GroupID));
+            m_AllGroupMemberList.RemoveAll(m => ids.Contains(m.GroupId));
+            if (groups.Contains(DeviceGroup.SelectedItem))
+            {
+                group.Parent.IsSelected = true;
+            }
+            UpdateUngroupDeviceMemberList(null);
+            return true;
+        }
+
+        /// <summary>
+        /// Adds the devices to the group in the agent and in the tree.
+        /// </summary>
+        public bool DBAddGroupDeviceList(DeviceGroup group, HashSet<string> deviceIdList)
+        {
+            if (EDAComClient.GetInstance().AddGroupDeviceList(group.GroupID, deviceIdList) != (int)EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                return false;
+            }
+            foreach (string deviceId in deviceIdList.Where(id => group.GroupMemberList.Add(id)))
+            {
+                m_AllGroupMemberList.Add(new GroupMember { GroupId = group.GroupID, DeviceId = deviceId });
+            }
+            group.DeviceCount = group.GroupMemberList.Count;
+            UpdateUngroupDeviceMemberList(group);
+            return true;
+        }
+
         #endregion
 
         #region Status
