@@ -1,25 +1,6 @@
 // Small enums the client names but no file of the first commit declares; members are the ones its files use.
 namespace ElnoVan.Data
 {
-    // The client's alert mail types (AlertData's labels); a set of its own, not the agent's AlertType.
-    public enum AlertType
-    {
-        EmergencyAlert,
-        ColdStartAlert,
-        WarmStartAlert,
-        LinkDownAlert,
-        LinkUpAlert,
-        NotReceiveEvent,
-        LifeStatusLow,
-        TonerLow,
-        TonerCartridge,
-        MaintenanceKit,
-        FuserCleanerBlock,
-        ServiceCallCode,
-        JobLogTonerOver,
-        CounterOver,
-    }
-
     // Whether a template was applied to devices or to groups (written to the apply log as its name).
     public enum ApplyUnit
     {

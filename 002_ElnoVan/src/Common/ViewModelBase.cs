@@ -25,6 +25,14 @@ namespace ElnoVan.Common
         }
 
         /// <summary>
+        /// Raises the change of another object's property (e.g. an item the view model edits) to this view model's listeners.
+        /// </summary>
+        protected void RaisePropertyChanged(object sender, string propertyName)
+        {
+            PropertyChanged?.Invoke(sender, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
         /// Lets the dispatcher process the work queued so far, then returns.
         /// </summary>
         public void DoEvents()

@@ -76,7 +76,7 @@ namespace ElnoVan.View
             }
 
             // アラート数が上限に達している場合は新規追加できない
-            if (EditMode == AlertEditMode.Mode_New
+            if (EditMode == AlertEditMode.New
                 && AlertDataManager.MaxAlertCount <= DataManager.AlertListCount)
             {
                 // Only new alerts are limited. For example, with a limit of 100 and 100 alerts

@@ -1,5 +1,4 @@
 using ElnoVan.Data;
-using ElnoVan.Util.Log;
 using ElnoVan.ViewModel;
 using System;
 using System.Windows;
