@@ -226,6 +226,11 @@ namespace ElnoVan.ViewModel
 
         public PresetViewDataList CustomViewList { get; } = new PresetViewDataList();
 
+        /// <summary>
+        /// The addresses alert and report mails went to (mail history window).
+        /// </summary>
+        public ElnoVan.Data.MailHistoryData MailHistory { get; } = new ElnoVan.Data.MailHistoryData();
+
         public NetworkStateType CurrentNetworkState { get; private set; }
 
         /// <summary>

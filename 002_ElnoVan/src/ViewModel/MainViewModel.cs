@@ -27,6 +27,9 @@ namespace ElnoVan.ViewModel
             // groups/presets
 
             // alerts
+            RegisteredAlertsCommand = new RelayCommand(
+                obj => new RegisteredAlertsWindow(View, DeviceGroup.SelectedItem.GroupID).ShowDialog(),
+                obj => DeviceGroup.SelectedItem != null);
 
             // configuration
 
@@ -71,6 +74,30 @@ namespace ElnoVan.ViewModel
         // groups/presets
 
         // alerts
+        /// <summary>Set by AlertMainView and AlertTreeView when they get this view model.</summary>
+        public AlertMainViewModel AlertMainViewModel { get; set; }
+
+        public AlertTreeViewModel AlertTreeViewModel { get; set; }
+
+        /// <summary>
+        /// Bound to the Alerts tab: selecting it loads the alerts and alert logs from the agent.
+        /// </summary>
+        public bool IsAlertViewSelected
+        {
+            get { return false; }
+            set
+            {
+                if (value)
+                {
+                    AlertMainViewModel.LoadAlertAndLogList();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the alerts the group selected in the tree subscribes.
+        /// </summary>
+        public ICommand RegisteredAlertsCommand { get; private set; }
 
         // configuration
 
