@@ -27,6 +27,9 @@ namespace ElnoVan.ViewModel
             // groups/presets
 
             // alerts
+            RegisteredAlertsCommand = new RelayCommand(
+                obj => new RegisteredAlertsWindow(View, DeviceGroup.SelectedItem.GroupID).ShowDialog(),
+                obj => DeviceGroup.SelectedItem != null);
 
             // configuration
             ApplyTemplateCommand = new RelayCommand(obj => ExecuteApplyTemplate(), obj => BindDataManager.IsIdle);
@@ -42,6 +45,7 @@ namespace ElnoVan.ViewModel
             // firmware
 
             // options
+            OptionCommand = new RelayCommand(obj => ExecuteOnOption(OptionViewModel.OptionPageIndex.NONE));
         }
 
         public MainWindow View { get; private set; }
@@ -78,6 +82,30 @@ namespace ElnoVan.ViewModel
         // groups/presets
 
         // alerts
+        /// <summary>Set by AlertMainView and AlertTreeView when they get this view model.</summary>
+        public AlertMainViewModel AlertMainViewModel { get; set; }
+
+        public AlertTreeViewModel AlertTreeViewModel { get; set; }
+
+        /// <summary>
+        /// Bound to the Alerts tab: selecting it loads the alerts and alert logs from the agent.
+        /// </summary>
+        public bool IsAlertViewSelected
+        {
+            get { return false; }
+            set
+            {
+                if (value)
+                {
+                    AlertMainViewModel.LoadAlertAndLogList();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the alerts the group selected in the tree subscribes.
+        /// </summary>
+        public ICommand RegisteredAlertsCommand { get; private set; }
 
         // configuration
         public ConfigMainViewModel ConfigMainViewModel { get; set; }
@@ -156,6 +184,16 @@ namespace ElnoVan.ViewModel
         // firmware
 
         // options
+
+        public ICommand OptionCommand { get; private set; }
+
+        /// <summary>
+        /// Opens the options dialog on the given page; NONE opens it on its first page.
+        /// </summary>
+        public void ExecuteOnOption(OptionViewModel.OptionPageIndex page)
+        {
+            new OptionViewModel(this, page).ShowDialog();
+        }
 
         /// <summary>
         /// Returns the MAC in colon form: a string holding a colon-separated MAC is returned as

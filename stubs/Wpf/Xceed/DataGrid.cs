@@ -38,6 +38,11 @@ namespace Xceed.Wpf.DataGrid
 		public event DataGridCurrentChangedEventHandler CurrentChanged;
 		public event ColumnSortDirectionChangingEventHandler SortDirectionChanging;
 
+		public bool BringItemIntoView(object item)
+		{
+			return Items.Contains(item);
+		}
+
 		public object GetItemFromContainer(DependencyObject container)
 		{
 			FrameworkElement element = container as FrameworkElement;
@@ -58,7 +63,17 @@ namespace Xceed.Wpf.DataGrid
 		public DataGridControl DataGridControl { get; private set; }
 		public IList SelectedItems { get { return DataGridControl.SelectedItems; } }
 		public object CurrentItem { get { return DataGridControl.CurrentItem; } }
-		public ColumnCollection Columns { get { return DataGridControl.Columns; } }
+		public ObservableCollection<Column> Columns { get { return DataGridControl.Columns; } }
+	}
+
+	public class Column : FrameworkContentElement
+	{
+		public string FieldName { get; set; }
+		public object Title { get; set; }
+		public GridLength Width { get; set; }
+		public bool ReadOnly { get; set; }
+		public bool Visible { get; set; }
+		public DataTemplate CellContentTemplate { get; set; }
 	}
 
 	public class ColumnCollection : ObservableCollection<Column>
@@ -79,14 +94,14 @@ namespace Xceed.Wpf.DataGrid
 		}
 	}
 
-	public class Column : FrameworkContentElement
+	// The grid's column width; the first commit's XAML gives Width as a GridLength text.
+	public struct ColumnWidth
 	{
-		public string FieldName { get; set; }
-		public object Title { get; set; }
-		public GridLength Width { get; set; }
-		public bool ReadOnly { get; set; }
-		public bool Visible { get; set; }
-		public DataTemplate CellContentTemplate { get; set; }
+		public ColumnWidth(double value) { Value = value; }
+
+		public double Value { get; private set; }
+
+		public static implicit operator GridLength(ColumnWidth width) { return new GridLength(width.Value); }
 	}
 
 	public class Row : Control
