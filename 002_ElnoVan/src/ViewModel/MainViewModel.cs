@@ -113,6 +113,21 @@ namespace ElnoVan.ViewModel
         public ConfigTreeViewModel ConfigTreeViewModel { get; set; }
 
         /// <summary>
+        /// Selecting the Configuration tab reads the list shown (templates or logs) from the agent.
+        /// </summary>
+        public bool IsConfigViewSelected
+        {
+            get { return false; }
+            set
+            {
+                if (value && ConfigMainViewModel != null)
+                {
+                    ConfigMainViewModel.UpdateMainView();
+                }
+            }
+        }
+
+        /// <summary>
         /// The running template apply (its results are shown from it after the apply).
         /// </summary>
         public CallApplyTemplateViewModel ViewModel_callApplyTemplate { get; set; }
