@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 
@@ -40,6 +41,31 @@ namespace ElnoVan.Common
                     client.Timeout = SMTP_TIMEOUT;
                     client.Connect(host, port, options);
                     client.Disconnect(true);
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Asks the update site (EDAConstants.FWConfirmURL) through the proxy.
+        /// </summary>
+        /// <param name="timeout">time allowed for the answer (msec)</param>
+        /// <param name="proxy">proxy of the options (OptionSettings.GetAppWebProxySetting)</param>
+        /// <returns>true when the site answered</returns>
+        public static bool TestWebAccess(int timeout, IWebProxy proxy)
+        {
+            try
+            {
+                WebRequest request = WebRequest.Create(EDAConstants.GetConfirmURLWithAccessQuery());
+                request.Timeout = timeout;
+                request.Proxy = proxy;
+                using (request.GetResponse())
+                {
                 }
             }
             catch (Exception)

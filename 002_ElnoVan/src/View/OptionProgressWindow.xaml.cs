@@ -2,6 +2,7 @@ using ElnoVan.ViewModel.Option;
 using System;
 using System.Windows;
 using System.Windows.Interop;
+using ElnoVan.Common;
 
 namespace ElnoVan.View
 {

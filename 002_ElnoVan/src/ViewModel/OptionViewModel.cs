@@ -144,9 +144,7 @@ namespace ElnoVan.ViewModel
                 new OptionConfigPageViewModel(settings.Config),
                 new OptionPasswordManagerViewModel(settings.PassManager, settings.PasswordManager),
                 new OptionSystemAdministrationSettingPageViewModel(settings),
-                // The local server authentication page's view model comes with the personal
-                // information deletion it starts.
-                new OptionViewModelBase(),
+                new OptionLocalServerAuthenticationSettingsPageViewModel(settings),
                 new OptionSystemPageViewModel(),
             };
             foreach (OptionViewModelBase pageVm in PageVmList)
@@ -299,6 +297,8 @@ namespace ElnoVan.ViewModel
                     return new OptionPasswordManagerPage();
                 case OptionPageIndex.SYSTEM_ADMINISTRATION:
                     return new OptionSysteAdministrationSettingPage();
+                case OptionPageIndex.LOCAL_SERVER_AUTHENTICATION:
+                    return new OptionLocalServerAuthenticationSettingsPage();
                 case OptionPageIndex.SYSTEM:
                     return new OptionSystemPage();
                 default:

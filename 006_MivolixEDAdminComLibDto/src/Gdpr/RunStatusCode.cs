@@ -43,6 +43,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Gdpr
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values (the agent's RunStateKind Waiting, Running,
+        // Failure and NoState).
+        CreatingSearchList = Waiting, SearchingJobLog = Running, Error = Failure, Unset = UnDefined
     }
 }

@@ -54,6 +54,14 @@ namespace Xceed.Wpf.DataGrid
 			DataGridControl grid = obj as DataGridControl;
 			return grid == null ? null : new DataGridContext(grid);
 		}
+
+		public void SaveUserSettings(Settings.SettingsRepository settingsRepository, Settings.UserSettings settings)
+		{
+		}
+
+		public void LoadUserSettings(Settings.SettingsRepository settingsRepository, Settings.UserSettings settings)
+		{
+		}
 	}
 
 	public class DataGridContext
@@ -74,6 +82,7 @@ namespace Xceed.Wpf.DataGrid
 		public bool ReadOnly { get; set; }
 		public bool Visible { get; set; }
 		public DataTemplate CellContentTemplate { get; set; }
+		public bool AllowSort { get; set; }
 	}
 
 	public class ColumnCollection : ObservableCollection<Column>
@@ -157,6 +166,19 @@ namespace Xceed.Wpf.DataGrid
 	public class DataGridCollectionViewSource : CollectionViewSource
 	{
 	}
+
+	public class DataGridGroupDescription : PropertyGroupDescription
+	{
+		public DataGridGroupDescription(string propertyName) : base(propertyName) { }
+
+		public GroupConfiguration GroupConfiguration { get; set; }
+	}
+
+	public class GroupConfiguration
+	{
+		public bool UseDefaultHeadersFooters { get; set; }
+		public bool InitiallyExpanded { get; set; }
+	}
 }
 
 namespace Xceed.Wpf.DataGrid.Views
@@ -178,6 +200,13 @@ namespace Xceed.Wpf.DataGrid.Settings
 {
 	public class SettingsRepository
 	{
+	}
+
+	[System.Flags]
+	public enum UserSettings
+	{
+		None = 0,
+		All = -1,
 	}
 }
 

@@ -15,6 +15,18 @@ namespace ElnoVan.ViewModel.Option
     /// </summary>
     class DeletePersonalInformationViewModel : ViewModelBase
     {
+        /// <summary>
+        /// The pages of the wizard by PageIndex (0 is the caution page).
+        /// </summary>
+        public enum ProcessMode
+        {
+            SelectUserID = 1,
+            SelectMailAddress = 2,
+            SelectFAXNumber = 3,
+            SelectFolderPath = 4,
+            Comfirmation = 5,
+        }
+
         ObservableCollection<JobHistoryInformation> m_jobHistoryInformations = new ObservableCollection<JobHistoryInformation>();
         private bool isJobHistoryAcquired = false;
 

@@ -59,7 +59,7 @@ namespace ElnoVan.ViewModel.Option
             {
                 // If the service is stopped already, no stop is attempted and the backup goes
                 // ahead.
-                if (sc != null && sc.Status == ServiceControllerStatus.Running)
+                if (sc != null && OptionSystemPageViewModel.IsServiceRunning(sc))
                 {
                     try
                     {
@@ -378,7 +378,7 @@ namespace ElnoVan.ViewModel.Option
             bool ret = migration.MigrateDatabase("5.7.0000", NewDbVersion);
             if (ret)
             {
-                using (StreamWriter sw = new StreamWriter(EDAConstants.DatabaseDirectory + "\\version.db"))
+                using (StreamWriter sw = new StreamWriter(System.IO.Path.Combine(EDAConstants.DatabaseDirectory, "version.db")))
                 {
                     sw.Write("5.7.0000");
                     sw.Close();
@@ -401,7 +401,7 @@ namespace ElnoVan.ViewModel.Option
             ZipFile zipFile = null;
             using (ServiceController sc = new ServiceController("EDAAgent"))
             {
-                if (sc != null && sc.Status == ServiceControllerStatus.Running)
+                if (sc != null && OptionSystemPageViewModel.IsServiceRunning(sc))
                 {
                     try
                     {
