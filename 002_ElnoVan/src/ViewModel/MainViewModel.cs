@@ -39,6 +39,9 @@ namespace ElnoVan.ViewModel
 
             // options
             OptionCommand = new RelayCommand(obj => ExecuteOnOption(OptionViewModel.OptionPageIndex.NONE));
+            SendTestMailCommand = new RelayCommand(obj => ExecuteSendTestMail());
+            AppUpdateCommand = new RelayCommand(obj => new AppUpdateViewModel().Execute());
+            Option.TokenStatusViewModel.GetInstance(View).StartTokenStatusTimer();
         }
 
         public MainWindow View { get; private set; }
@@ -117,6 +120,27 @@ namespace ElnoVan.ViewModel
         {
             new OptionViewModel(this, page).ShowDialog();
         }
+
+        public ICommand SendTestMailCommand { get; private set; }
+
+        /// <summary>
+        /// Sends a test mail with the agent's SMTP settings, as its alert and report mails go.
+        /// </summary>
+        private void ExecuteSendTestMail()
+        {
+            int result;
+            if (EDAComClient.GetInstance().GetOptionSettings(out result) != Mivolix.EDAdmin.ComLib.IF.ResultCode.RESULT_CODE_NORMAL)
+            {
+                MessageBox.Show(View, Properties.Resources.Index613, ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+            new Option.OptionSendTestMailViewModel { MainViewModel = this }.ShowDialog(OptionSettings.GetInstance().SMTPSetting);
+        }
+
+        /// <summary>
+        /// Looks for a newer version on the maker's update site and installs it.
+        /// </summary>
+        public ICommand AppUpdateCommand { get; private set; }
 
         /// <summary>
         /// Returns the MAC in colon form: a string holding a colon-separated MAC is returned as
