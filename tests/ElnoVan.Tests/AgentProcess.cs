@@ -58,6 +58,9 @@ namespace ElnoVan.Tests
 
 		public int Port { get; private set; }
 
+		/// <summary>The agent's DB folder.</summary>
+		public string DbDirectory { get { return Path.Combine(root, "db"); } }
+
 		/// <summary>
 		/// An AppDomain of the test folder whose config is the test's with EDAAgentPort set to Port
 		/// (ElnoVan.Common.EDAConstants reads it; Mono reads an AppDomain's config only once).
