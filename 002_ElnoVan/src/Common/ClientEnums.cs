@@ -30,16 +30,32 @@ namespace ElnoVan.Data
 
 namespace ElnoVan.ViewModel
 {
+    // Sent as the schedule's file kind: the agent's FwFileExtensionKind values (004's command line).
     public enum FWFileExtention
     {
-        RCX,
+        RCX = 0,
         UpKey,
+        EFX = 101,
+        MOT = 102,
+    }
+
+    // FirmwareFileInfo.FileExt of an RCX file.
+    public static class UploadFileType
+    {
+        public const int Normal = (int)FWFileExtention.RCX;
     }
 
     public enum FWUpScheduleEditMode
     {
         CreateSchedule,
         EditSchedule,
+    }
+
+    // FirmwareSchedule.ScheduleMode: the agent's FwUpdateScheduleMode (TYPE_ONCE, TYPE_RECURRENT).
+    public enum FWUpScheduleMode
+    {
+        Once = 0,
+        Recurrent = 1,
     }
 
     public enum GenerateReportMode
@@ -96,6 +112,13 @@ namespace ElnoVan.ViewModel.SubViewModel
     public enum UPDATEMODE
     {
         CONFIRM,
+    }
+
+    public enum FWUpdateResultCode
+    {
+        FWUpadateSuccess,
+        CancelFWUpdate,
+        UserCancelClicked,
     }
 }
 

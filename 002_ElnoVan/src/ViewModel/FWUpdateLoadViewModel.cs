@@ -1038,9 +1038,9 @@ namespace ElnoVan.ViewModel
                     string encHeadetText = null;
                     // The encrypted header body is set only if both extracting and composing the
                     // header succeed. Otherwise the earlier value stays.
-                    if (EDFirmUpdateUtility.ExtractRcxHeaderFromFWFile(rcx_file_name, out headerText))
+                    if (EDFirmUpdateUtility.ExtractRcxHeaderFromFWFile(rcx_file_name, ref headerText))
                     {
-                        if (EDFirmUpdateUtility.ComposeRcxHeaderBody(headerText, out encHeadetText))
+                        if (EDFirmUpdateUtility.ComposeRcxHeaderBody(headerText, ref encHeadetText))
                         {
                             data.EncRcxHeaderBody = encHeadetText;
                         }
@@ -1054,7 +1054,7 @@ namespace ElnoVan.ViewModel
                     // The whole download folder is encrypted, not just the rcx file. If encryption
                     // fails, the method still returns true, but with status and path left
                     // unchanged.
-                    if (EDFirmUpdateUtility.EncryptFWFile(directoryName, out encFile))
+                    if (EDFirmUpdateUtility.EncryptFWFile(directoryName, ref encFile))
                     {
                         // ファームウェアプログレスバーを更新する
                         UpdateProgress(LOAD_FW_PROGRESS.ENCRYPT_RCX);

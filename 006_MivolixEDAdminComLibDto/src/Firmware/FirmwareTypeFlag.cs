@@ -28,6 +28,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
 
         // The client's names for the same values.
         Standard = StandardFW,
-        Url = CustomFW
+        Url = CustomFW,
+        Internet = StandardFW,      // 1: the maker's firmware from its site
+        Local = CustomFW,           // 2: a firmware file the user picked
+        Other = CustomFW,           // 2
+        FIRMWARE_TYPE_FUTURE = Unknown // 0
     }
 }

@@ -108,6 +108,28 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the agent's values. Its detail window keeps one text per name in
+        // a table keyed by the value, so each name takes a value of its own.
+        BeforeUpdate = Scheduled,                                   // 10
+        InProgress = Running,                                       // 21
+        NofityInProgress = SendComplete,                            // 22: sent, the new version not seen yet
+        Updated = Complete,                                         // 30
+        UpdateSkipWithSameVersionFw = LatestFirmmware,              // 31
+        LicenseSuppressed = LatestFirmmware,                        // 31: saved for a printer the file is not newer for
+        NG = AuthenticationError,                                   // 82
+        NG_COMManagementError = NetworkError,                       // 81
+        UnssuportedFW = UnsupportedFwUpdateFunction,                // 55
+        UpdateFailed = SendError,                                   // 84
+        UpdateFailedSigningVerificationError = WrongFirmware,       // 83: the file is not for the printer
+        ProhibitRevertFW = UnknownFwVersion,                        // 56: the printer's version is above the file's
+        Error = Failure,                                            // 90
+        // The agent has no codes of these meanings; they take the agent codes left over.
+        Canceled = DeviceBusy,                                      // 52
+        Other = LockedMutex,                                        // 51
+        OverwriteFw = UnconfirmedReboot,                            // 53
+        UpdateFw = UnconfirmedFwVersion,                            // 54
+        UpdateSkipWithSameVersionFwForHSA = AcquireFailedAfterFwUpdate // 57
     }
 }

@@ -330,7 +330,7 @@ namespace ElnoVan.ViewModel.SubViewModel
                 else
                 {
                     var cmpType = _eDicCmp_Type_.eDicCmp_Unknown;
-                    EDFirmUpdateUtility.GetMainFWVersion(fwRcxpathList[device.ModelName], device.FirmwareVersion, ref compareFWVer, ref cmpType);
+                    EDFirmUpdateUtility.GetMainFWVersion(fwRcxpathList[device.ModelName], device.FirmwareVersion, out compareFWVer, out cmpType);
                     convertFWVersion1 = EDFirmUpdateUtility.ConvertFirmVersionFormat(device.FirmwareVersion, compareFWVer);
                 }
 
