@@ -107,7 +107,7 @@ namespace ElnoVan.ViewModel
 			this.ScheduleName = schedule.ScheduleName;
 			// Returns false and leaves the lists and time fields unchanged when the call fails or
 			// yields no schedule.
-			FirmwareSchedule dtoFirmwareSchedule = comLib.GetFirmwareSchedule(schedule.ScheduleId, out result, out trace);
+			FirmwareSchedule dtoFirmwareSchedule = comLib.GetFirmwareSchedule(schedule.ScheduleId, ref result, ref trace);
 
 			if (result == Mivolix.EDAdmin.ComLib.IF.ResultCode.OK && dtoFirmwareSchedule != null)
 			{

@@ -137,7 +137,7 @@ namespace ElnoVan.ViewModel
 			Mivolix.EDAdmin.ComLib.IF.ResultCode resCode = Mivolix.EDAdmin.ComLib.IF.ResultCode.OK;
 			List<string> scheduleIdList = m_fwScheduledIdList.Select(x => x.schId).ToList();
 
-			FirmwareSchedule[] schList = Client.GetFirmwareScheduleList(scheduleIdList, out resCode, out traceLog);
+			FirmwareSchedule[] schList = Client.GetFirmwareScheduleList(scheduleIdList, ref resCode, ref traceLog);
 
 			if (resCode == Mivolix.EDAdmin.ComLib.IF.ResultCode.OK && schList != null)
 			{

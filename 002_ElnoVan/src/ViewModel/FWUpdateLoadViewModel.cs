@@ -977,7 +977,7 @@ namespace ElnoVan.ViewModel
                     }
                     int engineCode = 0;
                     ResultCode resultCode = ResultCode.NO_ERROR;
-                    FirmwareSchedule firmwareClause = EDAComClient.GetInstance().GetFirmwareClauseText(laFWData, EDFirmUpdateUtility.LACulture, out resultCode, out engineCode);
+                    FirmwareSchedule firmwareClause = EDAComClient.GetInstance().GetFirmwareClauseText(laFWData, EDFirmUpdateUtility.LACulture, ref resultCode, ref engineCode);
                     if (resultCode == ResultCode.NO_ERROR && firmwareClause != null)
                     {
                         // Only the first schedule detail's clause text is used.
