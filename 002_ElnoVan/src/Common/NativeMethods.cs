@@ -88,5 +88,16 @@ namespace ElnoVan.Common
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
+
+        // user32: graying a window's close item (progress dialogs that must not be closed).
+        internal const uint SC_CLOSE = 0xF060;
+        internal const uint MF_BYCOMMAND = 0x0000;
+        internal const uint MF_GRAYED = 0x0001;
+
+        [DllImport("user32.dll")]
+        internal extern static System.IntPtr GetSystemMenu(System.IntPtr hWnd, bool bRevert);
+
+        [DllImport("user32.dll")]
+        internal extern static bool EnableMenuItem(System.IntPtr hMenu, uint uIDEnableItem, uint uEnable);
     }
 }

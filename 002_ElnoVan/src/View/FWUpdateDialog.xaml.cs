@@ -1,3 +1,4 @@
+using ElnoVan.Common;
 using ElnoVan.ViewModel.SubViewModel;
 using System;
 using System.Collections.Generic;

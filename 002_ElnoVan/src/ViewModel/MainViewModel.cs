@@ -33,6 +33,8 @@ namespace ElnoVan.ViewModel
             // reports
 
             // firmware
+            ConfirmFirmwareCommand = new RelayCommand(obj => new SubViewModel.FWUpdateViewModel(View).ShowDialog(SubViewModel.UPDATEMODE.CONFIRM), obj => BindDataManager.IsIdle);
+            FWUpdateListCommand = new RelayCommand(obj => new FWUpdateListWindow(this) { Owner = View }.ShowDialog(), obj => BindDataManager.IsIdle);
 
             // options
         }
@@ -77,6 +79,15 @@ namespace ElnoVan.ViewModel
         // reports
 
         // firmware
+        /// <summary>
+        /// Looks on the maker's site for newer firmware of the listed printers.
+        /// </summary>
+        public ICommand ConfirmFirmwareCommand { get; private set; }
+
+        /// <summary>
+        /// Opens the firmware update schedules.
+        /// </summary>
+        public ICommand FWUpdateListCommand { get; private set; }
 
         // options
 

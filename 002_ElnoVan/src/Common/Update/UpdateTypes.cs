@@ -106,5 +106,19 @@ namespace ElnoVan.Common.Update
             info.UseShellExecute = false;
             Process.Start(info);
         }
+
+        /// <summary>
+        /// Starts fileName in directoryName and waits until it ends.
+        /// </summary>
+        public static void RunAndWait(string fileName, string directoryName, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(directoryName, fileName), arguments ?? string.Empty);
+            info.WorkingDirectory = directoryName;
+            info.UseShellExecute = false;
+            using (Process process = Process.Start(info))
+            {
+                process.WaitForExit();
+            }
+        }
     }
 }

@@ -1,0 +1,15 @@
+using Mivolix.EDAdmin.ComLib.Dto.Device;
+
+namespace ElnoVan.Common
+{
+    /// <summary>
+    /// Reads the flags the agent stores in a device's AdditionalInformation (AdditionalInformationType).
+    /// </summary>
+    public static class DeviceFunctionUtility
+    {
+        public static bool IsNicOptionDevice(int additionalInformation)
+        {
+            return (additionalInformation & (int)AdditionalInformationType.NicOption) == (int)AdditionalInformationType.NicOption;
+        }
+    }
+}
