@@ -653,9 +653,10 @@ namespace ElnoVan.View
 					ecClient.SetFirmwareScheduleEditState(false, scheduleId, out schedule, ref returnCode, ref networkErrorCode);
 					if (returnCode == ResultCode.Success)
 					{
-						// Success here means the server returned a schedule that is no longer in
-						// the Scheduled state. Anything else shows the error below.
-						if (schedule != null && schedule.ScheduleStatus != ScheduleStatusCode.Scheduled)
+						// Success here means the server returned a schedule that is no longer
+						// locked for edit (the agent gives a released schedule back as Scheduled). Anything else
+						// shows the error below.
+						if (schedule != null && schedule.ScheduleStatus != ScheduleStatusCode.SCS_INPROGRESS_EDIT)
 						{
 							//編集完了状態にできたので終了
 							return;
