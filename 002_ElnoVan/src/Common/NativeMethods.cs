@@ -89,7 +89,7 @@ namespace ElnoVan.Common
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
 
-        // user32: graying a window's close item (progress dialogs that must not be closed).
+        // user32: greying out a progress window's close box.
         internal const uint SC_CLOSE = 0xF060;
         internal const uint MF_BYCOMMAND = 0x0000;
         internal const uint MF_GRAYED = 0x0001;
