@@ -19,6 +19,7 @@ namespace ElnoVan.View
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             LoadFromAgent();
+            App.CloseSplash();
         }
 
         /// <summary>
