@@ -1,0 +1,131 @@
+using ElnoVan.Common;
+using ElnoVan.View;
+using ElnoVan.ViewModel.BindData;
+using Mivolix.EDAdmin.ComLib.Dto.Device;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Input;
+
+namespace ElnoVan.ViewModel
+{
+    /// <summary>
+    /// View model of the group member picker (SelectGroupMemberSettings): the devices not in the
+    /// group on the left, the group's members on the right. Commit writes the change to the agent.
+    /// </summary>
+    public class SelectGroupMemberSettingsViewModel : ViewModelBase
+    {
+        private SelectGroupMemberSettings m_View;
+
+        public SelectGroupMemberSettingsViewModel(DeviceGroup group)
+        {
+            Group = group;
+            SelectDeviceList = new ObservableCollection<DataGridDevice>();
+            TargetDeviceList = new ObservableCollection<DataGridDevice>();
+            foreach (DataGridDevice device in BindDataManager.Instance.DeviceListRefererDate)
+            {
+                if (group.GroupMemberList.Contains(device.DeviceID))
+                {
+                    TargetDeviceList.Add(device);
+                }
+                else
+                {
+                    SelectDeviceList.Add(device);
+                }
+            }
+
+            // The buttons pass the grid's SelectedItems, as the double-click handlers do.
+            AddCommand = new RelayCommand(p => AddSelectedDeviceToTargetDevice((IList)p), p => p is IList && ((IList)p).Count > 0);
+            RemoveCommand = new RelayCommand(p => RemoveSelectedDeviceFromTargetDevice((IList)p), p => p is IList && ((IList)p).Count > 0);
+        }
+
+        /// <summary>
+        /// The group whose members are chosen.
+        /// </summary>
+        public DeviceGroup Group { get; private set; }
+
+        /// <summary>
+        /// Devices that can be added (not members).
+        /// </summary>
+        public ObservableCollection<DataGridDevice> SelectDeviceList { get; private set; }
+
+        /// <summary>
+        /// The members as chosen so far.
+        /// </summary>
+        public ObservableCollection<DataGridDevice> TargetDeviceList { get; private set; }
+
+        public ICommand AddCommand { get; private set; }
+
+        public ICommand RemoveCommand { get; private set; }
+
+        public void SetView(SelectGroupMemberSettings view)
+        {
+            m_View = view;
+        }
+
+        /// <summary>
+        /// Moves the given devices to the members; the left list keeps its selection at the last
+        /// moved row's position.
+        /// </summary>
+        public void AddSelectedDeviceToTargetDevice(IList devices)
+        {
+            int index = -1;
+            foreach (DataGridDevice device in devices.Cast<DataGridDevice>().ToList())
+            {
+                index = m_View.GetSelectDeviceIndex(device);
+                SelectDeviceList.Remove(device);
+                TargetDeviceList.Add(device);
+            }
+            m_View.SetSelectDeviceIndex(index);
+        }
+
+        /// <summary>
+        /// Moves the given devices back out of the members.
+        /// </summary>
+        public void RemoveSelectedDeviceFromTargetDevice(IList devices)
+        {
+            int index = -1;
+            foreach (DataGridDevice device in devices.Cast<DataGridDevice>().ToList())
+            {
+                index = m_View.GetTargetDeviceIndex(device);
+                TargetDeviceList.Remove(device);
+                SelectDeviceList.Add(device);
+            }
+            m_View.SetTargetDeviceIndex(index);
+        }
+
+        /// <summary>
+        /// Sends the added devices through AddGroupDeviceList and the removed ones through
+        /// DeleteGroupDeviceList; then the group, the client's member list, the ungrouped group and
+        /// the auto-sorting groups that name this group follow. False when the agent refused.
+        /// </summary>
+        public bool Commit()
+        {
+            var members = new HashSet<string>(TargetDeviceList.Select(d => d.DeviceID));
+            var added = new HashSet<string>(members.Where(id => !Group.GroupMemberList.Contains(id)));
+            var removed = Group.GroupMemberList.Where(id => !members.Contains(id)).ToList();
+
+            EDAComClient client = EDAComClient.GetInstance();
+            if (added.Count > 0 && client.AddGroupDeviceList(Group.GroupID, added) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                return false;
+            }
+            if (removed.Count > 0 && client.DeleteGroupDeviceList(Group.GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                return false;
+            }
+
+            BindDataManager manager = BindDataManager.Instance;
+            Group.GroupMemberList.Clear();
+            Group.GroupMemberList.UnionWith(members);
+            Group.DeviceCount = Group.GroupMemberList.Count;
+            manager.AllGroupMemberList.RemoveAll(m => m.GroupId == Group.GroupID);
+            manager.AllGroupMemberList.AddRange(members.Select(id => new GroupMember { GroupId = Group.GroupID, DeviceId = id }));
+            manager.UpdateUngroupDeviceMemberList(Group);
+            manager.UpdateRelativeAutoFilterGroupMember(Group);
+            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
+            return true;
+        }
+    }
+}
