@@ -1,5 +1,6 @@
 using ElnoVan.View;
 using ElnoVan.View.Group;
+using ElnoVan.ViewModel;
 using System;
 using System.Windows;
 using System.Windows.Controls;

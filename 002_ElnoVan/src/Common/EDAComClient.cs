@@ -3551,5 +3551,16 @@ namespace ElnoVan.Common
             //Add end; Fix #26854
 
         }
+
+        /// <summary>
+        /// Outcome of a call that writes to the agent (SetOptionSettings answers the IF result)
+        /// </summary>
+        static public class TRANSACTION_STATUS
+        {
+            /// <summary>
+            /// The agent took the request (ResultCode.RESULT_CODE_NORMAL)
+            /// </summary>
+            public const ResultCode TRANSACTION_SUCCESSFUL = ResultCode.RESULT_CODE_NORMAL;
+        }
     }
 }

@@ -44,6 +44,11 @@ namespace Xceed.Wpf.DataGrid
 			return element == null ? null : element.DataContext;
 		}
 
+		public bool BringItemIntoView(object item)
+		{
+			return Items.Contains(item);
+		}
+
 		public static DataGridContext GetDataGridContext(DependencyObject obj)
 		{
 			DataGridControl grid = obj as DataGridControl;
