@@ -229,7 +229,7 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Moves the group under target (Belong) and queues it for BindDataManager's
-        /// ReflectDBQueuingDeviceGroup.
+        /// ReflectDBQueuingDeviceGroup; a new group (GroupID "0") is saved first.
         /// </summary>
         public void MoveGroup(DeviceGroupMoveMode mode, DeviceGroup target)
         {
@@ -244,6 +244,12 @@ namespace ElnoVan.ViewModel
             Parent = target;
             ParentID = target.GroupID;
             UpdateLevelAndPath();
+            // A new group is saved at once: its auto-sorting conditions and members are stored
+            // under the ID the agent gives it.
+            if (GroupID == "0")
+            {
+                UpdateGroupDBData(Name, ParentID);
+            }
             BindDataManager.Instance.QueueDeviceGroup(this);
         }
 

@@ -25,6 +25,40 @@ namespace ElnoVan.ViewModel
             // device jobs (issue 18 item 5)
 
             // groups/presets
+            CreateGroupCommand = new RelayCommand(obj => ShowGroupCreationWindow(DeviceGroupCommand.Add),
+                obj => BindDataManager.IsIdle && new GroupCreationViewModel().IsNotMaxGroupCount);
+            EditGroupCommand = new RelayCommand(obj => ShowGroupCreationWindow(DeviceGroupCommand.Edit),
+                obj => BindDataManager.IsIdle && IsUserGroupSelected());
+            DeleteGroupCommand = new RelayCommand(obj => DeleteSelectedGroup(), obj => BindDataManager.IsIdle && IsUserGroupSelected());
+            EditGroupMemberCommand = new RelayCommand(obj => EditSelectedGroupMember(),
+                obj => BindDataManager.IsIdle && IsUserGroupSelected() && !DeviceGroup.SelectedItem.AutoFlag);
+            ShowBelongingGroupsCommand = new RelayCommand(
+                obj => new BelongingGroupsWindow(View, ((DataGridDevice)DeviceView.MainDataGrid_Extend.SelectedItem).DeviceID).ShowDialog(),
+                obj => DeviceView != null && DeviceView.MainDataGrid_Extend.SelectedItem is DataGridDevice);
+            ApplyPresetViewCommand = new RelayCommand(obj => ApplyColumns(((PresetViewData)obj).Data), obj => obj is PresetViewData);
+            AddPresetViewCommand = new RelayCommand(obj =>
+            {
+                var data = new PresetViewData() { Data = GetShownColumns().ToArray() };
+                new AddPresetWindow(ref data, AddPresetWindowMode.Add) { Owner = View }.ShowDialog();
+            });
+            EditPresetViewCommand = new RelayCommand(obj => new EditPresetWindow() { Owner = View }.ShowDialog());
+            ChooseColumnsCommand = new RelayCommand(obj =>
+            {
+                var fields = GetShownColumns();
+                if (new ColumnChooser(ref fields) { Owner = View }.ShowDialog() == true)
+                {
+                    ApplyColumns(fields.ToArray());
+                }
+            });
+            // The device list starts with the default view, once the window has loaded the views.
+            View.Loaded += (sender, e) =>
+            {
+                PresetViewData defaultView = BindDataManager.CustomViewList.GetDefaultView();
+                if (defaultView != null)
+                {
+                    ApplyColumns(defaultView.Data);
+                }
+            };
 
             // alerts
 
@@ -69,6 +103,163 @@ namespace ElnoVan.ViewModel
         // device jobs (issue 18 item 5)
 
         // groups/presets
+
+        /// <summary>
+        /// A new group (GroupCreationWindow), under the selected group; at most 2000 groups.
+        /// </summary>
+        public ICommand CreateGroupCommand { get; private set; }
+
+        /// <summary>
+        /// Name, parent and auto-sorting conditions of the selected user group.
+        /// </summary>
+        public ICommand EditGroupCommand { get; private set; }
+
+        /// <summary>
+        /// Deletes the selected user group and the groups below it.
+        /// </summary>
+        public ICommand DeleteGroupCommand { get; private set; }
+
+        /// <summary>
+        /// Chooses the members of the selected user group (SelectGroupMemberSettings); an
+        /// auto-sorting group takes its members from its conditions.
+        /// </summary>
+        public ICommand EditGroupMemberCommand { get; private set; }
+
+        /// <summary>
+        /// The groups the device selected in the list belongs to.
+        /// </summary>
+        public ICommand ShowBelongingGroupsCommand { get; private set; }
+
+        /// <summary>
+        /// Shows the columns of the given view (PresetViewData) in the device list.
+        /// </summary>
+        public ICommand ApplyPresetViewCommand { get; private set; }
+
+        /// <summary>
+        /// Saves the device list's columns as a view (AddPresetWindow).
+        /// </summary>
+        public ICommand AddPresetViewCommand { get; private set; }
+
+        /// <summary>
+        /// Renames, deletes, orders the views and sets the default one (EditPresetWindow).
+        /// </summary>
+        public ICommand EditPresetViewCommand { get; private set; }
+
+        /// <summary>
+        /// Chooses the device list's columns (ColumnChooser).
+        /// </summary>
+        public ICommand ChooseColumnsCommand { get; private set; }
+
+        /// <summary>
+        /// True when the tree's selection is a group of the agent (not a standard group, not the
+        /// root of the user groups).
+        /// </summary>
+        private static bool IsUserGroupSelected()
+        {
+            DeviceGroup group = DeviceGroup.SelectedItem;
+            return group != null && group.DefaultGroupID == StandardConfigurationGroup.UserDefinedGroupID
+                && group.GroupID != DeviceGroup.UserRootGroupID;
+        }
+
+        private void ShowGroupCreationWindow(DeviceGroupCommand mode)
+        {
+            var viewModel = new GroupCreationViewModel();
+            viewModel.ParentGroupDisplayMode = mode;
+            var window = new GroupCreationWindow() { Owner = View };
+            viewModel.AutoSortingView.View = window;
+            window.DataContext = viewModel;
+            if (window.ShowDialog() == true)
+            {
+                // The members an auto-sorting group was given wait in AutoSortingManager until
+                // committed.
+                BindData.AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
+                View.ChangeSelectedGroupMemberView();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the selected group through DeleteGroup (the agent deletes the groups below it
+        /// too); the client drops them from the tree, their memberships and their auto-sorting
+        /// conditions.
+        /// </summary>
+        private void DeleteSelectedGroup()
+        {
+            DeviceGroup group = DeviceGroup.SelectedItem;
+            if (MessageBox.Show(View, group.Path, ApplicationTitle, MessageBoxButton.OKCancel, MessageBoxImage.Question) != MessageBoxResult.OK)
+            {
+                return;
+            }
+            if (EDAComClient.GetInstance().DeleteGroup(group.GroupID) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                AlertMessageBox.Show(View, Properties.Resources.Index613, MessageBoxImage.Error);
+                return;
+            }
+
+            var deletedGroups = new System.Collections.ObjectModel.ObservableCollection<DeviceGroup>() { group };
+            group.SearchChildGroupList(deletedGroups);
+            var deletedIDs = new System.Collections.Generic.HashSet<string>();
+            foreach (DeviceGroup deleted in deletedGroups)
+            {
+                deletedIDs.Add(deleted.GroupID);
+            }
+            group.Parent.ChildGroups.Remove(group);
+            BindDataManager.AllGroupMemberList.RemoveAll(member => deletedIDs.Contains(member.GroupId));
+
+            OptionSettings optionSettings = OptionSettings.GetInstance();
+            AutoSortingGroup[] conditions = System.Linq.Enumerable.ToArray(
+                System.Linq.Enumerable.Where(optionSettings.AutoSortingCondition, condition => !deletedIDs.Contains(condition.GroupID)));
+            if (conditions.Length != optionSettings.AutoSortingCondition.Length)
+            {
+                optionSettings.AutoSortingCondition = conditions;
+                PresetSubViewModel.WriteOptionSettings();
+            }
+
+            BindDataManager.UpdateUngroupDeviceMemberList(null);
+            BindDataManager.AllGroup.IsSelected = true;
+            View.ChangeSelectedGroupMemberView();
+        }
+
+        private void EditSelectedGroupMember()
+        {
+            var viewModel = new SelectGroupMemberSettingsViewModel(DeviceGroup.SelectedItem);
+            var window = new SelectGroupMemberSettings() { Owner = View, Title = DeviceGroup.SelectedItem.Path };
+            window.DataContext = viewModel;
+            if (window.ShowDialog() == true)
+            {
+                if (!viewModel.Commit())
+                {
+                    AlertMessageBox.Show(View, Properties.Resources.Index613, MessageBoxImage.Error);
+                }
+                View.ChangeSelectedGroupMemberView();
+            }
+        }
+
+        /// <summary>
+        /// The field names of the device list's columns, in their order.
+        /// </summary>
+        private System.Collections.Generic.List<string> GetShownColumns()
+        {
+            var fields = new System.Collections.Generic.List<string>();
+            foreach (Xceed.Wpf.DataGrid.Column column in DeviceView.MainDataGrid_Extend.Columns)
+            {
+                fields.Add(column.FieldName);
+            }
+            return fields;
+        }
+
+        /// <summary>
+        /// Replaces the device list's columns by the given fields, titled as the column chooser
+        /// titles them.
+        /// </summary>
+        private void ApplyColumns(string[] fields)
+        {
+            var columns = DeviceView.MainDataGrid_Extend.Columns;
+            columns.Clear();
+            foreach (string field in fields)
+            {
+                columns.Add(new Xceed.Wpf.DataGrid.Column() { FieldName = field, Title = DeviceColumnUtility.GetTitle(field) });
+            }
+        }
 
         // alerts
 
