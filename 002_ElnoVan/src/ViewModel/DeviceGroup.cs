@@ -289,6 +289,40 @@ namespace ElnoVan.ViewModel
             return true;
         }
 
+        /// <summary>
+        /// Makes the given devices the group's members: the added ones through AddGroupDeviceList,
+        /// the removed ones through DeleteGroupDeviceList; then the client's member list, the
+        /// ungrouped group and the auto-sorting groups that name this group follow. False when the
+        /// agent refused.
+        /// </summary>
+        public bool UpdateGroupMemberDBData(IEnumerable<string> deviceIds)
+        {
+            var members = new HashSet<string>(deviceIds);
+            var added = new HashSet<string>(members.Where(id => !GroupMemberList.Contains(id)));
+            var removed = GroupMemberList.Where(id => !members.Contains(id)).ToList();
+
+            EDAComClient client = EDAComClient.GetInstance();
+            if (added.Count > 0 && client.AddGroupDeviceList(GroupID, added) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                return false;
+            }
+            if (removed.Count > 0 && client.DeleteGroupDeviceList(GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            {
+                return false;
+            }
+
+            BindDataManager manager = BindDataManager.Instance;
+            GroupMemberList.Clear();
+            GroupMemberList.UnionWith(members);
+            DeviceCount = GroupMemberList.Count;
+            manager.AllGroupMemberList.RemoveAll(m => m.GroupId == GroupID);
+            manager.AllGroupMemberList.AddRange(members.Select(id => new Mivolix.EDAdmin.ComLib.Dto.Device.GroupMember { GroupId = GroupID, DeviceId = id }));
+            manager.UpdateUngroupDeviceMemberList(this);
+            manager.UpdateRelativeAutoFilterGroupMember(this);
+            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
+            return true;
+        }
+
         private void UpdateLevelAndPath()
         {
             Level = Parent.Level + 1;

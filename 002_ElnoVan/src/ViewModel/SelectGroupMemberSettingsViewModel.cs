@@ -1,9 +1,6 @@
 using ElnoVan.Common;
 using ElnoVan.View;
-using ElnoVan.ViewModel.BindData;
-using Mivolix.EDAdmin.ComLib.Dto.Device;
 using System.Collections;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
@@ -96,36 +93,12 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Sends the added devices through AddGroupDeviceList and the removed ones through
-        /// DeleteGroupDeviceList; then the group, the client's member list, the ungrouped group and
-        /// the auto-sorting groups that name this group follow. False when the agent refused.
+        /// Saves the chosen members (DeviceGroup.UpdateGroupMemberDBData). False when the agent
+        /// refused.
         /// </summary>
         public bool Commit()
         {
-            var members = new HashSet<string>(TargetDeviceList.Select(d => d.DeviceID));
-            var added = new HashSet<string>(members.Where(id => !Group.GroupMemberList.Contains(id)));
-            var removed = Group.GroupMemberList.Where(id => !members.Contains(id)).ToList();
-
-            EDAComClient client = EDAComClient.GetInstance();
-            if (added.Count > 0 && client.AddGroupDeviceList(Group.GroupID, added) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
-            {
-                return false;
-            }
-            if (removed.Count > 0 && client.DeleteGroupDeviceList(Group.GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
-            {
-                return false;
-            }
-
-            BindDataManager manager = BindDataManager.Instance;
-            Group.GroupMemberList.Clear();
-            Group.GroupMemberList.UnionWith(members);
-            Group.DeviceCount = Group.GroupMemberList.Count;
-            manager.AllGroupMemberList.RemoveAll(m => m.GroupId == Group.GroupID);
-            manager.AllGroupMemberList.AddRange(members.Select(id => new GroupMember { GroupId = Group.GroupID, DeviceId = id }));
-            manager.UpdateUngroupDeviceMemberList(Group);
-            manager.UpdateRelativeAutoFilterGroupMember(Group);
-            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
-            return true;
+            return Group.UpdateGroupMemberDBData(TargetDeviceList.Select(d => d.DeviceID));
         }
     }
 }

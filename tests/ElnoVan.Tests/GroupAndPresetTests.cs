@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElnoVan.Common;
+using ElnoVan.ViewModel;
+using AutoSortingManager = ElnoVan.ViewModel.BindData.AutoSortingManager;
+using Mivolix.DeviceAdmin.Agent.Core;
+using Mivolix.EDAdmin.ComLib.Dto.Device;
+using Xunit;
+
+namespace ElnoVan.Tests
+{
+	public class GroupAndPresetTests
+	{
+		[Fact]
+		public void GroupWithAutoSortingMembersAndDeleteRoundTrip()
+		{
+			RunInClient(CreateSortFillAndDeleteGroups);
+		}
+
+		[Fact]
+		public void PresetViewSavedLoadedAndDeleted()
+		{
+			RunInClient(SaveLoadAndDeleteView);
+		}
+
+		private static void RunInClient(CrossAppDomainDelegate test)
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(test);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
+		private static void CreateSortFillAndDeleteGroups()
+		{
+			EDAComClient client = EDAComClient.GetInstance();
+			var ids = new List<string>();
+			for (int i = 1; i <= 3; i++)
+			{
+				var device = new Device { DeviceId = "0", Ip = "192.168.1." + i, Mac = "0026AB00010" + i, Sn = "NWSN00010" + i, ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", UserInputData = BindDataManager.Instance.NewUserInputData() };
+				Assert.Equal(0, client.SetDeviceInformation(ref device, false));
+				ids.Add(device.DeviceId);
+			}
+			BindDataManager manager = BindDataManager.Instance;
+			Assert.True(manager.DBLoadAll());
+			DeviceGroup root = manager.GroupTree[1];
+
+			// GroupCreationViewModel.CreateNewGroup: attach under the parent, commit the
+			// conditions under the group's ID, sort, save; the main window commits the members.
+			var auto = new DeviceGroup("0", "Subnet", root.GroupID, 1, 0, "0", "0") { Parent = root };
+			auto.MoveGroup(DeviceGroupMoveMode.Belong, root);
+			Assert.NotEqual("0", auto.GroupID);
+			var condition = new AutoSortingGroup { GroupID = auto.GroupID, TargetItem = (int)SortingTargetDeviceInfo.IPADDRESS, Condition = (int)SortingCondition.EQAULORMORE, Value = "192.168.1.2", AndOr = (int)OperationType.AND };
+			OptionSettings.GetInstance().AutoSortingCondition = new[] { condition };
+			int result;
+			Assert.Equal(EDAComClient.TRANSACTION_STATUS.TRANSACTION_SUCCESSFUL, client.SetOptionSettings(out result));
+			auto.AutoSortingList = new System.Collections.ObjectModel.ObservableCollection<AutoSortingGroup> { condition };
+			auto.ExecuteNewAutoSorting();
+			Assert.True(manager.ReflectDBQueuingDeviceGroup(null, true));
+			Assert.True(AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList());
+
+			var office = new DeviceGroup("0", "Office", root.GroupID, 0, 0, "0", "0") { Parent = root };
+			office.MoveGroup(DeviceGroupMoveMode.Belong, root);
+			Assert.True(manager.ReflectDBQueuingDeviceGroup(null, true));
+
+			// SelectGroupMemberSettingsViewModel.Commit: the first two devices become members, then
+			// the first leaves.
+			Assert.True(office.UpdateGroupMemberDBData(new[] { ids[0], ids[1] }));
+			Assert.True(office.UpdateGroupMemberDBData(new[] { ids[1] }));
+
+			OptionSettings.GetInstance().AutoSortingCondition = new AutoSortingGroup[0];
+			Assert.Equal(EDAComClient.TRANSACTION_STATUS.TRANSACTION_SUCCESSFUL, client.GetOptionSettings(out result));
+			Assert.True(manager.DBLoadAll());
+			DeviceGroup loadedAuto = root.ChildGroups.Single(g => g.Name == "Subnet");
+			Assert.True(loadedAuto.AutoFlag);
+			Assert.Equal(new[] { ids[1], ids[2] }, loadedAuto.GroupMemberList.OrderBy(id => id));
+			Assert.Equal("192.168.1.2", Assert.Single(loadedAuto.AutoSortingList).Value);
+			Assert.Equal(new[] { ids[1] }, root.ChildGroups.Single(g => g.Name == "Office").GroupMemberList);
+
+			// MainViewModel.DeleteGroupCommand
+			Assert.Equal(0, client.DeleteGroup(office.GroupID));
+			Assert.True(manager.DBLoadAll());
+			Assert.Equal(new[] { "Subnet" }, root.ChildGroups.Select(g => g.Name));
+			Assert.Equal(new[] { ids[0] }, manager.UnGrouped.GroupMemberList);
+		}
+
+		private static void SaveLoadAndDeleteView()
+		{
+			BindDataManager manager = BindDataManager.Instance;
+			Assert.True(manager.DBLoadAll());
+
+			// AddPresetWindow (Add): a new view has ID "0" until the agent gives it one.
+			var view = new PresetViewData { ID = "0", Name = "Inks", Data = new[] { "IPAddress", "CyanInkTonerRemaining", "FirmwareVersion" } };
+			Assert.True(PresetSubViewModel.DBSetViewData(view));
+			Assert.NotEqual("0", view.ID);
+
+			manager.CustomViewList.Clear();
+			PresetSubViewModel.DBLoadPresetViewList();
+			Assert.Equal(new[] { "BasicView", "LFPView", view.ID }, manager.CustomViewList.Select(v => v.ID));
+			PresetViewData loaded = manager.CustomViewList.GetByID(view.ID);
+			Assert.Equal("Inks", loaded.Name);
+			Assert.Equal(new[] { "IPAddress", "CyanInkTonerRemaining", "DisplayFirmwareVersion", "MACAddress", "IsWaitState", "ModelName", "SerialNumber" }, loaded.Data);
+
+			// EditPresetWindowViewModel.Commmit: a view missing from the edited list is deleted.
+			Assert.True(PresetSubViewModel.DBDeletePresetViewData(loaded));
+			manager.CustomViewList.Clear();
+			PresetSubViewModel.DBLoadPresetViewList();
+			Assert.Equal(new[] { "BasicView", "LFPView" }, manager.CustomViewList.Select(v => v.ID));
+		}
+	}
+}
