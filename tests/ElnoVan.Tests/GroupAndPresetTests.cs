@@ -5,6 +5,7 @@ using ElnoVan.Common;
 using ElnoVan.ViewModel;
 using AutoSortingManager = ElnoVan.ViewModel.BindData.AutoSortingManager;
 using Mivolix.DeviceAdmin.Agent.Core;
+using Mivolix.EDAdmin.ComLib.Dto.AppSetting;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Xunit;
 
@@ -51,7 +52,7 @@ namespace ElnoVan.Tests
 				ids.Add(device.DeviceId);
 			}
 			BindDataManager manager = BindDataManager.Instance;
-			Assert.True(manager.DBLoadAll());
+			Assert.True(manager.DBLoadDevicesAndGroups());
 			DeviceGroup root = manager.GroupTree[1];
 
 			// GroupCreationViewModel.CreateNewGroup: attach under the parent, commit the
@@ -79,16 +80,17 @@ namespace ElnoVan.Tests
 
 			OptionSettings.GetInstance().AutoSortingCondition = new AutoSortingGroup[0];
 			Assert.Equal(EDAComClient.TRANSACTION_STATUS.TRANSACTION_SUCCESSFUL, client.GetOptionSettings(out result));
-			Assert.True(manager.DBLoadAll());
+			Assert.True(manager.DBLoadDevicesAndGroups());
 			DeviceGroup loadedAuto = root.ChildGroups.Single(g => g.Name == "Subnet");
 			Assert.True(loadedAuto.AutoFlag);
 			Assert.Equal(new[] { ids[1], ids[2] }, loadedAuto.GroupMemberList.OrderBy(id => id));
 			Assert.Equal("192.168.1.2", Assert.Single(loadedAuto.AutoSortingList).Value);
-			Assert.Equal(new[] { ids[1] }, root.ChildGroups.Single(g => g.Name == "Office").GroupMemberList);
+			DeviceGroup loadedOffice = root.ChildGroups.Single(g => g.Name == "Office");
+			Assert.Equal(new[] { ids[1] }, loadedOffice.GroupMemberList);
 
 			// MainViewModel.DeleteGroupCommand
-			Assert.Equal(0, client.DeleteGroup(office.GroupID));
-			Assert.True(manager.DBLoadAll());
+			Assert.True(manager.DBDeleteGroup(loadedOffice));
+			Assert.True(manager.DBLoadDevicesAndGroups());
 			Assert.Equal(new[] { "Subnet" }, root.ChildGroups.Select(g => g.Name));
 			Assert.Equal(new[] { ids[0] }, manager.UnGrouped.GroupMemberList);
 		}
@@ -96,25 +98,30 @@ namespace ElnoVan.Tests
 		private static void SaveLoadAndDeleteView()
 		{
 			BindDataManager manager = BindDataManager.Instance;
-			Assert.True(manager.DBLoadAll());
+			EDAComClient client = EDAComClient.GetInstance();
 
-			// AddPresetWindow (Add): a new view has ID "0" until the agent gives it one.
-			var view = new PresetViewData { ID = "0", Name = "Inks", Data = new[] { "IPAddress", "CyanInkTonerRemaining", "FirmwareVersion" } };
-			Assert.True(PresetSubViewModel.DBSetViewData(view));
-			Assert.NotEqual("0", view.ID);
+			// PresetSubViewModel.DBSetViewData's request; its bookkeeping after a new view writes the
+			// options and shows a MessageBox when that fails (PresentationFramework: not under Mono).
+			var data = new ViewData { Id = "0", Name = "Inks", Data = ColumnDataXmlParser.Generate(new[] { "IPAddress", "CyanInkTonerRemaining", "FirmwareVersion" }) };
+			Assert.Equal(0, client.SetViewData(ref data));
+			Assert.NotEqual("0", data.Id);
+			OptionSettings.GetInstance().View.ViewOrder = new[] { data.Id, "BasicView", "LFPView" };
+			OptionSettings.GetInstance().View.DefaultView = data.Id;
 
-			manager.CustomViewList.Clear();
 			PresetSubViewModel.DBLoadPresetViewList();
-			Assert.Equal(new[] { "BasicView", "LFPView", view.ID }, manager.CustomViewList.Select(v => v.ID));
-			PresetViewData loaded = manager.CustomViewList.GetByID(view.ID);
+			Assert.Equal(new[] { data.Id, "BasicView", "LFPView" }, manager.CustomViewList.Select(v => v.ID));
+			PresetViewData loaded = manager.CustomViewList.GetDefaultView();
 			Assert.Equal("Inks", loaded.Name);
 			Assert.Equal(new[] { "IPAddress", "CyanInkTonerRemaining", "DisplayFirmwareVersion", "MACAddress", "IsWaitState", "ModelName", "SerialNumber" }, loaded.Data);
 
-			// EditPresetWindowViewModel.Commmit: a view missing from the edited list is deleted.
-			Assert.True(PresetSubViewModel.DBDeletePresetViewData(loaded));
-			manager.CustomViewList.Clear();
+			// EditPresetWindowViewModel.Commmit deletes a view the dialog removed
+			// (DBDeletePresetViewData: DeleteViewData, then out of the list); the default falls back
+			// to the basic view.
+			Assert.Equal(0, client.DeleteViewData(data.Id));
+			manager.CustomViewList.Remove(loaded);
 			PresetSubViewModel.DBLoadPresetViewList();
 			Assert.Equal(new[] { "BasicView", "LFPView" }, manager.CustomViewList.Select(v => v.ID));
+			Assert.Equal("BasicView", manager.CustomViewList.GetDefaultViewID());
 		}
 	}
 }

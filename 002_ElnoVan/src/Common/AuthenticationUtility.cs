@@ -41,11 +41,11 @@ namespace ElnoVan.Common {
                 elements[i] = "";
             }
 
-            // The product name is split on spaces into at most three elements. A fourth word would
-            // overflow elements and throw IndexOutOfRangeException; unused elements stay as "".
+            // The product name is split on spaces into at most three elements: words after the third
+            // are not used; unused elements stay as "".
             string[] _prod = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(
                 Assembly.GetExecutingAssembly(), typeof(AssemblyProductAttribute))).Product.Split(' ');
-            for (int idx = 0; idx < _prod.Length; idx++) {
+            for (int idx = 0; idx < _prod.Length && idx < elements.Length; idx++) {
                 elements[idx] = _prod[idx];
             }
             

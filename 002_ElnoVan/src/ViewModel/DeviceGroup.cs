@@ -290,10 +290,10 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Makes the given devices the group's members: the added ones through AddGroupDeviceList,
-        /// the removed ones through DeleteGroupDeviceList; then the client's member list, the
-        /// ungrouped group and the auto-sorting groups that name this group follow. False when the
-        /// agent refused.
+        /// Makes the given devices the group's members: the added ones through BindDataManager's
+        /// DBAddGroupDeviceList, the removed ones through DeleteGroupDeviceList; then the ungrouped
+        /// group and the auto-sorting groups that name this group follow. False when the agent
+        /// refused.
         /// </summary>
         public bool UpdateGroupMemberDBData(IEnumerable<string> deviceIds)
         {
@@ -301,23 +301,22 @@ namespace ElnoVan.ViewModel
             var added = new HashSet<string>(members.Where(id => !GroupMemberList.Contains(id)));
             var removed = GroupMemberList.Where(id => !members.Contains(id)).ToList();
 
-            EDAComClient client = EDAComClient.GetInstance();
-            if (added.Count > 0 && client.AddGroupDeviceList(GroupID, added) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
-            {
-                return false;
-            }
-            if (removed.Count > 0 && client.DeleteGroupDeviceList(GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
-            {
-                return false;
-            }
-
             BindDataManager manager = BindDataManager.Instance;
-            GroupMemberList.Clear();
-            GroupMemberList.UnionWith(members);
-            DeviceCount = GroupMemberList.Count;
-            manager.AllGroupMemberList.RemoveAll(m => m.GroupId == GroupID);
-            manager.AllGroupMemberList.AddRange(members.Select(id => new Mivolix.EDAdmin.ComLib.Dto.Device.GroupMember { GroupId = GroupID, DeviceId = id }));
-            manager.UpdateUngroupDeviceMemberList(this);
+            if (added.Count > 0 && !manager.DBAddGroupDeviceList(this, added))
+            {
+                return false;
+            }
+            if (removed.Count > 0)
+            {
+                if (EDAComClient.GetInstance().DeleteGroupDeviceList(GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+                {
+                    return false;
+                }
+                GroupMemberList.ExceptWith(removed);
+                DeviceCount = GroupMemberList.Count;
+                manager.AllGroupMemberList.RemoveAll(m => m.GroupId == GroupID && removed.Contains(m.DeviceId));
+                manager.UpdateUngroupDeviceMemberList(this);
+            }
             manager.UpdateRelativeAutoFilterGroupMember(this);
             AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
             return true;

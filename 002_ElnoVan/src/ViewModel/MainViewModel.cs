@@ -178,9 +178,8 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Deletes the selected group through DeleteGroup (the agent deletes the groups below it
-        /// too); the client drops them from the tree, their memberships and their auto-sorting
-        /// conditions.
+        /// Deletes the selected group and the groups below it (BindDataManager.DBDeleteGroup) and
+        /// their auto-sorting conditions.
         /// </summary>
         private void DeleteSelectedGroup()
         {
@@ -189,33 +188,22 @@ namespace ElnoVan.ViewModel
             {
                 return;
             }
-            if (EDAComClient.GetInstance().DeleteGroup(group.GroupID) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            var deletedGroups = new System.Collections.ObjectModel.ObservableCollection<DeviceGroup>() { group };
+            group.SearchChildGroupList(deletedGroups);
+            if (!BindDataManager.DBDeleteGroup(group))
             {
                 AlertMessageBox.Show(View, Properties.Resources.Index613, MessageBoxImage.Error);
                 return;
             }
 
-            var deletedGroups = new System.Collections.ObjectModel.ObservableCollection<DeviceGroup>() { group };
-            group.SearchChildGroupList(deletedGroups);
-            var deletedIDs = new System.Collections.Generic.HashSet<string>();
-            foreach (DeviceGroup deleted in deletedGroups)
-            {
-                deletedIDs.Add(deleted.GroupID);
-            }
-            group.Parent.ChildGroups.Remove(group);
-            BindDataManager.AllGroupMemberList.RemoveAll(member => deletedIDs.Contains(member.GroupId));
-
             OptionSettings optionSettings = OptionSettings.GetInstance();
-            AutoSortingGroup[] conditions = System.Linq.Enumerable.ToArray(
-                System.Linq.Enumerable.Where(optionSettings.AutoSortingCondition, condition => !deletedIDs.Contains(condition.GroupID)));
+            AutoSortingGroup[] conditions = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(optionSettings.AutoSortingCondition,
+                condition => !System.Linq.Enumerable.Any(deletedGroups, deleted => deleted.GroupID == condition.GroupID)));
             if (conditions.Length != optionSettings.AutoSortingCondition.Length)
             {
                 optionSettings.AutoSortingCondition = conditions;
                 PresetSubViewModel.WriteOptionSettings();
             }
-
-            BindDataManager.UpdateUngroupDeviceMemberList(null);
-            BindDataManager.AllGroup.IsSelected = true;
             View.ChangeSelectedGroupMemberView();
         }
 
