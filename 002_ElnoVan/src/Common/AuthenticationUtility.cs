@@ -41,8 +41,8 @@ namespace ElnoVan.Common {
                 elements[i] = "";
             }
 
-            // The product name is split on spaces into at most three elements: words after the third
-            // are not used; unused elements stay as "".
+            // The first three words of the product name are the elements (as the agent takes them
+            // for its key); further words are ignored, unused elements stay as "".
             string[] _prod = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(
                 Assembly.GetExecutingAssembly(), typeof(AssemblyProductAttribute))).Product.Split(' ');
             for (int idx = 0; idx < _prod.Length && idx < elements.Length; idx++) {
@@ -90,7 +90,7 @@ namespace ElnoVan.Common {
         /// </summary>
         private static string CreateKey() {
             string output = "";
-            // Any failure, such as an overflowing product name, leaves the key as an empty string.
+            // Any failure leaves the key as an empty string.
             // Construction of _pass is not guarded in the same way and would fail the type
             // initializer.
             try {
