@@ -28,6 +28,10 @@ namespace ElnoVan.View
         public void LoadFromAgent()
         {
             BindDataManager bindDataManager = BindDataManager.Instance;
+            // The options first: the groups take their auto-sorting conditions from them, the views
+            // their order and default, and every later SetOptionSettings sends them whole.
+            int optionResult;
+            Common.EDAComClient.GetInstance().GetOptionSettings(out optionResult);
             if (!bindDataManager.DBLoadDevicesAndGroups())
             {
                 AlertMessageBox.Show(this, Properties.Resources.Index613, MessageBoxImage.Error);
