@@ -229,7 +229,7 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Moves the group under target (Belong) and queues it for BindDataManager's
-        /// ReflectDBQueuingDeviceGroup.
+        /// ReflectDBQueuingDeviceGroup; a new group (GroupID "0") is saved first.
         /// </summary>
         public void MoveGroup(DeviceGroupMoveMode mode, DeviceGroup target)
         {
@@ -244,6 +244,12 @@ namespace ElnoVan.ViewModel
             Parent = target;
             ParentID = target.GroupID;
             UpdateLevelAndPath();
+            // A new group is saved at once: its auto-sorting conditions and members are stored
+            // under the ID the agent gives it.
+            if (GroupID == "0")
+            {
+                UpdateGroupDBData(Name, ParentID);
+            }
             BindDataManager.Instance.QueueDeviceGroup(this);
         }
 
@@ -280,6 +286,39 @@ namespace ElnoVan.ViewModel
             {
                 child.ParentID = GroupID;
             }
+            return true;
+        }
+
+        /// <summary>
+        /// Makes the given devices the group's members: the added ones through BindDataManager's
+        /// DBAddGroupDeviceList, the removed ones through DeleteGroupDeviceList; then the ungrouped
+        /// group and the auto-sorting groups that name this group follow. False when the agent
+        /// refused.
+        /// </summary>
+        public bool UpdateGroupMemberDBData(IEnumerable<string> deviceIds)
+        {
+            var members = new HashSet<string>(deviceIds);
+            var added = new HashSet<string>(members.Where(id => !GroupMemberList.Contains(id)));
+            var removed = GroupMemberList.Where(id => !members.Contains(id)).ToList();
+
+            BindDataManager manager = BindDataManager.Instance;
+            if (added.Count > 0 && !manager.DBAddGroupDeviceList(this, added))
+            {
+                return false;
+            }
+            if (removed.Count > 0)
+            {
+                if (EDAComClient.GetInstance().DeleteGroupDeviceList(GroupID, removed) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+                {
+                    return false;
+                }
+                GroupMemberList.ExceptWith(removed);
+                DeviceCount = GroupMemberList.Count;
+                manager.AllGroupMemberList.RemoveAll(m => m.GroupId == GroupID && removed.Contains(m.DeviceId));
+                manager.UpdateUngroupDeviceMemberList(this);
+            }
+            manager.UpdateRelativeAutoFilterGroupMember(this);
+            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
             return true;
         }
 
