@@ -19,6 +19,7 @@ namespace ElnoVan.View
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             LoadFromAgent();
+            App.CloseSplash();
         }
 
         /// <summary>
@@ -28,6 +29,10 @@ namespace ElnoVan.View
         public void LoadFromAgent()
         {
             BindDataManager bindDataManager = BindDataManager.Instance;
+            // The options first: the groups take their auto-sorting conditions from them, the views
+            // their order and default, and every later SetOptionSettings sends them whole.
+            int optionResult;
+            Common.EDAComClient.GetInstance().GetOptionSettings(out optionResult);
             if (!bindDataManager.DBLoadDevicesAndGroups())
             {
                 AlertMessageBox.Show(this, Properties.Resources.Index613, MessageBoxImage.Error);
