@@ -3455,6 +3455,14 @@ namespace ElnoVan.Common
         }
 
         /// <summary>
+        /// Result of a call to the agent (the ResultCode it returns)
+        /// </summary>
+        public enum DataSendToAgentResultCode
+        {
+            RESULT_CODE_COMPLETE_SUCCESS = (int)ResultCode.RESULT_CODE_NORMAL,
+        }
+
+        /// <summary>
         /// DB process result
         /// </summary>
         static public class IFProcessingResultCode

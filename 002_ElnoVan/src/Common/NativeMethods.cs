@@ -88,5 +88,20 @@ namespace ElnoVan.Common
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
+
+
+        // user32: the progress windows gray the system menu's Close and drop the messages that would close them.
+        internal const uint SC_CLOSE = 0xF060;
+        internal const uint MF_BYCOMMAND = 0x00000000;
+        internal const uint MF_GRAYED = 0x00000001;
+        internal const int WM_SYSKEYDOWN = 0x0104;
+        internal const int WM_SYSCOMMAND = 0x0112;
+        internal const int VK_F4 = 0x73;
+
+        [DllImport("user32.dll")]
+        internal extern static System.IntPtr GetSystemMenu(System.IntPtr hWnd, bool bRevert);
+
+        [DllImport("user32.dll")]
+        internal extern static bool EnableMenuItem(System.IntPtr hMenu, uint uIDEnableItem, uint uEnable);
     }
 }

@@ -187,6 +187,22 @@ namespace ElnoVan.Data
         }
 
         /// <summary>
+        /// The schedule page's names of these indexes, by the values each one asks for: none
+        /// (one time, daily, quarterly), a weekday (weekly, biweekly), a day of the month
+        /// (monthly), a month and a day (yearly).
+        /// </summary>
+        public static class RecurrenceType
+        {
+            public const int Once = (int)ReccurenceTypeIndex.IndexCurrenceTypeOnetime;
+            public const int Daily = (int)ReccurenceTypeIndex.IndexCurrenceTypeDaily;
+            public const int Weekly = (int)ReccurenceTypeIndex.IndexCurrenceTypeWeekly;
+            public const int Monthly_Week = (int)ReccurenceTypeIndex.IndexCurrenceTypeBiweekly;
+            public const int Monthly_Day = (int)ReccurenceTypeIndex.IndexCurrenceTypeMonthly;
+            public const int Hour = (int)ReccurenceTypeIndex.IndexCurrenceTypeQuarter;
+            public const int Monthly_Month = (int)ReccurenceTypeIndex.IndexCurrenceTypeYearly;
+        }
+
+        /// <summary>
         /// 32 entries: days 1 to 31, then one entry for day code 99.
         /// </summary>
         public static readonly List<string> DayAndEndList = new List<string>()

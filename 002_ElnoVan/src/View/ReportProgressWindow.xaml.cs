@@ -1,4 +1,5 @@
 using Mivolix.EDAdmin.ComLib.Dto.Report;
+using ElnoVan.Common;
 using ElnoVan.ViewModel;
 using System;
 using System.Threading.Tasks;

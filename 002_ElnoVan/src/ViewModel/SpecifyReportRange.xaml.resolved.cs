@@ -364,11 +364,11 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return this.GenerateReportViewModel.Data.Schedule.DataRange.IsWholeDay;
+                return GenerateReportViewModel.Data.Schedule.DataRange.IsWholeDay;
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.DataRange.IsWholeDay = value;
+                GenerateReportViewModel.Data.Schedule.DataRange.IsWholeDay = value;
                 UpdateReportRangeMessage();
             }
 
@@ -384,11 +384,11 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return this.GenerateReportViewModel.Data.Schedule.DataRange.FromTime;
+                return GenerateReportViewModel.Data.Schedule.DataRange.FromTime;
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.DataRange.FromTime = value;
+                GenerateReportViewModel.Data.Schedule.DataRange.FromTime = value;
                 UpdateReportRangeMessage();
             }
         }
@@ -403,11 +403,11 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return this.GenerateReportViewModel.Data.Schedule.DataRange.ToTime;
+                return GenerateReportViewModel.Data.Schedule.DataRange.ToTime;
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.DataRange.ToTime = value;
+                GenerateReportViewModel.Data.Schedule.DataRange.ToTime = value;
                 UpdateReportRangeMessage();
             }
         }

@@ -9,6 +9,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Schedule = ElnoVan.Data.CreationScheduleData;
 
 
 namespace ElnoVan.ViewModel
@@ -40,12 +41,12 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate;
+                return GenerateReportViewModel.Data.Schedule.Schedule.StartDate;
             }
             set
             {
                 //  時間が抜けていたので、時間を常に書き込むように修正しました。
-                this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate = new DateTime(value.Year, value.Month, value.Day,
+                GenerateReportViewModel.Data.Schedule.Schedule.StartDate = new DateTime(value.Year, value.Month, value.Day,
                                                                     GenerateReportViewModel.Data.Schedule.Schedule.StartDate.Hour,
                                                                     GenerateReportViewModel.Data.Schedule.Schedule.StartDate.Minute,
                                                                     GenerateReportViewModel.Data.Schedule.Schedule.StartDate.Second);
@@ -60,15 +61,15 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return (this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate);
+                return (GenerateReportViewModel.Data.Schedule.Schedule.StartDate);
             }
             set
             {
-                DateTime time = this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate;
+                DateTime time = GenerateReportViewModel.Data.Schedule.Schedule.StartDate;
                 // The mirror image of StartDate: only the time of day comes from the time control,
                 // and the stored date is kept.
                 DateTime dateTime = new DateTime(time.Year, time.Month, time.Day, value.Hour, value.Minute, value.Second);
-                this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate = dateTime;
+                GenerateReportViewModel.Data.Schedule.Schedule.StartDate = dateTime;
                 this.RaisePropertyChanged("ScheduleDescription");
             }
         }
@@ -77,7 +78,7 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return (this.GenerateReportViewModel.Data.Schedule.Schedule.StartDate).ToString("t", EDAConstants.CultureForDateTime);
+                return (GenerateReportViewModel.Data.Schedule.Schedule.StartDate).ToString("t", EDAConstants.CultureForDateTime);
             }
         }
 
@@ -86,11 +87,11 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                return this.GenerateReportViewModel.Data.Schedule.Schedule.EndDay;
+                return GenerateReportViewModel.Data.Schedule.Schedule.EndDay;
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.Schedule.EndDay = value;
+                GenerateReportViewModel.Data.Schedule.Schedule.EndDay = value;
                 this.RaisePropertyChanged("ScheduleDescription");
             }
         }
@@ -110,7 +111,7 @@ namespace ElnoVan.ViewModel
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue = value;
+                GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue = value;
                 //  選択されている種類によって、選択項目を変更する
                 this.RaisePropertyChanged("RecurrenceValueList");
                 this.RaisePropertyChanged("RecurrenceValueSubList");
@@ -122,7 +123,7 @@ namespace ElnoVan.ViewModel
         {
             get
             {
-                switch (this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue)
+                switch (GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue)
                 {
                     case Schedule.RecurrenceType.Weekly:
                         return CreationScheduleData.WeeklyList;
@@ -146,7 +147,7 @@ namespace ElnoVan.ViewModel
             }
             set
             {
-                this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValue = value;
+                GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValue = value;
                 this.RaisePropertyChanged("ScheduleDescription");
             }
         }
@@ -156,7 +157,7 @@ namespace ElnoVan.ViewModel
             get
             {
                 //  Monthの場合はサブリストを使用する
-                if (this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue == Schedule.RecurrenceType.Monthly_Month)
+                if (GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceTypeIndexValue == Schedule.RecurrenceType.Monthly_Month)
                     return (CreationScheduleData.DayList);
                 return new List<String>();
             }
@@ -178,13 +179,13 @@ namespace ElnoVan.ViewModel
                     // including -1, is stored.
                     if (value >= 0)
                     {
-                        this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValueSub = value;
+                        GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValueSub = value;
                         this.RaisePropertyChanged("ScheduleDescription");
                     }
                 }
                 else//使用しない
                 {
-                    this.GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValueSub = value;
+                    GenerateReportViewModel.Data.Schedule.Schedule.RecurrenceValueSub = value;
                     this.RaisePropertyChanged("ScheduleDescription");
                 }
             }

@@ -68,6 +68,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         AccessoryInventory = AccessaryInventory, InventoryReport = AccessaryInventory,
         AuthUserTotalUsage = UserUsage, AuthUserJobHistory = JobLogData,
         // Client report types with no agent report (the agent refuses them).
-        AuthGuestTotalUsage = -1, AuthDeviceTransitionUsage = -2
+        AuthGuestTotalUsage = -1, AuthDeviceTransitionUsage = -2,
+        // The client's data-accumulation checks: the hourly peak is collected continuously only
+        // (no collection time, not run on its own); the job-log entry lists only devices with stored logs.
+        CONONLY = HourlyPeakUsage, COMPACC = JobLog
     }
 }

@@ -41,6 +41,12 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Report
         ReportPeriodByWeekly = Per2Weeks,
         ReportPeriodMonthly = Monthly,
         ReportPeriodQuarter = Quarterly,
-        ReportPeriodYearly = Yearly
+        ReportPeriodYearly = Yearly,
+        // The client's period checks: a month is the agent's Monthly, a year its Yearly.
+        Last1Month = Monthly, LastYear = Yearly,
+        // Client periods the agent has no value for; it reads only the date range of a report
+        // whose period it does not know (no period grouping, no period total).
+        // SpecifiedRange: the client's authentication reports (the whole range, no period).
+        SpecifiedRange = -1, Last2Months = -2
     }
 }
