@@ -89,11 +89,11 @@ namespace ElnoVan.Common
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         internal extern static int GetClassName(System.IntPtr hWnd, System.Text.StringBuilder lpClassName, int nMaxCount);
 
-
-        // user32: the progress windows gray the system menu's Close and drop the messages that would close them.
+        // user32: greying out a progress window's close box.
         internal const uint SC_CLOSE = 0xF060;
-        internal const uint MF_BYCOMMAND = 0x00000000;
-        internal const uint MF_GRAYED = 0x00000001;
+        internal const uint MF_BYCOMMAND = 0x0000;
+        internal const uint MF_GRAYED = 0x0001;
+        // the messages ReportProgressWindow drops so that it is not closed
         internal const int WM_SYSKEYDOWN = 0x0104;
         internal const int WM_SYSCOMMAND = 0x0112;
         internal const int VK_F4 = 0x73;

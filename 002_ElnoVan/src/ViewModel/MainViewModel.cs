@@ -27,14 +27,20 @@ namespace ElnoVan.ViewModel
             // groups/presets
 
             // alerts
+            RegisteredAlertsCommand = new RelayCommand(
+                obj => new RegisteredAlertsWindow(View, DeviceGroup.SelectedItem.GroupID).ShowDialog(),
+                obj => DeviceGroup.SelectedItem != null);
 
             // configuration
 
             // reports
 
             // firmware
+            ConfirmFirmwareCommand = new RelayCommand(obj => new SubViewModel.FWUpdateViewModel(View).ShowDialog(SubViewModel.UPDATEMODE.CONFIRM), obj => BindDataManager.IsIdle);
+            FWUpdateListCommand = new RelayCommand(obj => new FWUpdateListWindow(this) { Owner = View }.ShowDialog(), obj => BindDataManager.IsIdle);
 
             // options
+            OptionCommand = new RelayCommand(obj => ExecuteOnOption(OptionViewModel.OptionPageIndex.NONE));
         }
 
         public MainWindow View { get; private set; }
@@ -71,14 +77,57 @@ namespace ElnoVan.ViewModel
         // groups/presets
 
         // alerts
+        /// <summary>Set by AlertMainView and AlertTreeView when they get this view model.</summary>
+        public AlertMainViewModel AlertMainViewModel { get; set; }
+
+        public AlertTreeViewModel AlertTreeViewModel { get; set; }
+
+        /// <summary>
+        /// Bound to the Alerts tab: selecting it loads the alerts and alert logs from the agent.
+        /// </summary>
+        public bool IsAlertViewSelected
+        {
+            get { return false; }
+            set
+            {
+                if (value)
+                {
+                    AlertMainViewModel.LoadAlertAndLogList();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the alerts the group selected in the tree subscribes.
+        /// </summary>
+        public ICommand RegisteredAlertsCommand { get; private set; }
 
         // configuration
 
         // reports
 
         // firmware
+        /// <summary>
+        /// Looks on the maker's site for newer firmware of the listed printers.
+        /// </summary>
+        public ICommand ConfirmFirmwareCommand { get; private set; }
+
+        /// <summary>
+        /// Opens the firmware update schedules.
+        /// </summary>
+        public ICommand FWUpdateListCommand { get; private set; }
 
         // options
+
+        public ICommand OptionCommand { get; private set; }
+
+        /// <summary>
+        /// Opens the options dialog on the given page; NONE opens it on its first page.
+        /// </summary>
+        public void ExecuteOnOption(OptionViewModel.OptionPageIndex page)
+        {
+            new OptionViewModel(this, page).ShowDialog();
+        }
 
         /// <summary>
         /// Returns the MAC in colon form: a string holding a colon-separated MAC is returned as
