@@ -1,4 +1,5 @@
 using Mivolix.EDAdmin.ComLib.Dto.Device;
+using ElnoVan.ViewModel;
 
 namespace ElnoVan.Common
 {
@@ -10,6 +11,16 @@ namespace ElnoVan.Common
         public static bool IsNicOptionDevice(int additionalInformation)
         {
             return (additionalInformation & (int)AdditionalInformationType.NicOption) == (int)AdditionalInformationType.NicOption;
+        }
+
+        public static bool IsLocalAuthenticationEnabledDevice(DataGridDevice device)
+        {
+            return (device.AdditionalInformation & (int)AdditionalInformationType.LocalAuthenticationActivation) == (int)AdditionalInformationType.LocalAuthenticationActivation;
+        }
+
+        public static bool IsScannerLocalAuthenticationEnabledDevice(DataGridDevice device)
+        {
+            return (device.AdditionalInformation & (int)AdditionalInformationType.ScannerLocalAuthenticationActivation) == (int)AdditionalInformationType.ScannerLocalAuthenticationActivation;
         }
     }
 }

@@ -287,6 +287,9 @@ namespace ElnoVan.ViewModel
         // configuration
 
         // reports
+        public ReportMainViewModel ReportMainViewModel { get; set; }
+
+        public ReportTreeViewModel ReportTreeViewModel { get; set; }
 
         // firmware
         /// <summary>
