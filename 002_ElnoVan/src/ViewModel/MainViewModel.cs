@@ -379,6 +379,9 @@ namespace ElnoVan.ViewModel
         }
 
         // reports
+        public ReportMainViewModel ReportMainViewModel { get; set; }
+
+        public ReportTreeViewModel ReportTreeViewModel { get; set; }
 
         // firmware
         /// <summary>
