@@ -114,4 +114,39 @@ namespace ElnoVan.Common
         public const int No = (int)ONOFF.OFF;
         public const int Yes = (int)ONOFF.ON;
     }
+
+    // Values of the option settings' refresh timer (TimerSetting.TimerOrDay and its day flags).
+    public static class OptionSettingPageRefreshTimer
+    {
+        public const int TIMER = (int)TimerSetting.UpdateType.UPDATE_BY_TIMER;
+        public const int DAY = (int)TimerSetting.UpdateType.UPDATE_BY_DOW;
+        public const int ON = (int)ONOFF.ON;
+    }
+
+    // On value of the internet-access page's flags (OuterSiteAccess).
+    public static class OptionSettingPageInternetAccess
+    {
+        public const int ON = (int)ONOFF.ON;
+    }
+
+    // On value of the device page's flags (DetailSetting).
+    public static class OptionSettingPageDevice
+    {
+        public const int ON = (int)ONOFF.ON;
+    }
+
+    // Job-log collection permitted (DataCollection.CollectJobLog).
+    public static class OptionSettingPageputLogAccept
+    {
+        public const int PERMIT = (int)ONOFF.ON;
+    }
+
+    // Bits of a device's AdditionalInformation as the client names them (006 AdditionalInformationType).
+    public enum EpDeviceAdditionalInformationFlag
+    {
+        // a network device: its admin password is kept by MAC (NwConnect)
+        PasswordCandidate = Mivolix.EDAdmin.ComLib.Dto.Device.AdditionalInformationType.NwConnect,
+        // a USB device whose MIB (and MAC) the USB agent reaches (MibAccessViaUsb)
+        HasPairingPassword = Mivolix.EDAdmin.ComLib.Dto.Device.AdditionalInformationType.MibAccessViaUsb,
+    }
 }

@@ -32,6 +32,8 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+        // The client's name for a device that answered its collection (agent CollectStateKind.Complete).
+        DISCOVER = Complete
     }
 }

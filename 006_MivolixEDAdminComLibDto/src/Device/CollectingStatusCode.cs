@@ -48,6 +48,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's name for the same value (agent CollectStateKind.Complete).
+        SUCCEEDED = Complete
     }
 }

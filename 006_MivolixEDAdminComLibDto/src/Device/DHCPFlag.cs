@@ -24,6 +24,12 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// 状態不明
         /// </summary>
         [EnumMember()]
-        DHCPUnknown = 2
+        DHCPUnknown = 2,
+
+        // The client's names for the same values (agent Dhcp.False, TrueValue, Unknown): a static
+        // address is DHCP off, an automatic one DHCP on.
+        Disable = DHCPDisable, Manual = DHCPDisable,
+        Enable = DHCPEnable, Auto = DHCPEnable,
+        NotSpecified = DHCPUnknown, NotSet = DHCPUnknown
     }
 }

@@ -18,6 +18,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         /// ENPC有効状態
         /// </summary>
         [EnumMember()]
-        ENPCEnable = 1
+        ENPCEnable = 1,
+
+        // The client's names for the same values (agent Enpc.Disable, Enable).
+        Disable = ENPCDisable, Enable = ENPCEnable
     }
 }

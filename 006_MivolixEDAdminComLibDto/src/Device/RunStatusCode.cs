@@ -50,6 +50,8 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         DB_ACCESS = Waiting,
         RUNNING = Running,
         NORMAL_TERMINATION = Complete,
-        ABNORMAL_TERMINATION = Failure
+        ABNORMAL_TERMINATION = Failure,
+        // agent RunStateKind.Waiting, Complete, Canceled, Failure
+        Starting = Waiting, Completed = Complete, Stopped = Canceled, FAIL = Failure
     }
 }

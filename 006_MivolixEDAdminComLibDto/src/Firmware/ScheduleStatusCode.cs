@@ -47,6 +47,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90
+        Failure = 90,
+
+        // The client's names for the same values (agent FwUpdateScheduleStatuses Waiting,
+        // WaitForEdit, PreDownloading, UpdatingCanceled, PerformingNow).
+        WAITING = Scheduled, SETTING = Rescheduling, RETRY_WAITING = RunNow, CANCELING = RunStopping, EXECUTING = Running
     }
 }
