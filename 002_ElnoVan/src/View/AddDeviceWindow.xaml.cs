@@ -27,12 +27,13 @@ namespace ElnoVan.View
             this.InitializeComponent();
             this.Owner = view;
             // Items are added as IP first, then DNS. The TextChanged handler reads SelectedItem,
-            // so a type must be selected before any text is entered.
+            // so IP is selected before any text is entered.
             string[] comboItems = { this.TYPE_IP, this.TYPE_DNS };
             foreach (string item in comboItems)
             {
                 this.typeComboBox.Items.Add(item);
             }
+            this.typeComboBox.SelectedIndex = 0;
         }
 
         /// <summary>
