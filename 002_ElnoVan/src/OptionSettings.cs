@@ -375,5 +375,20 @@ namespace ElnoVan
 
             return true;
         }
+
+        /// <summary>
+        /// Values the option data holds (RegularDiscovery.IsEnableRegularDiscovery).
+        /// </summary>
+        public static class DataManager
+        {
+            public static class RegularDiscoveryData
+            {
+                public enum RegularDiscoveryFlag
+                {
+                    Disable = ONOFF.OFF,
+                    Enable = ONOFF.ON,
+                }
+            }
+        }
     }
 }

@@ -63,6 +63,30 @@ namespace ElnoVan.ViewModel
         Clear,
     }
 
+    // What an acquisition does after collecting: nothing more, the start-up firmware check, or the
+    // selected device's firmware comparison.
+    public enum AdditionalOperationsMode
+    {
+        Normal,
+        StartUp,
+        FWUpdate,
+    }
+
+    // State of a request the client follows: done, failed, still running.
+    public enum ResultCodeKind
+    {
+        SUCCEEDED,
+        FAILED,
+        EXEC,
+    }
+
+    // Whether a discovery runs over the discovery settings or for the add-device dialog's address.
+    public enum USBSEARCHMODE
+    {
+        DiscoveryMode,
+        AddDeviceMode,
+    }
+
     public enum DeviceColumnCategory
     {
         Basic,

@@ -50,6 +50,28 @@ namespace ElnoVan.Common
         private const int TEMP_BUFFER_SIZE = 4096;
 
         /// <summary>
+        /// Outcome of an option-settings exchange (Get/SetOptionSettings answer the IF result)
+        /// </summary>
+        static public class IFRetryResult
+        {
+            public const ResultCode RETRY_FINISH_NORMAL = ResultCode.RESULT_CODE_NORMAL;
+        }
+
+        /// <summary>
+        /// Values of the agent's system parameters as the option settings store them
+        /// </summary>
+        static public class SystemParameter
+        {
+            /// <summary>
+            /// Internet access (OuterSiteAccess.AllowInternetAccess)
+            /// </summary>
+            public enum Permit
+            {
+                ALLOW = ONOFF.ON,
+            }
+        }
+
+        /// <summary>
         /// Created on first use with the secured-port flag and agent port from EDAConstants. Later
         /// calls return the same object.
         /// </summary>

@@ -245,7 +245,7 @@ namespace ElnoVan.ViewModel
             if (client != null)
             {
                 int actionCode;
-                isError |= client.GetOptionSettings(out actionCode) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL;
+                isError |= (int)client.GetOptionSettings(out actionCode) != EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL;
             }
 
             // Status bar display

@@ -108,7 +108,7 @@ namespace ElnoVan.ViewModel
             inputType = dialog.InputType;
             inputID = dialog.InputID;
             
-            if (inputType == DeviceInputType.IP)
+            if (inputType == DeviceInputType.IpAddress)
             {
                 // Only IP input is checked here. For DNS names the ping below is the only check.
                 if (IpAddressUtility.IsValidIpAddress(inputID) == false ||
@@ -145,7 +145,7 @@ namespace ElnoVan.ViewModel
                               DeviceInfoGetterModel.PING_RETRY) == false)
             {
                 // device error
-                if (inputType == DeviceInputType.IP)
+                if (inputType == DeviceInputType.IpAddress)
                 {
                     MessageBox.Show(this.m_View,
                                           Resources.Index1030,

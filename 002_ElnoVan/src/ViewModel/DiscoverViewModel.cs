@@ -1041,7 +1041,7 @@ namespace ElnoVan.ViewModel
 				{
 					int? ifResult = null;
 
-					if (ConfirmAddType.AddType.Add == info.AddType)
+					if (ConfirmAddType.AddType.NotAdd == info.AddType)
 					{
 						continue;
 					}
@@ -1239,9 +1239,9 @@ namespace ElnoVan.ViewModel
 							EDAComClient comClient = EDAComClient.GetInstance();
 							if (comClient != null)
 							{
-								int? ifResult = comClient.SetDeviceInformation(ref addDevice, false);
+								int? updateResult = comClient.SetDeviceInformation(ref addDevice, false);
 
-								if (EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL == ifResult)
+								if (EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL == updateResult)
 								{
 									// DeviceUpdate
 									tmpDBDevice.Ip = addDevice.Ip;

@@ -23,6 +23,12 @@ namespace ElnoVan.ViewModel
             ExitCommand = new RelayCommand(obj => View.Close());
 
             // device jobs (issue 18 item 5)
+            EditDeviceDataCommand = new RelayCommand(obj => new EditDeviceDataWindow(View, new System.Collections.ArrayList(DeviceView.MainDataGrid_Extend.SelectedItems)).ShowDialog(), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            DeleteDeviceCommand = new RelayCommand(obj => new DeleteDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            UndoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Undo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanUndo);
+            RedoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Redo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanRedo);
+            View.UseTimer.Checked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StartAutoRefresh();
+            View.UseTimer.Unchecked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StopAutoRefresh();
 
             // groups/presets
 
@@ -67,6 +73,18 @@ namespace ElnoVan.ViewModel
         public ICommand ExitCommand { get; private set; }
 
         // device jobs (issue 18 item 5)
+        public ICommand EditDeviceDataCommand { get; private set; }
+
+        public ICommand DeleteDeviceCommand { get; private set; }
+
+        public ICommand UndoCommand { get; private set; }
+
+        public ICommand RedoCommand { get; private set; }
+
+        private bool HasSelectedDevices
+        {
+            get { return DeviceView != null && DeviceView.MainDataGrid_Extend.SelectedItems.Count > 0; }
+        }
 
         // groups/presets
 

@@ -14,6 +14,7 @@ using ElnoVan.View;
 using ElnoVan.Common;
 using ElnoVan.ViewModel.BindData;
 using System.Xml.Serialization;
+using CryptoHelper = Mivolix.PCC.CryptoHelper;
 
 namespace ElnoVan.ViewModel
 {
@@ -1017,7 +1018,7 @@ namespace ElnoVan.ViewModel
                     EDAComClient comClient = EDAComClient.GetInstance();
                     if (comClient != null)
                     {
-                        result = comClient.SetDeviceInformation(ref device);
+                        result = comClient.SetDeviceInformation(ref device, false);
                         replaceDevice = device;
 
                         if (result == EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
@@ -1159,7 +1160,7 @@ namespace ElnoVan.ViewModel
                             UserInputData userInput = this.m_BindDataManager.NewUserInputData();
                             // Set replace device.
                             replaceDevice.DeviceId = "0";
-                            result2 = comClient.SetDeviceInformation(ref replaceDevice);
+                            result2 = comClient.SetDeviceInformation(ref replaceDevice, false);
                             if (result2 == EDAComClient.IFProcessingResultCode.RESULT_CODE_DUPLICATE)
                             {
                                 result2 = comClient.SetDeviceDeletedFlag(false, new List<string>() { replaceDevice.DeviceId });
@@ -1178,7 +1179,7 @@ namespace ElnoVan.ViewModel
                             }
                             replaceDevice = deviceDict[elem.DeviceId];
                             replaceDevice.UserInputData = userInput;
-                            result2 = comClient.SetDeviceInformation(ref replaceDevice);
+                            result2 = comClient.SetDeviceInformation(ref replaceDevice, false);
                             if (result2 == EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
                             {
                                 result2 = comClient.SetDeviceDeletedFlag(false, new List<string>() { replaceDevice.DeviceId });

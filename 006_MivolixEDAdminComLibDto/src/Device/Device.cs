@@ -12,6 +12,11 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
     public class Device
     {
         /// <summary>
+        /// The client's DeviceId of a device the agent has not registered yet (SetDeviceInformation adds it).
+        /// </summary>
+        public const string DEVICE_ID_DEFAULT = "0";
+
+        /// <summary>
         /// Wire form of CreateDate. It is kept in step with CreateDateField by both setters, so
         /// whichever side is written last decides both values.
         /// </summary>

@@ -51,7 +51,9 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         RUNNING = Running,
         NORMAL_TERMINATION = Complete,
         ABNORMAL_TERMINATION = Failure,
-        // agent RunStateKind.Waiting, Complete, Canceled, Failure
-        Starting = Waiting, Completed = Complete, Stopped = Canceled, FAIL = Failure
+        // agent RunStateKind.Waiting, Complete, Canceled
+        Starting = Waiting, Completed = Complete, Stopped = Canceled,
+        // No agent code: the agent ends a failed run as Failure (ABNORMAL_TERMINATION).
+        FAIL = -1
     }
 }

@@ -8,6 +8,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
     [DataContract()]
     public enum ScheduleStatusCode
     {
+        // The client's names for the same values (agent FwUpdateScheduleStatuses Waiting,
+        // WaitForEdit, PreDownloading, UpdatingCanceled, PerformingNow).
+        WAITING = Scheduled, SETTING = Rescheduling, RETRY_WAITING = RunNow, CANCELING = RunStopping, EXECUTING = Running,
+
         /// <summary>
         /// 実行待ち
         /// </summary>
@@ -47,10 +51,6 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
         /// 失敗
         /// </summary>
         [EnumMember()]
-        Failure = 90,
-
-        // The client's names for the same values (agent FwUpdateScheduleStatuses Waiting,
-        // WaitForEdit, PreDownloading, UpdatingCanceled, PerformingNow).
-        WAITING = Scheduled, SETTING = Rescheduling, RETRY_WAITING = RunNow, CANCELING = RunStopping, EXECUTING = Running
+        Failure = 90
     }
 }

@@ -24,6 +24,7 @@ namespace Xceed.Wpf.DataGrid
 
 		public ObservableCollection<Column> Columns { get { return columns; } }
 		public IList SelectedItems { get { return selectedItems; } }
+		public IList<SelectionCellRange> SelectedCellRanges { get; } = new List<SelectionCellRange>();
 		public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
 		public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
 		public object CurrentItem { get; set; }
@@ -82,6 +83,22 @@ namespace Xceed.Wpf.DataGrid
 
 	public class DataGridRow : DataRow
 	{
+	}
+
+	public struct SelectionRange
+	{
+		public SelectionRange(int startIndex, int endIndex) { StartIndex = startIndex; EndIndex = endIndex; }
+
+		public int StartIndex { get; }
+		public int EndIndex { get; }
+	}
+
+	public struct SelectionCellRange
+	{
+		public SelectionCellRange(SelectionRange itemRange, SelectionRange columnRange) { ItemRange = itemRange; ColumnRange = columnRange; }
+
+		public SelectionRange ItemRange { get; }
+		public SelectionRange ColumnRange { get; }
 	}
 
 	public class SelectionInfo
