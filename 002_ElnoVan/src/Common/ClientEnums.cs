@@ -1,25 +1,6 @@
 // Small enums the client names but no file of the first commit declares; members are the ones its files use.
 namespace ElnoVan.Data
 {
-    // The client's alert mail types (AlertData's labels); a set of its own, not the agent's AlertType.
-    public enum AlertType
-    {
-        EmergencyAlert,
-        ColdStartAlert,
-        WarmStartAlert,
-        LinkDownAlert,
-        LinkUpAlert,
-        NotReceiveEvent,
-        LifeStatusLow,
-        TonerLow,
-        TonerCartridge,
-        MaintenanceKit,
-        FuserCleanerBlock,
-        ServiceCallCode,
-        JobLogTonerOver,
-        CounterOver,
-    }
-
     // Whether a template was applied to devices or to groups (written to the apply log as its name).
     public enum ApplyUnit
     {
@@ -30,16 +11,32 @@ namespace ElnoVan.Data
 
 namespace ElnoVan.ViewModel
 {
+    // Sent as the schedule's file kind: the agent's FwFileExtensionKind values (004's command line).
     public enum FWFileExtention
     {
-        RCX,
+        RCX = 0,
         UpKey,
+        EFX = 101,
+        MOT = 102,
+    }
+
+    // FirmwareFileInfo.FileExt of an RCX file.
+    public static class UploadFileType
+    {
+        public const int Normal = (int)FWFileExtention.RCX;
     }
 
     public enum FWUpScheduleEditMode
     {
         CreateSchedule,
         EditSchedule,
+    }
+
+    // FirmwareSchedule.ScheduleMode: the agent's FwUpdateScheduleMode (TYPE_ONCE, TYPE_RECURRENT).
+    public enum FWUpScheduleMode
+    {
+        Once = 0,
+        Recurrent = 1,
     }
 
     public enum GenerateReportMode
@@ -120,6 +117,13 @@ namespace ElnoVan.ViewModel.SubViewModel
     public enum UPDATEMODE
     {
         CONFIRM,
+    }
+
+    public enum FWUpdateResultCode
+    {
+        FWUpadateSuccess,
+        CancelFWUpdate,
+        UserCancelClicked,
     }
 }
 

@@ -3,24 +3,23 @@ using Mivolix.EDAdmin.ComLib.Dto.Device;
 namespace ElnoVan.Common
 {
     /// <summary>
-    /// Functions a device has, read from its AdditionalInformation bits (006 AdditionalInformationType).
+    /// Reads the flags the agent stores in a device's AdditionalInformation (AdditionalInformationType).
     /// </summary>
     public static class DeviceFunctionUtility
     {
-        /// <summary>
-        /// Local authentication (LAM) is active on the device.
-        /// </summary>
-        public static bool IsLocalAuthenticationEnabledDevice(int additionalInformation)
+        public static bool IsNicOptionDevice(int additionalInformation)
         {
-            return (additionalInformation & (int)AdditionalInformationType.LocalAuthenticationActivation) != 0;
+            return (additionalInformation & (int)AdditionalInformationType.NicOption) == (int)AdditionalInformationType.NicOption;
         }
 
-        /// <summary>
-        /// Scanner local authentication is active on the device.
-        /// </summary>
+        public static bool IsLocalAuthenticationEnabledDevice(int additionalInformation)
+        {
+            return (additionalInformation & (int)AdditionalInformationType.LocalAuthenticationActivation) == (int)AdditionalInformationType.LocalAuthenticationActivation;
+        }
+
         public static bool IsScannerLocalAuthenticationEnabledDevice(int additionalInformation)
         {
-            return (additionalInformation & (int)AdditionalInformationType.ScannerLocalAuthenticationActivation) != 0;
+            return (additionalInformation & (int)AdditionalInformationType.ScannerLocalAuthenticationActivation) == (int)AdditionalInformationType.ScannerLocalAuthenticationActivation;
         }
     }
 }
