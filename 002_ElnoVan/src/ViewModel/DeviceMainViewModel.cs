@@ -28,5 +28,10 @@ namespace ElnoVan.ViewModel
 
         // device jobs (issue 18 item 5): ExecuteAddDevice(string ip), which AddDeviceViewModel calls
         // after its reachability check, starts the discovery of that address (DiscoverViewModel).
+        public void ExecuteAddDevice(string ip)
+        {
+            MainViewModel.RunningDiscover = new DiscoverViewModel(MainViewModel.View, ip);
+            MainViewModel.RunningDiscover.Execute();
+        }
     }
 }

@@ -29,6 +29,13 @@ namespace ElnoVan.ViewModel
             RedoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Redo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanRedo);
             View.UseTimer.Checked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StartAutoRefresh();
             View.UseTimer.Unchecked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StopAutoRefresh();
+            DiscoverCommand = new RelayCommand(obj => ExecuteDiscover(), obj => BindDataManager.IsIdle);
+            AddDeviceCommand = new RelayCommand(obj => new AddDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle);
+            AcquireDataAllCommand = new RelayCommand(obj => ExecuteAcquireDataAll(), obj => BindDataManager.IsIdle);
+            AcquireDataGroupCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForGroupViewModel(View)), obj => BindDataManager.IsIdle);
+            AcquireDataSelectedCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForSelectedDevicesViewModel(View)), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            View.cancelButton.Command = new RelayCommand(obj => ExecuteCancel());
+            View.Loaded += (sender, e) => StartDeviceJobs();
 
             // groups/presets
 
@@ -87,9 +94,116 @@ namespace ElnoVan.ViewModel
 
         public ICommand RedoCommand { get; private set; }
 
+        public ICommand DiscoverCommand { get; private set; }
+
+        public ICommand AddDeviceCommand { get; private set; }
+
+        public ICommand AcquireDataAllCommand { get; private set; }
+
+        public ICommand AcquireDataGroupCommand { get; private set; }
+
+        public ICommand AcquireDataSelectedCommand { get; private set; }
+
+        /// <summary>
+        /// The discovery started from the main window (menu or add-device dialog); the cancel button stops it.
+        /// </summary>
+        public DiscoverViewModel RunningDiscover { get; set; }
+
+        private AcquireDataViewModel m_RunningAcquireData;
+
         private bool HasSelectedDevices
         {
             get { return DeviceView != null && DeviceView.MainDataGrid_Extend.SelectedItems.Count > 0; }
+        }
+
+        /// <summary>
+        /// Manual discovery. A regular discovery that is on is held off until it ends (DiscoverViewModel
+        /// turns it on again).
+        /// </summary>
+        private void ExecuteDiscover()
+        {
+            RunningDiscover = new DiscoverViewModel(View);
+            OptionSettings optionSettings = OptionSettings.GetInstance();
+            if (optionSettings.RegularDiscovery.IsEnableRegularDiscovery == (int)OptionSettings.DataManager.RegularDiscoveryData.RegularDiscoveryFlag.Enable)
+            {
+                RegularDiscoveryViewModel regularDiscovery = RegularDiscoveryViewModel.Instance;
+                if (regularDiscovery != null)
+                {
+                    regularDiscovery.StopRegularDiscovery();
+                    regularDiscovery.SkipDiscover = true;
+                }
+                optionSettings.RegularDiscovery.IsEnableRegularDiscovery = (int)OptionSettings.DataManager.RegularDiscoveryData.RegularDiscoveryFlag.Disable;
+                int result;
+                EDAComClient.GetInstance().SetOptionSettings(out result);
+                RunningDiscover.SkipRegularDiscovery = true;
+            }
+            RunningDiscover.Execute();
+        }
+
+        /// <summary>
+        /// Collects every device's data after the user confirms; a start by the auto-refresh timer
+        /// asks nothing.
+        /// </summary>
+        private void ExecuteAcquireDataAll()
+        {
+            AutoRefreshDeviceListViewModel autoRefresh = AutoRefreshDeviceListViewModel.Instance;
+            if ((autoRefresh == null || !autoRefresh.IsTriggered) && new StartUpdateAllWindow(View).ShowDialog() != true)
+            {
+                return;
+            }
+            ExecuteAcquireData(new AcquireDataForAllDevicesViewModel(View));
+        }
+
+        private void ExecuteAcquireData(AcquireDataViewModel acquireData)
+        {
+            acquireData.AdditionalMode = AdditionalOperationsMode.Normal;
+            m_RunningAcquireData = acquireData;
+            acquireData.Execute();
+        }
+
+        /// <summary>
+        /// Stops the running discovery or acquisition (the status bar's cancel button).
+        /// </summary>
+        private void ExecuteCancel()
+        {
+            switch (BindDataManager.ExecutingCommand)
+            {
+                case BindDataManager.ExcutingCommandType.Discover:
+                    if (RunningDiscover != null)
+                    {
+                        RunningDiscover.IsCancel = true;
+                        RunningDiscover.Stop(false);
+                    }
+                    RegularDiscoveryViewModel regularDiscovery = RegularDiscoveryViewModel.Instance;
+                    if (regularDiscovery != null && regularDiscovery.IsTriggered)
+                    {
+                        regularDiscovery.IsCancel = true;
+                        regularDiscovery.DiscoverStop(true, false);
+                    }
+                    break;
+                case BindDataManager.ExcutingCommandType.AcquireData:
+                    foreach (object acquireData in new object[] { m_RunningAcquireData, DeviceView.AquireNewDetectedDevicesDataObject, DeviceView.AcquireRegularDiscoverDevicesDataObject })
+                    {
+                        if (acquireData is AcquireDataViewModel)
+                        {
+                            ((AcquireDataViewModel)acquireData).Stop(false);
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Once the window has loaded its devices: the option settings and the regular discovery's
+        /// schedule.
+        /// </summary>
+        private void StartDeviceJobs()
+        {
+            int result;
+            EDAComClient.GetInstance().GetOptionSettings(out result);
+            RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
         }
 
         // groups/presets
