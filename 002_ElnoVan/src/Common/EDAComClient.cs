@@ -3477,6 +3477,14 @@ namespace ElnoVan.Common
         }
 
         /// <summary>
+        /// Result of a call to the agent (the ResultCode it returns)
+        /// </summary>
+        public enum DataSendToAgentResultCode
+        {
+            RESULT_CODE_COMPLETE_SUCCESS = (int)ResultCode.RESULT_CODE_NORMAL,
+        }
+
+        /// <summary>
         /// DB process result
         /// </summary>
         static public class IFProcessingResultCode
@@ -3572,6 +3580,17 @@ namespace ElnoVan.Common
                 = 100;
             //Add end; Fix #26854
 
+        }
+
+        /// <summary>
+        /// Outcome of a call that writes to the agent (SetOptionSettings answers the IF result)
+        /// </summary>
+        static public class TRANSACTION_STATUS
+        {
+            /// <summary>
+            /// The agent took the request (ResultCode.RESULT_CODE_NORMAL)
+            /// </summary>
+            public const ResultCode TRANSACTION_SUCCESSFUL = ResultCode.RESULT_CODE_NORMAL;
         }
     }
 }

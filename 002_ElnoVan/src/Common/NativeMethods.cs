@@ -93,6 +93,10 @@ namespace ElnoVan.Common
         internal const uint SC_CLOSE = 0xF060;
         internal const uint MF_BYCOMMAND = 0x0000;
         internal const uint MF_GRAYED = 0x0001;
+        // the messages ReportProgressWindow drops so that it is not closed
+        internal const int WM_SYSKEYDOWN = 0x0104;
+        internal const int WM_SYSCOMMAND = 0x0112;
+        internal const int VK_F4 = 0x73;
 
         [DllImport("user32.dll")]
         internal extern static System.IntPtr GetSystemMenu(System.IntPtr hWnd, bool bRevert);
