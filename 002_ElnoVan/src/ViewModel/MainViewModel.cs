@@ -31,6 +31,9 @@ namespace ElnoVan.ViewModel
             View.UseTimer.Unchecked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StopAutoRefresh();
             DiscoverCommand = new RelayCommand(obj => ExecuteDiscover(), obj => BindDataManager.IsIdle);
             AddDeviceCommand = new RelayCommand(obj => new AddDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle);
+            NewDeviceCommand = new RelayCommand(obj => new NewDeviceViewModel(View).Execute(true), obj => BindDataManager.IsIdle);
+            OpenFileAddCommand = new RelayCommand(obj => ExecuteOpenFile(OpenFileViewModel.InputMode.Add), obj => BindDataManager.IsIdle);
+            OpenFileReplaceCommand = new RelayCommand(obj => ExecuteOpenFile(OpenFileViewModel.InputMode.Replace), obj => BindDataManager.IsIdle);
             AcquireDataAllCommand = new RelayCommand(obj => ExecuteAcquireDataAll(), obj => BindDataManager.IsIdle);
             AcquireDataGroupCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForGroupViewModel(View)), obj => BindDataManager.IsIdle);
             AcquireDataSelectedCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForSelectedDevicesViewModel(View)), obj => BindDataManager.IsIdle && HasSelectedDevices);
@@ -135,6 +138,15 @@ namespace ElnoVan.ViewModel
 
         public ICommand AddDeviceCommand { get; private set; }
 
+        /// <summary>
+        /// Deletes every device so that they can be registered anew.
+        /// </summary>
+        public ICommand NewDeviceCommand { get; private set; }
+
+        public ICommand OpenFileAddCommand { get; private set; }
+
+        public ICommand OpenFileReplaceCommand { get; private set; }
+
         public ICommand AcquireDataAllCommand { get; private set; }
 
         public ICommand AcquireDataGroupCommand { get; private set; }
@@ -145,6 +157,8 @@ namespace ElnoVan.ViewModel
         /// The discovery started from the main window (menu or add-device dialog); the cancel button stops it.
         /// </summary>
         public DiscoverViewModel RunningDiscover { get; set; }
+
+        private OpenFileViewModel m_RunningOpenFile;
 
         private AcquireDataViewModel m_RunningAcquireData;
 
@@ -177,6 +191,12 @@ namespace ElnoVan.ViewModel
             RunningDiscover.Execute();
         }
 
+        private void ExecuteOpenFile(OpenFileViewModel.InputMode mode)
+        {
+            m_RunningOpenFile = new OpenFileViewModel(View, mode);
+            m_RunningOpenFile.Execute();
+        }
+
         /// <summary>
         /// Collects every device's data after the user confirms; a start by the auto-refresh timer
         /// asks nothing.
@@ -199,7 +219,7 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Stops the running discovery or acquisition (the status bar's cancel button).
+        /// Stops the running discovery, file import or acquisition (the status bar's cancel button).
         /// </summary>
         private void ExecuteCancel()
         {
@@ -218,6 +238,13 @@ namespace ElnoVan.ViewModel
                         regularDiscovery.DiscoverStop(true, false);
                     }
                     break;
+                case BindDataManager.ExcutingCommandType.OpenFile:
+                    if (m_RunningOpenFile != null)
+                    {
+                        m_RunningOpenFile.IsCancel = true;
+                        m_RunningOpenFile.Stop(false);
+                    }
+                    break;
                 case BindDataManager.ExcutingCommandType.AcquireData:
                     foreach (object acquireData in new object[] { m_RunningAcquireData, DeviceView.AquireNewDetectedDevicesDataObject, DeviceView.AcquireRegularDiscoverDevicesDataObject })
                     {
@@ -233,14 +260,49 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Once the window has loaded its devices: the option settings and the regular discovery's
-        /// schedule.
+        /// Once the window has loaded its devices: the option settings, the periodic device-list
+        /// update and the regular discovery's schedule.
         /// </summary>
         private void StartDeviceJobs()
         {
             int result;
             EDAComClient.GetInstance().GetOptionSettings(out result);
+            DeviceListPeriodicUpdater.Instance.StartUpdateProcess(DeviceListPeriodicUpdater_UpdateDevice);
             RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
+        }
+
+        /// <summary>
+        /// Writes the IP addresses and firmware versions the periodic update read into the device list.
+        /// </summary>
+        private void DeviceListPeriodicUpdater_UpdateDevice(object sender, DeviceListPeriodicUpdater.UpdateDeviceEventArgs e)
+        {
+            BackgroundBeginInvoke(() =>
+            {
+                foreach (DeviceListPeriodicUpdater.DeviceUpdateInfo info in e.newDevice)
+                {
+                    Mivolix.EDAdmin.ComLib.Dto.Device.Device device = BindDataManager.GetDBDeviceData(info.devId);
+                    if (device == null)
+                    {
+                        continue;
+                    }
+                    bool changed = false;
+                    if (!string.IsNullOrEmpty(info.Ip) && device.Ip != info.Ip)
+                    {
+                        device.Ip = info.Ip;
+                        changed = true;
+                    }
+                    if (!string.IsNullOrEmpty(info.displayFwVersion) && device.FirmwareVersion != info.displayFwVersion)
+                    {
+                        device.FirmwareVersion = info.displayFwVersion;
+                        changed = true;
+                    }
+                    if (changed)
+                    {
+                        BindDataManager.SetDBDevice(device, true);
+                    }
+                }
+                DeviceListPeriodicUpdater.Instance.Finished_UpdateCallback();
+            });
         }
 
         // groups/presets
