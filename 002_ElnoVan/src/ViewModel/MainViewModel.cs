@@ -23,6 +23,22 @@ namespace ElnoVan.ViewModel
             ExitCommand = new RelayCommand(obj => View.Close());
 
             // device jobs (issue 18 item 5)
+            EditDeviceDataCommand = new RelayCommand(obj => new EditDeviceDataWindow(View, new System.Collections.ArrayList(DeviceView.MainDataGrid_Extend.SelectedItems)).ShowDialog(), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            DeleteDeviceCommand = new RelayCommand(obj => new DeleteDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            UndoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Undo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanUndo);
+            RedoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Redo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanRedo);
+            View.UseTimer.Checked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StartAutoRefresh();
+            View.UseTimer.Unchecked += (sender, e) => AutoRefreshDeviceListViewModel.GetInstance(View).StopAutoRefresh();
+            DiscoverCommand = new RelayCommand(obj => ExecuteDiscover(), obj => BindDataManager.IsIdle);
+            AddDeviceCommand = new RelayCommand(obj => new AddDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle);
+            NewDeviceCommand = new RelayCommand(obj => new NewDeviceViewModel(View).Execute(true), obj => BindDataManager.IsIdle);
+            OpenFileAddCommand = new RelayCommand(obj => ExecuteOpenFile(OpenFileViewModel.InputMode.Add), obj => BindDataManager.IsIdle);
+            OpenFileReplaceCommand = new RelayCommand(obj => ExecuteOpenFile(OpenFileViewModel.InputMode.Replace), obj => BindDataManager.IsIdle);
+            AcquireDataAllCommand = new RelayCommand(obj => ExecuteAcquireDataAll(), obj => BindDataManager.IsIdle);
+            AcquireDataGroupCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForGroupViewModel(View)), obj => BindDataManager.IsIdle);
+            AcquireDataSelectedCommand = new RelayCommand(obj => ExecuteAcquireData(new AcquireDataForSelectedDevicesViewModel(View)), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            View.cancelButton.Command = new RelayCommand(obj => ExecuteCancel());
+            View.Loaded += (sender, e) => StartDeviceJobs();
 
             // groups/presets
             CreateGroupCommand = new RelayCommand(obj => ShowGroupCreationWindow(DeviceGroupCommand.Add),
@@ -73,6 +89,12 @@ namespace ElnoVan.ViewModel
             ImportTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.ImportTemplate(), obj => BindDataManager.IsIdle && ConfigMainViewModel != null);
             DeleteTemplateCommand = new RelayCommand(obj => ConfigMainViewModel.DeleteTemplate(), obj => BindDataManager.IsIdle && SelectedTemplate != null);
             DeleteConfigLogCommand = new RelayCommand(obj => ConfigMainViewModel.DeleteLog(), obj => BindDataManager.IsIdle && ConfigMainViewModel != null && View.ConfigMainViewControl.GridConfigLogList.SelectedItem != null);
+            CreateTemplateCommand = new RelayCommand(obj => ExecuteCreateTemplate(), obj => BindDataManager.IsIdle);
+            EditTemplateCommand = new RelayCommand(obj => ExecuteEditTemplate(), obj => BindDataManager.IsIdle && SelectedTemplate != null);
+            SaveAsTemplateCommand = new RelayCommand(obj => ExecuteSaveAsTemplate(), obj => BindDataManager.IsIdle);
+            DeviceSettingCommand = new RelayCommand(obj => RunNdSetting(() => new CallSelectedDeviceSettingViewModel(View).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            BatchSettingCommand = new RelayCommand(obj => RunNdSetting(() => new CallBatchSettingViewModel(View).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            EditDeviceUserCommand = new RelayCommand(obj => RunNdSetting(() => new CallEditDeviceUserViewModel(View, ((DataGridDevice)DeviceView.MainDataGrid_Extend.SelectedItem).AdditionalInformation).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
 
             // reports
 
@@ -117,6 +139,184 @@ namespace ElnoVan.ViewModel
         public ICommand ExitCommand { get; private set; }
 
         // device jobs (issue 18 item 5)
+        public ICommand EditDeviceDataCommand { get; private set; }
+
+        public ICommand DeleteDeviceCommand { get; private set; }
+
+        public ICommand UndoCommand { get; private set; }
+
+        public ICommand RedoCommand { get; private set; }
+
+        public ICommand DiscoverCommand { get; private set; }
+
+        public ICommand AddDeviceCommand { get; private set; }
+
+        /// <summary>
+        /// Deletes every device so that they can be registered anew.
+        /// </summary>
+        public ICommand NewDeviceCommand { get; private set; }
+
+        public ICommand OpenFileAddCommand { get; private set; }
+
+        public ICommand OpenFileReplaceCommand { get; private set; }
+
+        public ICommand AcquireDataAllCommand { get; private set; }
+
+        public ICommand AcquireDataGroupCommand { get; private set; }
+
+        public ICommand AcquireDataSelectedCommand { get; private set; }
+
+        /// <summary>
+        /// The discovery started from the main window (menu or add-device dialog); the cancel button stops it.
+        /// </summary>
+        public DiscoverViewModel RunningDiscover { get; set; }
+
+        private OpenFileViewModel m_RunningOpenFile;
+
+        private AcquireDataViewModel m_RunningAcquireData;
+
+        private bool HasSelectedDevices
+        {
+            get { return DeviceView != null && DeviceView.MainDataGrid_Extend.SelectedItems.Count > 0; }
+        }
+
+        /// <summary>
+        /// Manual discovery. A regular discovery that is on is held off until it ends (DiscoverViewModel
+        /// turns it on again).
+        /// </summary>
+        private void ExecuteDiscover()
+        {
+            RunningDiscover = new DiscoverViewModel(View);
+            OptionSettings optionSettings = OptionSettings.GetInstance();
+            if (optionSettings.RegularDiscovery.IsEnableRegularDiscovery == (int)OptionSettings.DataManager.RegularDiscoveryData.RegularDiscoveryFlag.Enable)
+            {
+                RegularDiscoveryViewModel regularDiscovery = RegularDiscoveryViewModel.Instance;
+                if (regularDiscovery != null)
+                {
+                    regularDiscovery.StopRegularDiscovery();
+                    regularDiscovery.SkipDiscover = true;
+                }
+                optionSettings.RegularDiscovery.IsEnableRegularDiscovery = (int)OptionSettings.DataManager.RegularDiscoveryData.RegularDiscoveryFlag.Disable;
+                int result;
+                EDAComClient.GetInstance().SetOptionSettings(out result);
+                RunningDiscover.SkipRegularDiscovery = true;
+            }
+            RunningDiscover.Execute();
+        }
+
+        private void ExecuteOpenFile(OpenFileViewModel.InputMode mode)
+        {
+            m_RunningOpenFile = new OpenFileViewModel(View, mode);
+            m_RunningOpenFile.Execute();
+        }
+
+        /// <summary>
+        /// Collects every device's data after the user confirms; a start by the auto-refresh timer
+        /// asks nothing.
+        /// </summary>
+        private void ExecuteAcquireDataAll()
+        {
+            AutoRefreshDeviceListViewModel autoRefresh = AutoRefreshDeviceListViewModel.Instance;
+            if ((autoRefresh == null || !autoRefresh.IsTriggered) && new StartUpdateAllWindow(View).ShowDialog() != true)
+            {
+                return;
+            }
+            ExecuteAcquireData(new AcquireDataForAllDevicesViewModel(View));
+        }
+
+        private void ExecuteAcquireData(AcquireDataViewModel acquireData)
+        {
+            acquireData.AdditionalMode = AdditionalOperationsMode.Normal;
+            m_RunningAcquireData = acquireData;
+            acquireData.Execute();
+        }
+
+        /// <summary>
+        /// Stops the running discovery, file import or acquisition (the status bar's cancel button).
+        /// </summary>
+        private void ExecuteCancel()
+        {
+            switch (BindDataManager.ExecutingCommand)
+            {
+                case BindDataManager.ExcutingCommandType.Discover:
+                    if (RunningDiscover != null)
+                    {
+                        RunningDiscover.IsCancel = true;
+                        RunningDiscover.Stop(false);
+                    }
+                    RegularDiscoveryViewModel regularDiscovery = RegularDiscoveryViewModel.Instance;
+                    if (regularDiscovery != null && regularDiscovery.IsTriggered)
+                    {
+                        regularDiscovery.IsCancel = true;
+                        regularDiscovery.DiscoverStop(true, false);
+                    }
+                    break;
+                case BindDataManager.ExcutingCommandType.OpenFile:
+                    if (m_RunningOpenFile != null)
+                    {
+                        m_RunningOpenFile.IsCancel = true;
+                        m_RunningOpenFile.Stop(false);
+                    }
+                    break;
+                case BindDataManager.ExcutingCommandType.AcquireData:
+                    foreach (object acquireData in new object[] { m_RunningAcquireData, DeviceView.AquireNewDetectedDevicesDataObject, DeviceView.AcquireRegularDiscoverDevicesDataObject })
+                    {
+                        if (acquireData is AcquireDataViewModel)
+                        {
+                            ((AcquireDataViewModel)acquireData).Stop(false);
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Once the window has loaded its devices: the option settings, the periodic device-list
+        /// update and the regular discovery's schedule.
+        /// </summary>
+        private void StartDeviceJobs()
+        {
+            int result;
+            EDAComClient.GetInstance().GetOptionSettings(out result);
+            DeviceListPeriodicUpdater.Instance.StartUpdateProcess(DeviceListPeriodicUpdater_UpdateDevice);
+            RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
+        }
+
+        /// <summary>
+        /// Writes the IP addresses and firmware versions the periodic update read into the device list.
+        /// </summary>
+        private void DeviceListPeriodicUpdater_UpdateDevice(object sender, DeviceListPeriodicUpdater.UpdateDeviceEventArgs e)
+        {
+            BackgroundBeginInvoke(() =>
+            {
+                foreach (DeviceListPeriodicUpdater.DeviceUpdateInfo info in e.newDevice)
+                {
+                    Mivolix.EDAdmin.ComLib.Dto.Device.Device device = BindDataManager.GetDBDeviceData(info.devId);
+                    if (device == null)
+                    {
+                        continue;
+                    }
+                    bool changed = false;
+                    if (!string.IsNullOrEmpty(info.Ip) && device.Ip != info.Ip)
+                    {
+                        device.Ip = info.Ip;
+                        changed = true;
+                    }
+                    if (!string.IsNullOrEmpty(info.displayFwVersion) && device.FirmwareVersion != info.displayFwVersion)
+                    {
+                        device.FirmwareVersion = info.displayFwVersion;
+                        changed = true;
+                    }
+                    if (changed)
+                    {
+                        BindDataManager.SetDBDevice(device, true);
+                    }
+                }
+                DeviceListPeriodicUpdater.Instance.Finished_UpdateCallback();
+            });
+        }
 
         // groups/presets
 
@@ -323,6 +523,12 @@ namespace ElnoVan.ViewModel
         public ICommand ImportTemplateCommand { get; private set; }
         public ICommand DeleteTemplateCommand { get; private set; }
         public ICommand DeleteConfigLogCommand { get; private set; }
+        public ICommand CreateTemplateCommand { get; private set; }
+        public ICommand EditTemplateCommand { get; private set; }
+        public ICommand SaveAsTemplateCommand { get; private set; }
+        public ICommand DeviceSettingCommand { get; private set; }
+        public ICommand BatchSettingCommand { get; private set; }
+        public ICommand EditDeviceUserCommand { get; private set; }
 
         private Data.ConfigTemplateData SelectedTemplate
         {
@@ -343,6 +549,34 @@ namespace ElnoVan.ViewModel
             finally
             {
                 View.DisableNdSettingModal();
+            }
+        }
+
+        private void ExecuteCreateTemplate()
+        {
+            View.ConfigMainViewControl.IsConfigCreate = true;
+            RunNdSetting(() => new CallCreateTemplateViewModel(View).Execute());
+            View.ConfigMainViewControl.IsConfigCreate = false;
+        }
+
+        private void ExecuteEditTemplate()
+        {
+            View.ConfigMainViewControl.IsConfigEdit = true;
+            RunNdSetting(() => new CallEditTemplateViewModel(View, View.ConfigMainViewControl).Execute());
+            View.ConfigMainViewControl.IsConfigEdit = false;
+        }
+
+        /// <summary>
+        /// Picks the device whose settings the configuration program saves as a new template.
+        /// </summary>
+        private void ExecuteSaveAsTemplate()
+        {
+            CallSaveAsTemplateViewModel viewModel = new CallSaveAsTemplateViewModel(View);
+            ConfigSaveAsWindow window = new ConfigSaveAsWindow(viewModel);
+            window.Owner = View;
+            if (window.ShowDialog() == true && viewModel.SetTargetDevice != null)
+            {
+                RunNdSetting(() => viewModel.Execute());
             }
         }
 

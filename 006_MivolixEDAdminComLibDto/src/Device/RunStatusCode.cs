@@ -50,6 +50,10 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Device
         DB_ACCESS = Waiting,
         RUNNING = Running,
         NORMAL_TERMINATION = Complete,
-        ABNORMAL_TERMINATION = Failure
+        ABNORMAL_TERMINATION = Failure,
+        // agent RunStateKind.Waiting, Complete, Canceled
+        Starting = Waiting, Completed = Complete, Stopped = Canceled,
+        // No agent code: the agent ends a failed run as Failure (ABNORMAL_TERMINATION).
+        FAIL = -1
     }
 }
