@@ -92,9 +92,9 @@ namespace ElnoVan.ViewModel
             CreateTemplateCommand = new RelayCommand(obj => ExecuteCreateTemplate(), obj => BindDataManager.IsIdle);
             EditTemplateCommand = new RelayCommand(obj => ExecuteEditTemplate(), obj => BindDataManager.IsIdle && SelectedTemplate != null);
             SaveAsTemplateCommand = new RelayCommand(obj => ExecuteSaveAsTemplate(), obj => BindDataManager.IsIdle);
-            DeviceSettingCommand = new RelayCommand(obj => RunNdSetting(() => new CallSelectedDeviceSettingViewModel(View).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
-            BatchSettingCommand = new RelayCommand(obj => RunNdSetting(() => new CallBatchSettingViewModel(View).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
-            EditDeviceUserCommand = new RelayCommand(obj => RunNdSetting(() => new CallEditDeviceUserViewModel(View, ((DataGridDevice)DeviceView.MainDataGrid_Extend.SelectedItem).AdditionalInformation).Execute()), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            DeviceSettingCommand = new RelayCommand(obj => RunNdSetting(() => { var viewModel = new CallSelectedDeviceSettingViewModel(View); m_RunningNdSetting = viewModel; viewModel.Execute(); }), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            BatchSettingCommand = new RelayCommand(obj => RunNdSetting(() => { var viewModel = new CallBatchSettingViewModel(View); m_RunningNdSetting = viewModel; viewModel.Execute(); }), obj => BindDataManager.IsIdle && HasSelectedDevices);
+            EditDeviceUserCommand = new RelayCommand(obj => RunNdSetting(() => { var viewModel = new CallEditDeviceUserViewModel(View, ((DataGridDevice)DeviceView.MainDataGrid_Extend.SelectedItem).AdditionalInformation); m_RunningNdSetting = viewModel; viewModel.Execute(); }), obj => BindDataManager.IsIdle && HasSelectedDevices);
 
             // reports
 
@@ -266,6 +266,12 @@ namespace ElnoVan.ViewModel
                             ((AcquireDataViewModel)acquireData).Stop(false);
                         }
                     }
+                    break;
+                case BindDataManager.ExcutingCommandType.ApplyTemplate:
+                case BindDataManager.ExcutingCommandType.Setting:
+                case BindDataManager.ExcutingCommandType.BatchSetting:
+                case BindDataManager.ExcutingCommandType.EditDeviceUser:
+                    StopNdSetting();
                     break;
                 default:
                     break;
@@ -549,6 +555,34 @@ namespace ElnoVan.ViewModel
             finally
             {
                 View.DisableNdSettingModal();
+            }
+        }
+
+        /// <summary>
+        /// The running device setting, batch setting or device-user edit (the cancel button stops it).
+        /// </summary>
+        private ViewModelBase m_RunningNdSetting;
+
+        /// <summary>
+        /// Stops the running template apply or device setting after the user confirms.
+        /// </summary>
+        private void StopNdSetting()
+        {
+            if (BindDataManager.ExecutingCommand == BindDataManager.ExcutingCommandType.ApplyTemplate)
+            {
+                ViewModel_callApplyTemplate?.Stop(true, false);
+            }
+            else if (m_RunningNdSetting is CallSelectedDeviceSettingViewModel)
+            {
+                ((CallSelectedDeviceSettingViewModel)m_RunningNdSetting).Stop(true, false);
+            }
+            else if (m_RunningNdSetting is CallBatchSettingViewModel)
+            {
+                ((CallBatchSettingViewModel)m_RunningNdSetting).Stop(true, false);
+            }
+            else if (m_RunningNdSetting is CallEditDeviceUserViewModel)
+            {
+                ((CallEditDeviceUserViewModel)m_RunningNdSetting).Stop(true, false);
             }
         }
 
