@@ -201,7 +201,7 @@ namespace ElnoVan.ViewModel
         /// Obtain a MAC address
         /// </summary>
         /// <param name="str">String of MAC address</param>
-        static private string GetMAC(string str)
+        static internal string GetMAC(string str)
         {
             if (string.IsNullOrEmpty(str))
             {

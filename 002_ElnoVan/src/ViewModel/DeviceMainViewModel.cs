@@ -26,7 +26,7 @@ namespace ElnoVan.ViewModel
             get { return BindDataManager.Instance; }
         }
 
-        // device jobs (issue 18 item 5): ExecuteAddDevice(string ip), which AddDeviceViewModel calls
+        // device jobs: ExecuteAddDevice(string ip), which AddDeviceViewModel calls
         // after its reachability check, starts the discovery of that address (DiscoverViewModel).
         public void ExecuteAddDevice(string ip)
         {

@@ -1,6 +1,5 @@
 using ElnoVan.Common;
 using ElnoVan.View;
-using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 
@@ -8,11 +7,10 @@ namespace ElnoVan.ViewModel
 {
     /// <summary>
     /// View model of the main window: the commands of its menu and the view models of its views.
-    /// Each client issue adds its commands and view models in its own block below.
+    /// Each area's commands and view models stand in a block of their own below.
     /// </summary>
     public class MainViewModel : ViewModelBase
     {
-        private const int MACADDR_LENGTH = 12;
 
         public MainViewModel(MainWindow view)
         {
@@ -22,7 +20,7 @@ namespace ElnoVan.ViewModel
             RefreshCommand = new RelayCommand(obj => View.LoadFromAgent(), obj => BindDataManager.IsIdle);
             ExitCommand = new RelayCommand(obj => View.Close());
 
-            // device jobs (issue 18 item 5)
+            // device jobs
             EditDeviceDataCommand = new RelayCommand(obj => new EditDeviceDataWindow(View, new System.Collections.ArrayList(DeviceView.MainDataGrid_Extend.SelectedItems)).ShowDialog(), obj => BindDataManager.IsIdle && HasSelectedDevices);
             DeleteDeviceCommand = new RelayCommand(obj => new DeleteDeviceViewModel(View).Execute(), obj => BindDataManager.IsIdle && HasSelectedDevices);
             UndoCommand = new RelayCommand(obj => UndoRedoViewModel.GetInstance(View).Undo(), obj => BindDataManager.IsIdle && UndoRedoViewModel.GetInstance(View).CanUndo);
@@ -138,7 +136,7 @@ namespace ElnoVan.ViewModel
 
         public ICommand ExitCommand { get; private set; }
 
-        // device jobs (issue 18 item 5)
+        // device jobs
         public ICommand EditDeviceDataCommand { get; private set; }
 
         public ICommand DeleteDeviceCommand { get; private set; }
@@ -701,23 +699,7 @@ namespace ElnoVan.ViewModel
         /// </summary>
         public static string GetMAC(string str)
         {
-            if (string.IsNullOrEmpty(str))
-            {
-                return string.Empty;
-            }
-
-            string macAddr = string.Empty;
-            if (Regex.IsMatch(str, "([0-9a-fA-F][0-9a-fA-F]:){5}([0-9a-fA-F][0-9a-fA-F])"))
-            {
-                macAddr = str;
-            }
-            else if (str.Length == MACADDR_LENGTH)
-            {
-                macAddr = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", str.Substring(0, 2), str.Substring(2, 2),
-                                        str.Substring(4, 2), str.Substring(6, 2), str.Substring(8, 2), str.Substring(10, 2));
-            }
-
-            return macAddr;
+            return AddDeviceViewModel.GetMAC(str);
         }
     }
 }
