@@ -125,11 +125,12 @@ namespace Mivolix.EDAdmin.ComLib.Dto.Firmware
         UpdateFailedSigningVerificationError = WrongFirmware,       // 83: the file is not for the printer
         ProhibitRevertFW = UnknownFwVersion,                        // 56: the printer's version is above the file's
         Error = Failure,                                            // 90
-        // The agent has no codes of these meanings; they take the agent codes left over.
-        Canceled = DeviceBusy,                                      // 52
-        Other = LockedMutex,                                        // 51
-        OverwriteFw = UnconfirmedReboot,                            // 53
-        UpdateFw = UnconfirmedFwVersion,                            // 54
-        UpdateSkipWithSameVersionFwForHSA = AcquireFailedAfterFwUpdate // 57
+        // The agent has no codes of these meanings: values of their own, outside the agent's, which it
+        // never sends (the detail window leaves a status it has no text for at the default text).
+        Canceled = 101,
+        Other = 102,
+        OverwriteFw = 103,
+        UpdateFw = 104,
+        UpdateSkipWithSameVersionFwForHSA = 105
     }
 }
