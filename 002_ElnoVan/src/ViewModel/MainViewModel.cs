@@ -277,13 +277,11 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Once the window has loaded its devices: the option settings, the periodic device-list
-        /// update and the regular discovery's schedule.
+        /// Once the window has loaded its devices and the option settings (MainWindow.LoadFromAgent):
+        /// the periodic device-list update and the regular discovery's schedule.
         /// </summary>
         private void StartDeviceJobs()
         {
-            int result;
-            EDAComClient.GetInstance().GetOptionSettings(out result);
             DeviceListPeriodicUpdater.Instance.StartUpdateProcess(DeviceListPeriodicUpdater_UpdateDevice);
             RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
         }
