@@ -9,7 +9,7 @@ namespace ElnoVan.Tests
 	public class FirmwareFileTests
 	{
 		/// <summary>A firmware file made as the README's 004 section makes one: EDFirmUpdateUtility
-		/// reads its model and its version (newer than the printer's).</summary>
+		/// reads its model and its version (newer than the printer's; unknown against a printer without one).</summary>
 		[Fact]
 		public void ReadsModelAndVersionOfAFirmwareFile()
 		{
@@ -29,6 +29,10 @@ namespace ElnoVan.Tests
 				Assert.Equal("1.10", version);
 				Assert.Equal(_eDicCmp_Type_.eDicCmp_Up, compare);
 				Assert.Equal("Mivolix LX-4200", EDFirmUpdateUtility.GetRcxInfoString(file, string.Empty, "model"));
+
+				EDFirmUpdateUtility.GetMainFWVersion(file, string.Empty, out version, out compare);
+				Assert.Equal(_eDicCmp_Type_.eDicCmp_Unknown, compare);
+				Assert.False(EDFirmUpdateUtility.IsNewerFWVersion(file, string.Empty, string.Empty));
 			}
 			finally
 			{

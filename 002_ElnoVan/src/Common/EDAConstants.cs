@@ -6,8 +6,9 @@ namespace ElnoVan.Common
 {
     /// <summary>
     /// Client settings. Agent port, secured-port flag and DB directory come from the keys 005's
-    /// WriteClientConf writes into the client's App.config; the others from App.config keys of the
-    /// same name, with the value below when the key is absent.
+    /// WriteClientConf writes into the client's App.config; Language from the option (Forms.Language)
+    /// when it is set; the others from App.config keys of the same name, with the value below when
+    /// the key is absent.
     /// </summary>
     public static class EDAConstants
     {
@@ -18,7 +19,7 @@ namespace ElnoVan.Common
         public static bool UseSecuredPort { get { return Boolean.Parse(Get("UseSecuredPort", "false")); } }
         public static string DatabaseDirectory { get { return Get("DatabaseDirectory", AppDomain.CurrentDomain.BaseDirectory); } }
         public static uint EDAAgentCommunicationTimeout { get { return UInt32.Parse(Get("EDAAgentCommunicationTimeout", "300")); } }
-        public static string Language { get { return Get("Language", LANGUAGE_AUTO); } }
+        public static string Language { get { return string.IsNullOrEmpty(OptionSettings.GetInstance().Forms.Language) ? Get("Language", LANGUAGE_AUTO) : OptionSettings.GetInstance().Forms.Language; } }
         public static CultureInfo CultureForDateTime { get { return Language == LANGUAGE_AUTO ? CultureInfo.CurrentCulture : new CultureInfo(Language); } }
         public static string[] SupportCultures { get { return Get("SupportCultures", "en-US").Split(';'); } }
         public static int DeviceUpdateInterval { get { return Int32.Parse(Get("DeviceUpdateInterval", "60")); } }

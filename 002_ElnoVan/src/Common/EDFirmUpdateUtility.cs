@@ -40,14 +40,16 @@ namespace ElnoVan.Common
         }
 
         /// <summary>
-        /// Creates (or keeps) the folder ElnoVan\name under the temp folder, which
+        /// Creates (or keeps) the folder ElnoVan\name under the machine TEMP folder (else under
+        /// CommonApplicationData\MIVOLIX, as the reports' temp folder), which
         /// CreateFWUpScheduleViewModel.DeleteFWTempFolder removes; empty string on failure.
         /// </summary>
         public static string CreateFWTempFolder(string name)
         {
             try
             {
-                string path = Path.Combine(Path.GetTempPath(), "ElnoVan", name);
+                string temp = Environment.GetEnvironmentVariable("TEMP", EnvironmentVariableTarget.Machine);
+                string path = Path.Combine(string.IsNullOrEmpty(temp) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "MIVOLIX") : temp, "ElnoVan", name);
                 Directory.CreateDirectory(path);
                 return path;
             }
@@ -242,7 +244,8 @@ namespace ElnoVan.Common
 
         /// <summary>
         /// The firmware version of an RCX file or header and how it compares with version (Up: the
-        /// file's is newer); empty and Unknown if the file does not read.
+        /// file's is newer); empty and Unknown if the file does not read, Unknown if version is
+        /// empty or has no dot (a printer not yet acquired).
         /// </summary>
         public static void GetMainFWVersion(string rcx, string version, out string mainVersion, out _eDicCmp_Type_ type)
         {
@@ -252,6 +255,10 @@ namespace ElnoVan.Common
             if (!ReadFileInfo(rcx, ref model, ref mainVersion))
             {
                 mainVersion = string.Empty;
+                return;
+            }
+            if (string.IsNullOrEmpty(version) || !version.Contains("."))
+            {
                 return;
             }
             int compare = CompareVersion(mainVersion, version);

@@ -63,7 +63,7 @@ namespace ElnoVan.View
 
                     foreach (var groupMember in selectedItem.GroupMemberList)
                     {
-                        if (groupMember == item.DeviceInfo.DeviceID)
+                        if (item.DeviceInfo != null && groupMember == item.DeviceInfo.DeviceID)
                         {
                             // グループデバイスIDが、MAC重複用共通PassworddeviceIDの場合
                             return true;
