@@ -63,6 +63,12 @@ namespace ElnoVan.Tests
 			Assert.Equal("Office", row.ApplyGroup);
 			Assert.Equal(1, row.ResultSummary);
 			Assert.Equal(-6, Assert.Single(row.ItemResults).Result);
+
+			// Once the last template is deleted, the agent's empty table (result 20) is an empty list.
+			ResultCode svResult = ResultCode.RESULT_CODE_NORMAL;
+			Assert.Equal(0, EDAComClient.GetInstance().DeleteConfigTemplate(id, ref svResult));
+			Assert.True(manager.LoadTemplateList());
+			Assert.Empty(manager.ConfigTemplateList);
 		}
 	}
 }

@@ -40,7 +40,16 @@ namespace ElnoVan.Data
 
         public bool IsEnabled { get; set; }
 
-        public List<string> Senders { get; set; }
+        /// <summary>
+        /// The addresses of the text as typed (SetSendersList), trimmed, without empty parts.
+        /// </summary>
+        public List<string> Senders
+        {
+            get { return m_SendersText.Split(';').Select(s => s.Trim()).Where(s => s.Length != 0).ToList(); }
+            set { m_SendersText = string.Join(";", value); }
+        }
+
+        private string m_SendersText = string.Empty;
 
         public string Subject { get; set; }
 
@@ -49,14 +58,17 @@ namespace ElnoVan.Data
             get { return GetSendersListString(); }
         }
 
+        /// <summary>
+        /// The addresses as typed: the wizard's text box edits this text.
+        /// </summary>
         public string GetSendersListString()
         {
-            return string.Join(";", Senders);
+            return m_SendersText;
         }
 
         public void SetSendersList(string senders)
         {
-            Senders = (senders ?? string.Empty).Split(';').Select(s => s.Trim()).Where(s => s.Length != 0).ToList();
+            m_SendersText = senders ?? string.Empty;
         }
 
         /// <summary>

@@ -661,6 +661,8 @@ namespace ElnoVan.ViewModel
             }
 
             // Add Template Information
+            // Read again: the Configuration tab, which also reads it, may not have been shown.
+            DataManager.LoadTemplateList();
             m_templateList.Clear();
             // The placeholder comes first with an empty ID. VerifyApplySetting refuses an empty
             // ID, so leaving it selected blocks the apply.

@@ -346,6 +346,8 @@ namespace ElnoVan.ViewModel
         /// </summary>
         private bool CheckExistsTemplate(out ConfigTemplateData configTemplateData)
         {
+            // Read again: the Configuration tab, which also reads it, may not have been shown.
+            this.MainViewModel.ConfigTreeViewModel.DataManager.LoadTemplateList();
             List<ConfigTemplateData> existsList = this.MainViewModel.ConfigTreeViewModel.DataManager.ConfigTemplateList.Where(a => a.TemplateName.ToLower() == EDAConstants.AutoConfigTemplateName.ToLower()).ToList();
             if (existsList.Count == 0)
             {

@@ -67,7 +67,8 @@ namespace ElnoVan.ViewModel
         #region テンプレート
 
         /// <summary>
-        /// Reads the template list from the agent again (names only; items are read on demand).
+        /// Reads the template list from the agent again, each template with its items (the agent's
+        /// list names them only; their preset kind and last update are in their XML).
         /// </summary>
         public bool LoadTemplateList()
         {
@@ -76,16 +77,19 @@ namespace ElnoVan.ViewModel
             int count = 0;
             int dbResult = 0;
             ConfigTemplate[] templates = client.GetConfigTemplateList(ref svResult, ref count, ref dbResult);
-            if (templates == null)
+            // 20 is the agent's answer for an empty table (data not found): an empty list.
+            if (templates == null && dbResult != (int)EDAComClient.IFProcessingResultCode.RESULT_CODE_NO_TARGET_ID)
             {
                 logger.InfoFormat("[Config] GetConfigTemplateList Error: {0} {1}", svResult, dbResult);
                 return false;
             }
 
             m_ConfigTemplateList.Clear();
-            foreach (ConfigTemplate template in templates)
+            foreach (ConfigTemplate template in templates ?? new ConfigTemplate[0])
             {
-                m_ConfigTemplateList.Add(new ConfigTemplateData { TemplateId = template.TemplateId, TemplateName = template.TemplateName });
+                ConfigTemplateData data = new ConfigTemplateData { TemplateId = template.TemplateId, TemplateName = template.TemplateName };
+                ReadTemplate(data);
+                m_ConfigTemplateList.Add(data);
             }
             return true;
         }

@@ -36,8 +36,8 @@ namespace ElnoVan.ViewModel
             set 
             {
                 GenerateReportViewModel.Data.Schedule.Email.SetSendersList(value);
-                // The notice is raised after SetSendersList, so a bound reader sees the list as
-                // that method stored it rather than the raw input.
+                // SetSendersList keeps the text as typed (the list is read from it trimmed), so
+                // the notice gives a bound reader the input unchanged.
                 RaisePropertyChanged("EmailSenderString");
             }
         }
