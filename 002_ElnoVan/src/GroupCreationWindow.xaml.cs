@@ -31,6 +31,9 @@ namespace ElnoVan
                     };
 
                     AutoSortingView.baseContainer.DataContext = vm.AutoSortingView;
+                    // The auto-sorting switch is set when a group is created; an edit saves no
+                    // AutoFlag, so there it shows the group's flag and stays fixed.
+                    AutoSortingView.checkUseAutoSortingFunctionBox.IsEnabled = vm.ParentGroupDisplayMode == DeviceGroupCommand.Add;
 
                     // Brings the preselected parent into view, since the list is only 200 pixels
                     // tall.

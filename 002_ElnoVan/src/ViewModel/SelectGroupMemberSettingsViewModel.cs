@@ -24,11 +24,11 @@ namespace ElnoVan.ViewModel
             {
                 if (group.GroupMemberList.Contains(device.DeviceID))
                 {
-                    TargetDeviceList.Add(device);
+                    TargetDeviceList.Add(new SelectGroupMemberDevice(device));
                 }
                 else
                 {
-                    SelectDeviceList.Add(device);
+                    SelectDeviceList.Add(new SelectGroupMemberDevice(device));
                 }
             }
 

@@ -60,13 +60,20 @@ namespace ElnoVan.ViewModel.SubViewModel {
 		}
 
 		public ObservableCollection<AutoSortingGroup> CopyAutoSortingList { get; set; }
-		public string Value { get; set; }
+		public string Value {
+			get { return valueText; }
+			set {
+				valueText = value;
+				RaisePropertyChanged("Value");
+			}
+		}
 		public OperationType AndOr {
 			get { return type; }
 			set {
 				// OperationType.NULL is ignored, so the previous AND/OR choice stays in place.
 				if (value != OperationType.NULL) {
 					type = value;
+					RaisePropertyChanged("AndOr");
 				}
 			}
 		}
@@ -75,6 +82,7 @@ namespace ElnoVan.ViewModel.SubViewModel {
 			get { return selectedDeviceInfo; }
 			set {
 				selectedDeviceInfo = value;
+				RaisePropertyChanged("SelectedDeviceInfo");
 				// Each target gets its own set of conditions. GROUP and CONNECTION also tell the
 				// view which value input to show, and the null sender means a plain text value.
 				// The handler must be attached before this setter runs, because the event is
@@ -99,7 +107,13 @@ namespace ElnoVan.ViewModel.SubViewModel {
 			}
 		}
 
-		public AutoSortingConditionComboBoxItem SelectedSortingCondition { get; set; }
+		public AutoSortingConditionComboBoxItem SelectedSortingCondition {
+			get { return selectedSortingCondition; }
+			set {
+				selectedSortingCondition = value;
+				RaisePropertyChanged("SelectedSortingCondition");
+			}
+		}
 
 		public ObservableCollection<AutoSortingDeviceInfoComboBoxItem> AutoSortingDeviceInfoComboBoxItemList {
 			get { return deviceList; }
@@ -132,8 +146,20 @@ namespace ElnoVan.ViewModel.SubViewModel {
 			get { return connection.GetDict.Values.ToList(); }
 		}
 
-		public DeviceGroup SelectedGroupItem { get; set; }
-		public string SelectedConnectionMethod { get; set; }
+		public DeviceGroup SelectedGroupItem {
+			get { return selectedGroupItem; }
+			set {
+				selectedGroupItem = value;
+				RaisePropertyChanged("SelectedGroupItem");
+			}
+		}
+		public string SelectedConnectionMethod {
+			get { return selectedConnectionMethod; }
+			set {
+				selectedConnectionMethod = value;
+				RaisePropertyChanged("SelectedConnectionMethod");
+			}
+		}
 
 		private void createComboBoxItemList() {
 			deviceList = new ObservableCollection<AutoSortingDeviceInfoComboBoxItem>();
@@ -174,7 +200,13 @@ namespace ElnoVan.ViewModel.SubViewModel {
 		}
 
 		public int SelectedAutoSortIndex { get; set; }
-		public bool IsFirstCondition { get; set; }
+		public bool IsFirstCondition {
+			get { return isFirstCondition; }
+			set {
+				isFirstCondition = value;
+				RaisePropertyChanged("IsFirstCondition");
+			}
+		}
 
 		public ICommand LaunchAutoSortingConditionWindow {
 			get {
@@ -505,6 +537,11 @@ namespace ElnoVan.ViewModel.SubViewModel {
 		private ObservableCollection<DeviceGroup> userGroupList;
 		private OperationType type;
 		private AutoSortingDeviceInfoComboBoxItem selectedDeviceInfo;
+		private AutoSortingConditionComboBoxItem selectedSortingCondition;
+		private DeviceGroup selectedGroupItem;
+		private string selectedConnectionMethod;
+		private string valueText;
+		private bool isFirstCondition;
 		private ObservableCollection<AutoSortingConditionComboBoxItem> currentConditionList;
 		private ICommand launchAutoSortingConditionWindow;
 		private ICommand editAutoSortingCondition;
