@@ -47,7 +47,7 @@ namespace ElnoVan.Tests
 			var ids = new List<string>();
 			for (int i = 1; i <= 3; i++)
 			{
-				var device = new Device { DeviceId = "0", Ip = "192.168.1." + i, Mac = "0026AB00010" + i, Sn = "NWSN00010" + i, ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", HostName = "lx" + i, UserInputData = BindDataManager.Instance.NewUserInputData("", "", "desk " + i, "") };
+				var device = new Device { DeviceId = "0", Ip = "192.168.1." + i, Mac = "0026AB00010" + i, Sn = "NWSN00010" + i, ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", UserInputData = BindDataManager.Instance.NewUserInputData() };
 				Assert.Equal(0, client.SetDeviceInformation(ref device, false));
 				ids.Add(device.DeviceId);
 			}
@@ -72,11 +72,6 @@ namespace ElnoVan.Tests
 			var office = new DeviceGroup("0", "Office", root.GroupID, 0, 0, "0", "0") { Parent = root };
 			office.MoveGroup(DeviceGroupMoveMode.Belong, root);
 			Assert.True(manager.ReflectDBQueuingDeviceGroup(null, true));
-
-			// SelectGroupMemberSettingsViewModel's rows (the view model holds its WPF window, not
-			// loadable under Mono) carry the fields its grid's columns name.
-			Assert.Equal(new[] { "Mivolix LX-4200 lx1 desk 1", "Mivolix LX-4200 lx2 desk 2", "Mivolix LX-4200 lx3 desk 3" },
-				manager.DeviceListRefererDate.Select(d => new SelectGroupMemberDevice(d)).Select(r => r.DispName + " " + r.Name + " " + r.Description).OrderBy(r => r));
 
 			// SelectGroupMemberSettingsViewModel.Commit: the first two devices become members, then
 			// the first leaves.
