@@ -47,7 +47,8 @@ namespace Mivolix.PCC
 			}
 		}
 
-		/// <summary>Throws InvalidDataException for another format, CryptographicException for a wrong password.</summary>
+		/// <summary>Throws InvalidDataException for another format, CryptographicException for a wrong password.
+		/// A seekable output is left at its start.</summary>
 		public static void DecryptFile(Stream input, Stream output, string password)
 		{
 			byte[] magic = ReadExactly(input, 4), salt = ReadExactly(input, 16), iv = ReadExactly(input, 16);
@@ -58,6 +59,7 @@ namespace Mivolix.PCC
 				using (var crypto = new CryptoStream(new NonClosing(input), aes.CreateDecryptor(), CryptoStreamMode.Read))
 					crypto.CopyTo(output);
 			}
+			if (output.CanSeek) output.Position = 0;
 		}
 
 		public static void DecryptFile(string inputPath, Stream output, string password)

@@ -56,5 +56,45 @@ namespace ElnoVan.Tests
 			Assert.Equal(new[] { ids[2] }, manager.UnGrouped.GroupMemberList);
 			Assert.Equal(3, manager.AllGroup.DeviceCount);
 		}
+
+		[Fact]
+		public void LoadsAGroupWithoutDevicesAndShowsADiscoveredDevice()
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(LoadOneGroupAndRegisterADevice);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
+		private static void LoadOneGroupAndRegisterADevice()
+		{
+			EDAComClient client = EDAComClient.GetInstance();
+			BindDataManager manager = BindDataManager.Instance;
+			Group office = client.SetGroup(new Group { GroupId = "0", GroupName = "Office", ParentId = "0", PreviousGroupId = "0", NextGroupId = "0" });
+
+			Assert.True(manager.DBLoadDevicesAndGroups());
+			Assert.Equal(office.GroupId, Assert.Single(manager.GroupTree[1].ChildGroups).GroupID);
+
+			// As discovery registers a new printer: into DBDeviceDict, then SetDBDevice.
+			manager.AllGroup.IsSelected = true;
+			manager.UpdateSelectedGroupDeviceList();
+			var device = new Device { DeviceId = "0", Ip = "127.0.0.2", Mac = "0026AB000001", Sn = "NWSN000001", ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", UserInputData = manager.NewUserInputData() };
+			Assert.Equal(0, client.SetDeviceInformation(ref device, false));
+			manager.DBDeviceDict.Add(device.DeviceId, device);
+			manager.SetDBDevice(device, true);
+
+			Assert.Equal(new[] { device.DeviceId }, manager.AllGroup.GroupMemberList);
+			Assert.Equal(1, manager.AllGroup.DeviceCount);
+			Assert.Equal(new[] { device.DeviceId }, manager.UnGrouped.GroupMemberList);
+			Assert.Equal(device.DeviceId, Assert.Single(manager.SelectedGroupDeviceList).DeviceID);
+		}
 	}
 }

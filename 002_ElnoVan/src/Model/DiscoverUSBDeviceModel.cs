@@ -163,7 +163,7 @@ namespace ElnoVan.Model
 
         /// <summary>
         /// The dialog's address, or the enabled ranges and single addresses of DiscoverSetting
-        /// when its USB discovery is on.
+        /// when the option's USB discovery is on.
         /// </summary>
         private List<IPAddressRange> GetAddressRanges()
         {
@@ -176,7 +176,7 @@ namespace ElnoVan.Model
             }
 
             DiscoverConditionSetting setting = this.DiscoverSetting;
-            if (setting == null || setting.UsbDiscovery != (int)ONOFF.ON)
+            if (setting == null || OptionSettings.GetInstance().DiscoverSetting.UsbDiscovery != (int)ONOFF.ON)
             {
                 return ranges;
             }

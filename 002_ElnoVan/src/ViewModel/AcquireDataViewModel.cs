@@ -127,7 +127,7 @@ namespace ElnoVan.ViewModel
             this.m_BindDataManager = BindDataManager.Instance;
 
             // Temporarily backups all DB devices
-            this.m_TmpDBDeviceDict = this.m_BindDataManager.DBDeviceDict;
+            this.m_TmpDBDeviceDict = new Dictionary<string, Device>(this.m_BindDataManager.DBDeviceDict);
         }
 
         /// <summary>
@@ -417,9 +417,8 @@ namespace ElnoVan.ViewModel
 
             lock (m_LockTmpDBDeviceDict)
             {
-                // This clears the dictionary shared with BindDataManager.DBDeviceDict, since the
-                // constructor stored the same reference. Collected events that arrive later find
-                // no key and return early.
+                // This clears the constructor's backup, not BindDataManager.DBDeviceDict. Collected
+                // events that arrive later find no key and return early.
                 this.m_TmpDBDeviceDict.Clear();
             }
         }

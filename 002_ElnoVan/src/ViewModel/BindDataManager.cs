@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Windows.Media.Imaging;
+using System.Windows.Threading;
 
 namespace ElnoVan.ViewModel
 {
@@ -65,6 +66,8 @@ namespace ElnoVan.ViewModel
         private static volatile BindDataManager m_Instance;
 
         private readonly object m_LockDevice = new object();
+        // The thread that makes the manager (the main window's, at start-up) changes the shown rows.
+        private readonly Dispatcher m_Dispatcher = Dispatcher.CurrentDispatcher;
 
         private ObservableCollection<DeviceGroup> m_GroupTree = new ObservableCollection<DeviceGroup>();
         private ObservableCollection<DataGridDevice> m_DeviceListRefererDate = new ObservableCollection<DataGridDevice>();
@@ -298,7 +301,9 @@ namespace ElnoVan.ViewModel
             ResultCode svResult;
             int? dbResult;
             client.GetAllDeviceAndGroupMemberList(ref devices, ref members, out svResult, out dbResult);
-            if (svResult != ResultCode.RESULT_CODE_NORMAL || dbResult != (int)EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+            // An agent without devices answers "data not found" (20): an empty list.
+            if (svResult != ResultCode.RESULT_CODE_NORMAL || (dbResult != (int)EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL
+                && dbResult != (int)EDAComClient.IFProcessingResultCode.RESULT_CODE_NO_TARGET_ID))
             {
                 logger.ErrorFormat("[BindData] GetAllDeviceAndGroupMemberList failed {0} {1}", svResult, dbResult);
                 return false;
@@ -329,7 +334,8 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Rebuilds GroupTree[1] from the agent's groups: children in their previous/next order,
-        /// members from AllGroupMemberList; then the standard groups' members.
+        /// members from AllGroupMemberList; then the standard groups' members. A selected user group
+        /// gives way to the new group of its ID (else All Devices).
         /// </summary>
         private void BuildUserGroupTree(Group[] groups)
         {
@@ -357,6 +363,12 @@ namespace ElnoVan.ViewModel
             AttachChildren(userRoot, byId.Values.Where(g => !byId.ContainsKey(g.ParentID ?? string.Empty)).ToList(), byId);
 
             UpdateStandardGroups();
+            DeviceGroup selected = DeviceGroup.SelectedItem;
+            if (selected != null && selected != userRoot && selected.DefaultGroupID == StandardConfigurationGroup.UserDefinedGroupID)
+            {
+                DeviceGroup same;
+                (byId.TryGetValue(selected.GroupID, out same) ? same : AllGroup).IsSelected = true;
+            }
         }
 
         private static void AttachChildren(DeviceGroup parent, List<DeviceGroup> children, Dictionary<string, DeviceGroup> byId)
@@ -411,7 +423,8 @@ namespace ElnoVan.ViewModel
         #region Devices
 
         /// <summary>
-        /// Stores the device record and its grid row. renew replaces the row; otherwise the row
+        /// Stores the device record and its grid row (an existing row is updated in place, and the
+        /// shown rows follow). renew drops the row's waiting and failed marks; otherwise the row
         /// keeps its temporary state (waiting, failed, latest firmware).
         /// </summary>
         public void SetDBDevice(Device device, bool renew)
@@ -420,23 +433,22 @@ namespace ElnoVan.ViewModel
             {
                 return;
             }
-            DataGridDevice row = new DataGridDevice();
-            if (!DeviceListConverter.ConvertDevice(ref row, device))
-            {
-                return;
-            }
-
+            DataGridDevice row;
             lock (m_LockDevice)
             {
+                int index = IndexOfRow(device.DeviceId);
+                row = index < 0 ? new DataGridDevice() : m_DeviceListRefererDate[index];
+                if (!DeviceListConverter.ConvertDevice(ref row, device))
+                {
+                    return;
+                }
                 if (m_DeviceTmpDataDict.ContainsKey(device.DeviceId))
                 {
                     CopyTmpState(row, renew);
                 }
 
-                bool isNew = !m_DBDeviceDict.ContainsKey(device.DeviceId);
                 m_DBDeviceDict[device.DeviceId] = device;
 
-                int index = IndexOfRow(device.DeviceId);
                 if (index < 0)
                 {
                     m_DeviceListRefererDate.Add(row);
@@ -445,12 +457,14 @@ namespace ElnoVan.ViewModel
                 {
                     m_DeviceListRefererDate[index] = row;
                 }
-                if (isNew && !AllGroup.GroupMemberList.Contains(device.DeviceId))
+                // Discovery and import put a new device into DBDeviceDict before they call this.
+                if (AllGroup.GroupMemberList.Add(device.DeviceId))
                 {
-                    AllGroup.GroupMemberList.Add(device.DeviceId);
                     AllGroup.DeviceCount = AllGroup.GroupMemberList.Count;
+                    UpdateUngroupDeviceMemberList(null);
                 }
             }
+            UpdateShownRow(row, false);
             RaisePropertyChanged("DeviceListRefererDateCount");
         }
 
@@ -466,6 +480,7 @@ namespace ElnoVan.ViewModel
                 int index = IndexOfRow(deviceId);
                 if (index >= 0)
                 {
+                    UpdateShownRow(m_DeviceListRefererDate[index], true);
                     m_DeviceListRefererDate.RemoveAt(index);
                 }
                 m_AllGroupMemberList.RemoveAll(m => m.DeviceId == deviceId);
@@ -630,19 +645,50 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
-        /// Copies the device's temporary state onto its new row; renew drops the waiting and
+        /// Copies the device's temporary state onto its row; renew drops the waiting and
         /// failed-setting marks.
         /// </summary>
         private void CopyTmpState(DataGridDevice row, bool renew)
         {
             DeviceTmpData tmp = m_DeviceTmpDataDict[row.DeviceID];
-            if (!renew)
-            {
-                row.IsWaitState = tmp.IsWaitState;
-                row.IsFailedSetting = tmp.IsFailedSetting;
-            }
+            row.IsWaitState = renew ? null : tmp.IsWaitState;
+            row.IsFailedSetting = renew ? null : tmp.IsFailedSetting;
             row.IsExistLatestFW = tmp.IsExistLatestFW;
             row.LatestFirmwareVersion = tmp.LatestFirmwareVersion;
+        }
+
+        /// <summary>
+        /// Brings a row's change to the shown rows on the UI thread: a shown row is removed, or
+        /// replaced by itself so that the grid reads its plain properties again; a row not shown is
+        /// added when the selected group (as UpdateSelectedGroupDeviceList takes it) holds its device.
+        /// </summary>
+        private void UpdateShownRow(DataGridDevice row, bool remove)
+        {
+            Action change = () =>
+            {
+                DeviceGroup group = DeviceGroup.SelectedItem;
+                int index = m_SelectedGroupDeviceList.IndexOf(row);
+                if (index >= 0 && remove)
+                {
+                    m_SelectedGroupDeviceList.RemoveAt(index);
+                }
+                else if (index >= 0)
+                {
+                    m_SelectedGroupDeviceList[index] = row;
+                }
+                else if (!remove && (group == null || group.DefaultGroupID == StandardConfigurationGroup.AllDevicesGroupID || group.GroupMemberList.Contains(row.DeviceID)))
+                {
+                    m_SelectedGroupDeviceList.Add(row);
+                }
+            };
+            if (m_Dispatcher.CheckAccess())
+            {
+                change();
+            }
+            else
+            {
+                m_Dispatcher.BeginInvoke(change);
+            }
         }
 
         private void SetTmpState(string deviceId, Action<DeviceTmpData> setTmp, Action<DataGridDevice> setRow)

@@ -123,6 +123,7 @@ namespace ElnoVan.ViewModel
             set
             {
                 m_Name = value;
+                UpdateLevelAndPath();
                 RaisePropertyChanged("Name");
             }
         }

@@ -222,9 +222,9 @@ namespace ElnoVan.ViewModel
             ExecuteAcquireData(new AcquireDataForAllDevicesViewModel(View));
         }
 
-        private void ExecuteAcquireData(AcquireDataViewModel acquireData)
+        private void ExecuteAcquireData(AcquireDataViewModel acquireData, AdditionalOperationsMode mode = AdditionalOperationsMode.Normal)
         {
-            acquireData.AdditionalMode = AdditionalOperationsMode.Normal;
+            acquireData.AdditionalMode = mode;
             m_RunningAcquireData = acquireData;
             acquireData.Execute();
         }
@@ -278,12 +278,17 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Once the window has loaded its devices and the option settings (MainWindow.LoadFromAgent):
-        /// the periodic device-list update and the regular discovery's schedule.
+        /// the periodic device-list update, the regular discovery's schedule and, when the option
+        /// asks for it, the collection of every device's data at start-up.
         /// </summary>
         private void StartDeviceJobs()
         {
             DeviceListPeriodicUpdater.Instance.StartUpdateProcess(DeviceListPeriodicUpdater_UpdateDevice);
             RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
+            if (OptionSettings.GetInstance().DeviceMenu.CollectAtBoot == OptionSettingPageDevice.ON && BindDataManager.IsIdle)
+            {
+                ExecuteAcquireData(new AcquireDataForAllDevicesViewModel(View), AdditionalOperationsMode.StartUp);
+            }
         }
 
         /// <summary>

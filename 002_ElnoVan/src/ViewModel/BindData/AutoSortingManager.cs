@@ -314,6 +314,12 @@ namespace ElnoVan.ViewModel.BindData
                         {
                             ret = edaComClient.ReplaceGroupDeviceList(commitGroup.GroupID, commitGroup.GroupMemberList);
                         }
+                        // The stored members follow the agent's, for the next commit and the GROUP conditions.
+                        if (ret == EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
+                        {
+                            m_BindDataManager.AllGroupMemberList.RemoveAll(p => p.GroupId == commitGroup.GroupID);
+                            m_BindDataManager.AllGroupMemberList.AddRange(commitGroup.GroupMemberList.Select(id => new GroupMember { GroupId = commitGroup.GroupID, DeviceId = id }));
+                        }
                         commitGroup.RaisePropertyChanged("GroupDisplayName");
                         //更新に失敗したらfalseにします
                         if (ret != null)
