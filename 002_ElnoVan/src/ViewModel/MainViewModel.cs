@@ -278,13 +278,15 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Once the window has loaded its devices and the option settings (MainWindow.LoadFromAgent):
-        /// the periodic device-list update, the regular discovery's schedule and, when the option
-        /// asks for it, the collection of every device's data at start-up.
+        /// the periodic device-list update, the regular discovery's schedule, the configuration
+        /// program's helper (NdSettingProcess, ready when a job asks) and, when the option asks for
+        /// it, the collection of every device's data at start-up.
         /// </summary>
         private void StartDeviceJobs()
         {
             DeviceListPeriodicUpdater.Instance.StartUpdateProcess(DeviceListPeriodicUpdater_UpdateDevice);
             RegularDiscoveryViewModel.GetInstance(View).ClientExecute();
+            NdSettingProcess.GetInstance();
             if (OptionSettings.GetInstance().DeviceMenu.CollectAtBoot == OptionSettingPageDevice.ON && BindDataManager.IsIdle)
             {
                 ExecuteAcquireData(new AcquireDataForAllDevicesViewModel(View), AdditionalOperationsMode.StartUp);
