@@ -638,10 +638,16 @@ namespace ElnoVan.ViewModel
             }
             lock (m_LockDevice)
             {
-                SelectedGroupDeviceList = new ObservableCollection<DataGridDevice>(group == null || group.DefaultGroupID == StandardConfigurationGroup.AllDevicesGroupID
-                    ? m_DeviceListRefererDate
-                    : m_DeviceListRefererDate.Where(row => group.GroupMemberList.Contains(row.DeviceID)));
+                SelectedGroupDeviceList = new ObservableCollection<DataGridDevice>(m_DeviceListRefererDate.Where(row => IsShownIn(group, row.DeviceID)));
             }
+        }
+
+        /// <summary>
+        /// Whether the device list of the group (none selected: all devices) shows the device.
+        /// </summary>
+        private static bool IsShownIn(DeviceGroup group, string deviceId)
+        {
+            return group == null || group.DefaultGroupID == StandardConfigurationGroup.AllDevicesGroupID || group.GroupMemberList.Contains(deviceId);
         }
 
         /// <summary>
@@ -660,13 +666,12 @@ namespace ElnoVan.ViewModel
         /// <summary>
         /// Brings a row's change to the shown rows on the UI thread: a shown row is removed, or
         /// replaced by itself so that the grid reads its plain properties again; a row not shown is
-        /// added when the selected group (as UpdateSelectedGroupDeviceList takes it) holds its device.
+        /// added when the selected group's list shows its device.
         /// </summary>
         private void UpdateShownRow(DataGridDevice row, bool remove)
         {
             Action change = () =>
             {
-                DeviceGroup group = DeviceGroup.SelectedItem;
                 int index = m_SelectedGroupDeviceList.IndexOf(row);
                 if (index >= 0 && remove)
                 {
@@ -676,7 +681,7 @@ namespace ElnoVan.ViewModel
                 {
                     m_SelectedGroupDeviceList[index] = row;
                 }
-                else if (!remove && (group == null || group.DefaultGroupID == StandardConfigurationGroup.AllDevicesGroupID || group.GroupMemberList.Contains(row.DeviceID)))
+                else if (!remove && IsShownIn(DeviceGroup.SelectedItem, row.DeviceID))
                 {
                     m_SelectedGroupDeviceList.Add(row);
                 }
