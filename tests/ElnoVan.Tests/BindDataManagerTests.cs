@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using ElnoVan.Common;
 using ElnoVan.ViewModel;
+using Mivolix.DeviceAdmin.Agent.Core;
+using Mivolix.EDAdmin.ComLib.Dto.AppSetting;
 using Mivolix.EDAdmin.ComLib.Dto.Device;
 using Mivolix.EDAdmin.ComLib.Dto.Group;
 using Xunit;
@@ -95,6 +97,53 @@ namespace ElnoVan.Tests
 			Assert.Equal(1, manager.AllGroup.DeviceCount);
 			Assert.Equal(new[] { device.DeviceId }, manager.UnGrouped.GroupMemberList);
 			Assert.Equal(device.DeviceId, Assert.Single(manager.SelectedGroupDeviceList).DeviceID);
+		}
+
+		[Fact]
+		public void RemovingAMemberUpdatesTheAutoSortingGroupsThatNameTheGroup()
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(RemoveADeviceFromAGroupNamedByAnAutoSortingGroup);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
+		private static void RemoveADeviceFromAGroupNamedByAnAutoSortingGroup()
+		{
+			EDAComClient client = EDAComClient.GetInstance();
+			BindDataManager manager = BindDataManager.Instance;
+			var ids = new List<string>();
+			for (int i = 1; i <= 2; i++)
+			{
+				var device = new Device { DeviceId = "0", Ip = "127.0.0." + (i + 1), Mac = "0026AB00000" + i, Sn = "NWSN00000" + i, ModelName = "Mivolix LX-4200", Manufacturer = "Mivolix", UserInputData = manager.NewUserInputData() };
+				Assert.Equal(0, client.SetDeviceInformation(ref device, false));
+				ids.Add(device.DeviceId);
+			}
+			Group office = client.SetGroup(new Group { GroupId = "0", GroupName = "Office", ParentId = "0", PreviousGroupId = "0", NextGroupId = "0" });
+			Group inOffice = client.SetGroup(new Group { GroupId = "0", GroupName = "In Office", ParentId = "0", AutoFlag = 1, PreviousGroupId = "0", NextGroupId = "0" });
+			Assert.Equal(0, client.AddGroupDeviceList(office.GroupId, new HashSet<string>(ids)));
+			Assert.Equal(0, client.AddGroupDeviceList(inOffice.GroupId, new HashSet<string>(ids)));
+			OptionSettings.GetInstance().AutoSortingCondition = new[] { new AutoSortingGroup { GroupID = inOffice.GroupId, TargetItem = (int)SortingTargetDeviceInfo.GROUP, Condition = (int)SortingCondition.GROUP, Value = office.GroupId, AndOr = (int)OperationType.AND } };
+			Assert.True(manager.DBLoadDevicesAndGroups());
+
+			// Delete Devices with the group selected.
+			DeviceGroup officeGroup = manager.GroupTree[1].ChildGroups.Single(g => g.GroupID == office.GroupId);
+			Assert.Equal(0, client.DeleteGroupDeviceList(office.GroupId, new List<string> { ids[0] }));
+			officeGroup.GroupMemberList.Remove(ids[0]);
+			manager.UpdateUngroupDeviceMemberList(officeGroup);
+			manager.UpdateRelativeAutoFilterGroupMember(officeGroup);
+
+			Assert.Equal(new[] { ids[1] }, manager.GroupTree[1].ChildGroups.Single(g => g.GroupID == inOffice.GroupId).GroupMemberList);
+			Assert.True(manager.DBLoadDevicesAndGroups());
+			Assert.Equal(new[] { ids[1] }, manager.GroupTree[1].ChildGroups.Single(g => g.GroupID == inOffice.GroupId).GroupMemberList);
 		}
 	}
 }

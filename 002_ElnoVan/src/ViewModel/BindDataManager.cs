@@ -702,6 +702,7 @@ namespace ElnoVan.ViewModel
             {
                 return;
             }
+            DataGridDevice row = null;
             lock (m_LockDevice)
             {
                 DeviceTmpData tmp;
@@ -717,7 +718,12 @@ namespace ElnoVan.ViewModel
                     setRow(m_DeviceListRefererDate[index]);
                     // Replacing the row makes the grid read its plain properties again.
                     m_DeviceListRefererDate[index] = m_DeviceListRefererDate[index];
+                    row = m_DeviceListRefererDate[index];
                 }
+            }
+            if (row != null)
+            {
+                UpdateShownRow(row, false);
             }
         }
 
@@ -760,7 +766,7 @@ namespace ElnoVan.ViewModel
 
         /// <summary>
         /// Re-applies the auto-sorting conditions of the auto-sorting groups whose conditions name
-        /// the given group (condition target GROUP), after its members changed.
+        /// the given group (condition target GROUP), after its members changed, and saves them.
         /// </summary>
         public void UpdateRelativeAutoFilterGroupMember(DeviceGroup group)
         {
@@ -768,6 +774,9 @@ namespace ElnoVan.ViewModel
             {
                 return;
             }
+            // The GROUP conditions read AllGroupMemberList: it follows the group's members first.
+            m_AllGroupMemberList.RemoveAll(m => m.GroupId == group.GroupID);
+            m_AllGroupMemberList.AddRange(group.GroupMemberList.Select(id => new GroupMember { GroupId = group.GroupID, DeviceId = id }));
             var autoGroups = new ObservableCollection<DeviceGroup>();
             m_GroupTree[1].SearchChildGroupList(autoGroups, null, g => g.AutoFlag && g != group
                 && g.AutoSortingList.Any(c => c.TargetItem == (int)Mivolix.DeviceAdmin.Agent.Core.SortingTargetDeviceInfo.GROUP && c.Value == group.GroupID));
@@ -775,6 +784,7 @@ namespace ElnoVan.ViewModel
             {
                 AutoSortingManager.GetInstance().GetAutoSortingTargetDevices(autoGroup, true);
             }
+            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
         }
 
         /// <summary>

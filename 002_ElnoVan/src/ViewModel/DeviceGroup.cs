@@ -315,11 +315,9 @@ namespace ElnoVan.ViewModel
                 }
                 GroupMemberList.ExceptWith(removed);
                 DeviceCount = GroupMemberList.Count;
-                manager.AllGroupMemberList.RemoveAll(m => m.GroupId == GroupID && removed.Contains(m.DeviceId));
                 manager.UpdateUngroupDeviceMemberList(this);
             }
             manager.UpdateRelativeAutoFilterGroupMember(this);
-            AutoSortingManager.GetInstance().CommitAutoSortingGroupMemberList();
             return true;
         }
 
