@@ -16,12 +16,17 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void LoadsDevicesAndGroupTreeFromTheAgent()
 		{
+			RunInClient(LoadTwoGroupsAndThreeDevices);
+		}
+
+		private static void RunInClient(CrossAppDomainDelegate test)
+		{
 			using (var agent = new AgentProcess())
 			{
 				AppDomain client = agent.CreateClientDomain();
 				try
 				{
-					client.DoCallBack(LoadTwoGroupsAndThreeDevices);
+					client.DoCallBack(test);
 				}
 				finally
 				{
@@ -62,18 +67,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void LoadsAGroupWithoutDevicesAndShowsADiscoveredDevice()
 		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(LoadOneGroupAndRegisterADevice);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			RunInClient(LoadOneGroupAndRegisterADevice);
 		}
 
 		private static void LoadOneGroupAndRegisterADevice()
@@ -102,18 +96,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void RemovingAMemberUpdatesTheAutoSortingGroupsThatNameTheGroup()
 		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(RemoveADeviceFromAGroupNamedByAnAutoSortingGroup);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			RunInClient(RemoveADeviceFromAGroupNamedByAnAutoSortingGroup);
 		}
 
 		private static void RemoveADeviceFromAGroupNamedByAnAutoSortingGroup()
