@@ -73,6 +73,23 @@ namespace ElnoVan.Tests
 			return AppDomain.CreateDomain("client", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
 		}
 
+		/// <summary>Runs the test in a client domain against a new agent.</summary>
+		public static void RunInClient(CrossAppDomainDelegate test)
+		{
+			using (var agent = new AgentProcess())
+			{
+				AppDomain client = agent.CreateClientDomain();
+				try
+				{
+					client.DoCallBack(test);
+				}
+				finally
+				{
+					AppDomain.Unload(client);
+				}
+			}
+		}
+
 		public void Dispose()
 		{
 			Process.Start("kill", agent.Id.ToString()).WaitForExit();

@@ -27,18 +27,7 @@ namespace ElnoVan.Tests
 			Environment.SetEnvironmentVariable("MIVOLIX_DEVICE_FILE", deviceFile);
 			try
 			{
-				using (var agent = new AgentProcess())
-				{
-					AppDomain client = agent.CreateClientDomain();
-					try
-					{
-						client.DoCallBack(CreateListAndLoadLog);
-					}
-					finally
-					{
-						AppDomain.Unload(client);
-					}
-				}
+				AgentProcess.RunInClient(CreateListAndLoadLog);
 			}
 			finally
 			{

@@ -16,23 +16,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void LoadsDevicesAndGroupTreeFromTheAgent()
 		{
-			RunInClient(LoadTwoGroupsAndThreeDevices);
-		}
-
-		private static void RunInClient(CrossAppDomainDelegate test)
-		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(test);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			AgentProcess.RunInClient(LoadTwoGroupsAndThreeDevices);
 		}
 
 		private static void LoadTwoGroupsAndThreeDevices()
@@ -67,7 +51,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void LoadsAGroupWithoutDevicesAndShowsADiscoveredDevice()
 		{
-			RunInClient(LoadOneGroupAndRegisterADevice);
+			AgentProcess.RunInClient(LoadOneGroupAndRegisterADevice);
 		}
 
 		private static void LoadOneGroupAndRegisterADevice()
@@ -96,7 +80,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void RemovingAMemberUpdatesTheAutoSortingGroupsThatNameTheGroup()
 		{
-			RunInClient(RemoveADeviceFromAGroupNamedByAnAutoSortingGroup);
+			AgentProcess.RunInClient(RemoveADeviceFromAGroupNamedByAnAutoSortingGroup);
 		}
 
 		private static void RemoveADeviceFromAGroupNamedByAnAutoSortingGroup()

@@ -13,18 +13,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void SavesListsTemplatesRegistersAnApplyLogAndReadsItBack()
 		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(SaveListApplyAndReadBack);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			AgentProcess.RunInClient(SaveListApplyAndReadBack);
 		}
 
 		private static void SaveListApplyAndReadBack()

@@ -45,7 +45,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void DiscoverUSBDeviceModelFindsTheUsbPrintersOfTheAgentHost()
 		{
-			RunWithAgent(DiscoverUsbPrinters);
+			AgentProcess.RunInClient(DiscoverUsbPrinters);
 		}
 
 		private static void DiscoverUsbPrinters()
@@ -71,7 +71,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void AcquireDataModelCollectsARegisteredPrinter()
 		{
-			RunWithAgent(CollectNetworkPrinter);
+			AgentProcess.RunInClient(CollectNetworkPrinter);
 		}
 
 		private static void CollectNetworkPrinter()
@@ -91,22 +91,6 @@ namespace ElnoVan.Tests
 			Assert.Equal(device.DeviceId, result.deviceId);
 			Assert.Equal(CollectedStatusCode.Complete, result.device.CollectedStatus);
 			Assert.Equal("NWSN000001", result.device.Sn);
-		}
-
-		private static void RunWithAgent(CrossAppDomainDelegate body)
-		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(body);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
 		}
 	}
 }

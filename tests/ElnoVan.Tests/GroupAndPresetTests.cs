@@ -16,29 +16,13 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void GroupWithAutoSortingMembersAndDeleteRoundTrip()
 		{
-			RunInClient(CreateSortFillAndDeleteGroups);
+			AgentProcess.RunInClient(CreateSortFillAndDeleteGroups);
 		}
 
 		[Fact]
 		public void PresetViewSavedLoadedAndDeleted()
 		{
-			RunInClient(SaveLoadAndDeleteView);
-		}
-
-		private static void RunInClient(CrossAppDomainDelegate test)
-		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(test);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			AgentProcess.RunInClient(SaveLoadAndDeleteView);
 		}
 
 		private static void CreateSortFillAndDeleteGroups()

@@ -38,18 +38,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void DevicePasswordAndItsAutomaticSignInReachTheAgent()
 		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(SetADevicePasswordWithoutAutomaticSignIn);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			AgentProcess.RunInClient(SetADevicePasswordWithoutAutomaticSignIn);
 		}
 
 		// The password manager's row of a MAC address no listed device has.

@@ -15,18 +15,7 @@ namespace ElnoVan.Tests
 		[Fact]
 		public void ListsAndDeletesArchivedReportsAndSchedules()
 		{
-			using (var agent = new AgentProcess())
-			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(ListAndDelete);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
-			}
+			AgentProcess.RunInClient(ListAndDelete);
 		}
 
 		private static string DeviceUsageFormat(EDAComClient client)
