@@ -78,15 +78,21 @@ namespace ElnoVan.Tests
 		{
 			using (var agent = new AgentProcess())
 			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(test);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
+				agent.RunInClientDomain(test);
+			}
+		}
+
+		/// <summary>Runs the test in a client domain against this agent, and unloads the domain.</summary>
+		public void RunInClientDomain(CrossAppDomainDelegate test)
+		{
+			AppDomain client = CreateClientDomain();
+			try
+			{
+				client.DoCallBack(test);
+			}
+			finally
+			{
+				AppDomain.Unload(client);
 			}
 		}
 

@@ -82,15 +82,7 @@ namespace ElnoVan.Tests
 					Execute(conn, "INSERT INTO joblog_collect_jobinfo(id, oapi_job_id, user_login_id, user_name, group_name, start_time, state, aborted_reason, job_type, print_document_name, scan_type, scan_to, device_id, joblog_collect_id) "
 						+ "VALUES(1, 1, 'alice', 'Alice', 'Sales', '2020-01-02T03:04:05.0000000Z', 0, 0, 1, 'doc.pdf', 0, '', 1, 1)");
 				}
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(ReplaceListedUserId);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
+				agent.RunInClientDomain(ReplaceListedUserId);
 			}
 		}
 

@@ -1,4 +1,3 @@
-using System;
 using ElnoVan.Common;
 using ElnoVan.ViewModel;
 using ElnoVan.ViewModel.SubViewModel;
@@ -15,15 +14,7 @@ namespace ElnoVan.Tests
 		{
 			using (var agent = new AgentProcess())
 			{
-				AppDomain client = agent.CreateClientDomain();
-				try
-				{
-					client.DoCallBack(SetCommunityNameOnTheSnmpPageAndSave);
-				}
-				finally
-				{
-					AppDomain.Unload(client);
-				}
+				agent.RunInClientDomain(SetCommunityNameOnTheSnmpPageAndSave);
 
 				var connection = new EDAConnection();
 				connection.Initialize(new ConnectInfo { ServerName = "127.0.0.1", PortNum = (uint)agent.Port, RecvTimeout = 10000 });
