@@ -765,6 +765,15 @@ namespace ElnoVan.ViewModel
         }
 
         /// <summary>
+        /// Brings AllGroupMemberList's entries of the group in line with its members.
+        /// </summary>
+        public void UpdateAllGroupMemberList(DeviceGroup group)
+        {
+            m_AllGroupMemberList.RemoveAll(m => m.GroupId == group.GroupID);
+            m_AllGroupMemberList.AddRange(group.GroupMemberList.Select(id => new GroupMember { GroupId = group.GroupID, DeviceId = id }));
+        }
+
+        /// <summary>
         /// Re-applies the auto-sorting conditions of the auto-sorting groups whose conditions name
         /// the given group (condition target GROUP), after its members changed, and saves them.
         /// </summary>
@@ -775,8 +784,7 @@ namespace ElnoVan.ViewModel
                 return;
             }
             // The GROUP conditions read AllGroupMemberList: it follows the group's members first.
-            m_AllGroupMemberList.RemoveAll(m => m.GroupId == group.GroupID);
-            m_AllGroupMemberList.AddRange(group.GroupMemberList.Select(id => new GroupMember { GroupId = group.GroupID, DeviceId = id }));
+            UpdateAllGroupMemberList(group);
             var autoGroups = new ObservableCollection<DeviceGroup>();
             m_GroupTree[1].SearchChildGroupList(autoGroups, null, g => g.AutoFlag && g != group
                 && g.AutoSortingList.Any(c => c.TargetItem == (int)Mivolix.DeviceAdmin.Agent.Core.SortingTargetDeviceInfo.GROUP && c.Value == group.GroupID));

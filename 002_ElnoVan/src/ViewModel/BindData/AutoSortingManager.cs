@@ -317,8 +317,7 @@ namespace ElnoVan.ViewModel.BindData
                         // The stored members follow the agent's, for the next commit and the GROUP conditions.
                         if (ret == EDAComClient.IFProcessingResultCode.RESULT_CODE_NORMAL)
                         {
-                            m_BindDataManager.AllGroupMemberList.RemoveAll(p => p.GroupId == commitGroup.GroupID);
-                            m_BindDataManager.AllGroupMemberList.AddRange(commitGroup.GroupMemberList.Select(id => new GroupMember { GroupId = commitGroup.GroupID, DeviceId = id }));
+                            m_BindDataManager.UpdateAllGroupMemberList(commitGroup);
                         }
                         commitGroup.RaisePropertyChanged("GroupDisplayName");
                         //更新に失敗したらfalseにします
