@@ -751,7 +751,7 @@ namespace Mivolix.DeviceAdmin.Agent.Alert
                             // 5/25 00:00:00から見た今回取得ジャム回数
                             int preJamCount = m_PaperJamAlertDataCasheDict[device.Id].CurrentJamCount;
                             // 5/25 01:00:00から見た今回取得ジャム回数=今回取得ジャム回数たまにデバイス側のジャム回数がリセットされるから回数を補正する必要があり
-                            alertDataCashe.SpanJamCount = preSpanJamCount + (value - preJamCount);
+                            alertDataCashe.SpanJamCount = preSpanJamCount + (value >= preJamCount ? value - preJamCount : value);
                             // スキャンジャムアラートを表示したかどうか
                             alertDataCashe.IsNoticeScannerJam = m_PaperJamAlertDataCasheDict[device.Id].IsNoticeScannerJam;
                         }
@@ -812,7 +812,7 @@ namespace Mivolix.DeviceAdmin.Agent.Alert
                             // 5/25 00:00:00から見た今回取得重送回数
                             int preCurrentPaperDoubleFeedCount = m_PaperDoubleFeedAlertDataCasheDict[device.Id].CurrentPaperDoubleFeedCount;
                             // 5/25 01:00:00から見た今回取得重送回数=今回取得重送回数たまにデバイス側の重送回数がリセットされるから回数を補正する必要があり
-                            paperDoubleFeedAlertDataCashe.SpanPaperDoubleFeedCount = preSpanPaperDoubleFeedCount + (value - preCurrentPaperDoubleFeedCount);
+                            paperDoubleFeedAlertDataCashe.SpanPaperDoubleFeedCount = preSpanPaperDoubleFeedCount + (value >= preCurrentPaperDoubleFeedCount ? value - preCurrentPaperDoubleFeedCount : value);
                             // スキャン重送アラートを表示したかどうか
                             paperDoubleFeedAlertDataCashe.IsNoticeScannerPaperDoubleFeed = m_PaperDoubleFeedAlertDataCasheDict[device.Id].IsNoticeScannerPaperDoubleFeed;
                         }
