@@ -88,20 +88,25 @@ namespace Mivolix.DeviceAdmin.Agent.Core
 				{
 					if (!isExistGroupMember)
 					{
+						int nRet = 0;
 						lock (m_GroupMemberDicLock)
 						{
-							groupMemberList.Add(groupMember);
-							// The changed copy replaces the stored list rather than editing it in
-							// place. Readers that already took a copy keep seeing the old one.
-							m_GroupMemberDic[autoSortingGroup.Id] = groupMemberList;
-						}
+							// Re-read the stored list so members added by other threads are kept.
+							groupMemberList = new List<GroupMember>(m_GroupMemberDic[autoSortingGroup.Id]);
+							if (!groupMemberList.Exists(m => m.DeviceId == groupMember.DeviceId))
+							{
+								groupMemberList.Add(groupMember);
+								// The changed copy replaces the stored list rather than editing it in
+								// place. Readers that already took a copy keep seeing the old one.
+								m_GroupMemberDic[autoSortingGroup.Id] = groupMemberList;
 
-						int nRet = 0;
-						lock (m_DBAccessLock)
-						{
-							// The whole membership list of the group is passed, not only the new
-							// member.
-							nRet = DBAccessProcedure.DeleteInsertGroupMember(groupMemberList);
+								lock (m_DBAccessLock)
+								{
+									// The whole membership list of the group is passed, not only the new
+									// member.
+									nRet = DBAccessProcedure.DeleteInsertGroupMember(groupMemberList);
+								}
+							}
 						}
 
 						if (nRet != 0)
