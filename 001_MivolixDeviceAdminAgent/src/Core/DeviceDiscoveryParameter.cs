@@ -119,6 +119,10 @@ namespace  Mivolix.DeviceAdmin.Agent.Core
                     };
                     lst.Add(data);
                 }
+                if (IP == endIP)
+                {
+                    break;
+                }
             }
             return lst;
         }
