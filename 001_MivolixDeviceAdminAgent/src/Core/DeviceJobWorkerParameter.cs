@@ -111,7 +111,7 @@ namespace  Mivolix.DeviceAdmin.Agent.Core
                 {
                     // The old list is cleared before it is replaced. Any other holder of that list
                     // sees it emptied.
-                    if (m_InputColumnList != null)
+                    if (m_InputColumnList != null && !ReferenceEquals(m_InputColumnList, value))
                     {
                         m_InputColumnList.Clear();
                         m_InputColumnList = null;
