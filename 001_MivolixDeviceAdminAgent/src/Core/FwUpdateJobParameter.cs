@@ -106,7 +106,7 @@ namespace  Mivolix.DeviceAdmin.Agent.Core
                 {
                     // The previous list is cleared before replacement. A caller that kept a
                     // reference to it sees it emptied.
-                    if (m_ProcessStateList != null)
+                    if (m_ProcessStateList != null && !ReferenceEquals(m_ProcessStateList, value))
                     {
                         m_ProcessStateList.Clear();
                         m_ProcessStateList = null;
