@@ -120,30 +120,35 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                 {
                     return parameter.Clone() as JobParameter;
                 }
+
+                Interlocked.Increment(ref this.currntThreadCount);
             }
             Task.Factory.StartNew(() =>
             {
-                // The count rises only after the task starts, so two requests that arrive close
-                // together can both pass the limit check and start two workers.
-                Interlocked.Increment(ref this.currntThreadCount);
+                // The count was raised under the lock before the task started, so requests that
+                // arrive close together see it in the limit check.
                 logger.DebugFormat("Job Worker Current Count is {0}", CurretWorkerCount);
 
-                while (this.Waiting.Count > 0)
+                while (true)
                 {
-                    // Stops pulling new jobs once disabled; jobs still in the queue stay there in
-                    // the Waiting state.
-                    if (this.Disabled)
-                    {
-                        break;
-                    }
-
                     JobParameter job = null;
 
-                    job = this.Waiting.Dequeue();
-                    job.SetRunningState();
+                    lock (this.controllerLocked)
+                    {
+                        // Stops pulling new jobs once disabled; jobs still in the queue stay there in
+                        // the Waiting state.
+                        if (this.Disabled || this.Waiting.Count == 0)
+                        {
+                            Interlocked.Decrement(ref this.currntThreadCount);
+                            break;
+                        }
+
+                        job = this.Waiting.Dequeue();
+                    }
 
                     try
                     {
+                        job.SetRunningState();
                         logger.DebugFormat("Job Start is {0}", job.ToString());
 
                         IJobWorkable[] workers = JobWorkerRepository.GetInstance().GetWorkers(job.JobType);
@@ -172,7 +177,6 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                     }
                 }
 
-                Interlocked.Decrement(ref this.currntThreadCount);
                 logger.DebugFormat("Job Worker Current Count is {0}", CurretWorkerCount);
 
 
