@@ -451,6 +451,7 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                 foreach(var device in devices)
                 {
                     entry.FwUpdateDeviceId = device.Id;
+                    var item = entry.DeepCopy();
                     if (this.fwUpdateDeviceDictionary.ContainsKey(device.Id))
                     {
                         var result = this.fwUpdateDeviceStatus
@@ -462,13 +463,13 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                         result.LastUpdateTime = entry.LastUpdateTime;
                         result.TimeOut = entry.TimeOut;
 
-                        this.fwUpdateDeviceDictionary[device.Id] = entry;
+                        this.fwUpdateDeviceDictionary[device.Id] = result;
                     }
                     else
                     {
-                        this.fwUpdateDeviceStatus.Add(entry);
+                        this.fwUpdateDeviceStatus.Add(item);
 
-                        this.fwUpdateDeviceDictionary.AddOrUpdate(device.Id, entry, (id, value) => value = entry);
+                        this.fwUpdateDeviceDictionary.AddOrUpdate(device.Id, item, (id, value) => value = item);
                     }
                 }
             }
@@ -487,7 +488,7 @@ namespace Mivolix.DeviceAdmin.Agent.Core
                 result.TimeOut = entry.TimeOut;
                 result.LastUpdateTime = DateTime.Now;
 
-                this.fwUpdateDeviceDictionary[entry.FwUpdateDeviceId] = entry;
+                this.fwUpdateDeviceDictionary[entry.FwUpdateDeviceId] = result;
             }
         }
 
