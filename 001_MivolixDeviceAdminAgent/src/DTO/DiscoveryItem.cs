@@ -7,6 +7,7 @@ namespace Mivolix.DeviceAdmin.Agent.DTO {
     /// built without it carries DateTime.MinValue, not null. DeviceType and IPSettingType have no
     /// DataMember attribute.
     /// </summary>
+    [DataContract]
     public class DiscoveryItem {
         //IPアドレス
         [DataMember(Name = "ipAddress", Order = 0)]
