@@ -29,7 +29,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         /// count below are static.
         /// </summary>
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private Object m_Lock = new Object();
+        private static Object m_Lock = new Object();
 
         /// <summary>
         /// Created by the first worker that enters and disposed by the last one to leave. It is
@@ -258,7 +258,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
 
                                                     if (printer == null || !(printer is IPrinter))
                                                     {
-                                                        return;
+                                                        continue;
                                                     }
 
                                                     // Called directly in this thread rather than through
