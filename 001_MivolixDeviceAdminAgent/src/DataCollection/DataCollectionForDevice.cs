@@ -210,13 +210,13 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                                             }
 
                                             // A missing or unexpected result means nothing was
-                                            // detected (for example a fault). It ends the worker's
-                                            // slice, not just this device.
+                                            // detected (for example a fault). It ends only this
+                                            // device, and the loop moves on to the next one.
                                             if (printer == null || !(printer is IPrinter))
                                             {
                                                 // 検出しなかったもの(障害等)は、NotCollectedに設定する。
                                                 par.EndDevice(deviceData.Id, DateTime.Now, CollectStateKind.NotCollected);
-                                                return;
+                                                continue;
                                             }
 
                                             // USING SETTINGS を反映する
@@ -232,12 +232,17 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                                                 {
                                                     // The USB agent request is keyed by serial number,
                                                     // so a missing serial is fetched first. If that
-                                                    // fails, or a cancel is seen, the worker returns
-                                                    // without an end state for this device.
+                                                    // fails, or a cancel is seen, this device ends as
+                                                    // NotCollected; a cancel also ends the worker.
                                                     deviceData.Sn = GetSerialNumViaTCP64122(deviceData);
                                                     if (IsCanceled(par, m_CancellationTokenSource) || string.IsNullOrEmpty(deviceData.Sn))
                                                     {
-                                                        return;
+                                                        par.EndDevice(deviceData.Id, DateTime.Now, CollectStateKind.NotCollected);
+                                                        if (IsCanceled(par, m_CancellationTokenSource))
+                                                        {
+                                                            return;
+                                                        }
+                                                        continue;
                                                     }
                                                 }
 
@@ -1090,9 +1095,9 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         private static volatile int m_ProcessThreadCount = 0;
 
         /// <summary>
-        /// The lock object is per instance, while the fields it guards are static.
+        /// The lock object is static, like the fields it guards.
         /// </summary>
-        private object m_Lock = new object();
+        private static object m_Lock = new object();
 
         private const string IPKEY = "IP";
         private const string STKEY = "ST";
