@@ -38,7 +38,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
     /// source is released and the next run starts with a fresh one.
     /// </summary>
     private static volatile int m_ProcessThreadCount = 0;
-    private readonly object m_Lock = new object();
+    private static readonly object m_Lock = new object();
 
     #endregion
 
@@ -306,12 +306,13 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
                         {
                           return;
                         }
-                        // A null result, or a result that is not an IPrinter, ends the whole
-                        // worker slice with return rather than continue. The remaining devices in
-                        // arr are not processed.
+                        // A null result, or a result that is not an IPrinter, closes this
+                        // device as NotCollected, and the worker goes on to the next device in
+                        // arr.
                         if (printer == null || (printer as IPrinter) == null)
                         {
-                          return;
+                          par.EndDevice(device.Id, System.DateTime.Now, CollectStateKind.NotCollected);
+                          continue;
                         }
                         OnCollectedDevice(null, new PrinterEventArgs(targetDevice, printer as IPrinter));
                       }
