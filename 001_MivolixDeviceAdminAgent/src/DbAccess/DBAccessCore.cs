@@ -812,11 +812,13 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                         // インデックスファイルではrowidが0の行を切るので、ここで削除しないようにする
                         newDbAccess.ExecuteNonQuery(false, string.Format("INSERT INTO {0} SELECT * FROM {1} WHERE rowid = 0", dstTN, srcTN));
                         // 記録データベースファイルから移動したデータベースの情報を削除（この時点では先頭行に 存続用の行が残る）
-                        newDbAccess.ExecuteNonQuery(false, string.Format("DELETE FROM {0} WHERE rowid=rowid", dstTN));
+                        newDbAccess.ExecuteNonQuery(false, string.Format("DELETE FROM {0} WHERE rowid=0", srcTN));
 
-                        // Commit's return value is ignored. If it gives up on Busy, the rename
-                        // below still proceeds.
-                        newDbAccess.Commit();
+                        // If Commit gives up, the rotation fails and the renames below do not run.
+                        if (!newDbAccess.Commit())
+                        {
+                            throw new SQLiteException(SQLiteErrorCode.Busy, "database is busy");
+                        }
                         // The counter is raised only after the new file is complete, and held
                         // across both renames, so Open calls wait instead of opening a path that
                         // is briefly missing or swapped.
