@@ -174,9 +174,9 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                         DBAccessUtility.CreateParameter(fwUpdateScheduleContainer.FirmwareUpdateSchedule));
                     //lastInsertId ret
                     lastInsertId = dBAccessCoreforScheduleDevice.GetLastInsertRowId();
-                    // The returned container carries this temporary id until the renumbering step
-                    // runs; the object is not updated afterwards.
-                    fwUpdateScheduleContainer.FirmwareUpdateSchedule.Id = lastInsertId;
+                    // The returned container carries the original id, which the renumbering step
+                    // gives the stored rows again.
+                    fwUpdateScheduleContainer.FirmwareUpdateSchedule.Id = id;
 
                     // *****************************
                     // コミット
