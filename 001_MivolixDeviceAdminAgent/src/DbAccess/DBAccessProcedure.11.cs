@@ -108,6 +108,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                             // affected count, so only the last one is returned.
                             foreach (DBAccessCore dbfw in lstFwDbAcccessCore)
                             {
+                                DeleteStoredFirmwareFile(dbfw, scheduleId);
                                 // ファームウエアファイル削除処理
                                 strQuery = "DELETE FROM firmware_file_info WHERE fw_update_schedule_id = @fw_update_schedule_id";
                                 iAffectedCount = dbfw.ExecuteNonQuery(strQuery,
@@ -354,17 +355,17 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
 
                                 var tempFwFilePath = System.IO.Path.Combine(tempPath, fileName);
 
-                                // もしRCXのデータが1024byteであればfwfileのパスが返ってきているのでファイル移動させる
+                                // もしRCXのデータが1024byteであればfwfileのパスが返ってきているのでファイルコピーさせる
                                 if (fwInfo.RcxData.Length == 1024)
                                 {
                                     var oldpath = Encoding.GetEncoding("utf-8").GetString(fwInfo.RcxData).Replace("\0", "");
-                                    // When the stored path no longer exists nothing is moved or
+                                    // When the stored path no longer exists nothing is copied or
                                     // written, yet the target path is still returned, so callers
                                     // can receive a path with no file behind it.
                                     if (File.Exists(oldpath))
                                     {
-                                        // ファイル移動
-                                        File.Move(oldpath, tempFwFilePath);
+                                        // ファイルコピー
+                                        File.Copy(oldpath, tempFwFilePath, true);
                                     }
                                 }
                                 else
@@ -716,6 +717,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                 // ファームウエアファイルが格納されているファイルも削除する
                 foreach (var fwAcccessCore in fwAcccessCoreDBs)
                 {
+                    DeleteStoredFirmwareFile(fwAcccessCore, fwScheduleId);
                     // ファームウエアファイル削除処理
                     iAffectedCount = fwAcccessCore.ExecuteNonQuery("DELETE FROM firmware_file_info WHERE fw_update_schedule_id = @fw_update_schedule_id",
                         DBAccessUtility.CreateParameter(DbType.Int64, "fw_update_schedule_id", fwScheduleId)
@@ -732,6 +734,27 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             // Only the count of the last firmware database delete is returned, not the device or
             // clause changes.
             return iAffectedCount;
+        }
+
+        /// <summary>
+        /// Deletes the files that the schedule's firmware rows point at (rcx_data holding a
+        /// 1024-byte path). GetFirmwareFilePath copies them for each device, so they stay until
+        /// their rows are deleted.
+        /// </summary>
+        private static void DeleteStoredFirmwareFile(DBAccessCore db, long scheduleId)
+        {
+            using (SQLiteDataReader sqlDataReader = db.ExecuteReader("SELECT rcx_data FROM firmware_file_info WHERE fw_update_schedule_id = @fw_update_schedule_id AND length(rcx_data) = 1024",
+                DBAccessUtility.CreateParameter(DbType.Int64, "fw_update_schedule_id", scheduleId)))
+            {
+                while (sqlDataReader.Read())
+                {
+                    var path = Encoding.GetEncoding("utf-8").GetString((byte[])sqlDataReader["rcx_data"]).Replace("\0", "");
+                    if (File.Exists(path))
+                    {
+                        File.Delete(path);
+                    }
+                }
+            }
         }
 
         /// <summary>
