@@ -488,8 +488,8 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     //SQL実行
                     using (var reader = dbAccessCore.ExecuteReader(sql, new SQLiteParameter[]
                             {
-                                DBAccessUtility.CreateParameter(DbType.Int64, "alert_type", alertType),
-                                DBAccessUtility.CreateParameter(DbType.String, "group_id", entity.GroupId)
+                                DBAccessUtility.CreateParameter(DbType.String, "alert_type", alertType),
+                                DBAccessUtility.CreateParameter(DbType.Int64, "group_id", entity.GroupId)
                             }))
                     {
                         if (reader.HasRows)
