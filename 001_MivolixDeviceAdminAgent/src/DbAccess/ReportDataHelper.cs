@@ -580,9 +580,8 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             {
                 order = "DESC";
                 // With Last, the per-file databases are searched in reverse sorted order. The loop
-                // does not stop after a match, so a later database that also matches overwrites
-                // ret. The final result is therefore the last match in iteration order, not the
-                // first.
+                // stops at the first database that holds a match, so the result is the first
+                // match in iteration order.
                 dbAccessorList = dbAccessorList.Reverse();
             }
 
@@ -617,12 +616,16 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                             if (CheckDataCollectResult(dbAccessor, dataCollect.Id, deviceId))
                             {
                                 ret = dataCollect;
-                                // The break only ends the row loop for the current database; the
-                                // outer foreach keeps going.
+                                // The break ends the row loop for the current database; the
+                                // outer foreach stops below once a match is held.
                                 break;
                             }
                         }
                     }
+                }
+                if (ret.CollectedDatetime != null)
+                {
+                    break;
                 }
             }
 
@@ -930,9 +933,9 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
 
             // 取得日時と終了日時から対象期間を絞る(取得日時が00:00:00 以降、+1 の 00:00:00 まで 三日間(1日だと、1日のrecordの分しか取れない))
             DateTime rangeFromDate = rangeFrom.Date;
-            // Unlike the other reports, the end here is midnight of the last day plus one hour.
-            // For example, a range ending on 3/4 becomes 3/4 at 01:00, so most of that last day
-            // falls outside the range.
+            // The caller (CreateReport.CreateHourlyPeakUsage) already passes the day after the
+            // last day, so the end is 01:00 of that day: the whole last day plus the first hour
+            // of the next, where the "to" record of the last hour (23:00-24:00) lies.
             DateTime rangeToDate = rangeTo.Date.AddHours(1);
 
             // データベースから、機器毎の情報を取得
