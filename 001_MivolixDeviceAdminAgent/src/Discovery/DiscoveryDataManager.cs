@@ -146,20 +146,23 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
 
             bool result = false;
 
-            // The check and the add are not atomic; two callers with a new discoveryId can race,
-            // and the TryAdd loser returns false with its container not stored.
-            if (m_DiscoveredDeviceDict.ContainsKey(discoveryId))
+            // The check and the add run under one lock, so callers with a new discoveryId do not
+            // race.
+            lock (m_DiscoveredDeviceDict)
             {
-                // The inner List is not thread-safe, so concurrent adds for the same discoveryId
-                // are not guarded here.
-                m_DiscoveredDeviceDict[discoveryId].Add(deviceDataSetContainer);
-                result = true;
-            }
-            else
-            {
-                List<DeviceDataSetContainer> deviceDataSetContainerList = new List<DeviceDataSetContainer>();
-                deviceDataSetContainerList.Add(deviceDataSetContainer);
-                result = m_DiscoveredDeviceDict.TryAdd(discoveryId, deviceDataSetContainerList);
+                if (m_DiscoveredDeviceDict.ContainsKey(discoveryId))
+                {
+                    // The inner List is not thread-safe; the surrounding lock serializes adds for
+                    // the same discoveryId.
+                    m_DiscoveredDeviceDict[discoveryId].Add(deviceDataSetContainer);
+                    result = true;
+                }
+                else
+                {
+                    List<DeviceDataSetContainer> deviceDataSetContainerList = new List<DeviceDataSetContainer>();
+                    deviceDataSetContainerList.Add(deviceDataSetContainer);
+                    result = m_DiscoveredDeviceDict.TryAdd(discoveryId, deviceDataSetContainerList);
+                }
             }
 
             return result;
