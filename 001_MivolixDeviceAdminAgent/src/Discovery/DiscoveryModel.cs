@@ -83,13 +83,16 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
 
             if (!string.IsNullOrEmpty(macAddress))
             {
-                // The indexer throws KeyNotFoundException for an unknown MAC; -1 comes back only
-                // for a null or empty MAC.
+                // An unknown MAC, or a dictionary already released, leaves the -1 sentinel.
                 lock (m_MacDeviceIdDictLock)
                 {
                     // The dictionary is static and shared by all model instances, so it is read
                     // under its own lock.
-                    uniqueId = m_MacDeviceIdDict[macAddress];
+                    long id;
+                    if (m_MacDeviceIdDict != null && m_MacDeviceIdDict.TryGetValue(macAddress, out id))
+                    {
+                        uniqueId = id;
+                    }
                 }
             }
 
@@ -148,8 +151,12 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
             {
                 lock (m_UsbSnDeviceIdDictLock)
                 {
-                    // Same as the MAC lookup: an unknown serial throws instead of returning -1.
-                    uniqueId = m_UsbSnDeviceIdDict[serialNum];
+                    // Same as the MAC lookup: an unknown serial leaves the -1 sentinel.
+                    long id;
+                    if (m_UsbSnDeviceIdDict != null && m_UsbSnDeviceIdDict.TryGetValue(serialNum, out id))
+                    {
+                        uniqueId = id;
+                    }
                 }
             }
 
