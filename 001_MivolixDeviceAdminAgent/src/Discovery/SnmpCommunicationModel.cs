@@ -660,16 +660,15 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                     }
                     else
                     {
-                        // i stops at Length - 1, so the full hrDeviceDescr is never tried, and
-                        // when every tested prefix matches, the loop ends without setting result.
-                        // E.g. with "AB" it tests only "A" and returns empty.
-                        for (int i = 0; i < deviceDescr.Length; i++) // First try and get the model without Fuji Xerox
+                        // The full hrDeviceDescr is tried too, and one extra pass past its end
+                        // always ends the match, so result is set even when every prefix matches.
+                        for (int i = 0; i <= deviceDescr.Length + 1; i++) // First try and get the model without Fuji Xerox
                         {
-                            string str = deviceDescr.Substring(0, i);
+                            string str = deviceDescr.Substring(0, Math.Min(i, deviceDescr.Length));
                             if (!string.IsNullOrEmpty(str)) // Stop getting back a blank line to compare
                             {
                                 // Contains is case sensitive.
-                                if (sysDescr.Contains(str))
+                                if (i <= deviceDescr.Length && sysDescr.Contains(str))
                                 {
                                     strSig = str; // Carry forward the signature ie store output to re-search in next original string ie Apple version 2 4 5 
                                 }
@@ -716,12 +715,12 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                     string strSig = string.Empty;
                     string sysDescr = GetValue(OIDs.sysDescr_0); ;
 
-                    for (int i = 0; i < deviceDescr.Length; i++)
+                    for (int i = 0; i <= deviceDescr.Length + 1; i++)
                     {
-                        string str = deviceDescr.Substring(0, i);
+                        string str = deviceDescr.Substring(0, Math.Min(i, deviceDescr.Length));
                         if (!string.IsNullOrEmpty(str)) // Stop getting back a blank line to compare
                         {
-                            if (sysDescr.Contains(str))
+                            if (i <= deviceDescr.Length && sysDescr.Contains(str))
                             {
                                 strSig = str; // Carry forward the signature ie store output to re-search in next original string ie Apple version 2 4 5 
                             }
@@ -885,6 +884,8 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 return string.Empty;
             }
 
+            array = array.SkipWhile(s => s.Length == 0).ToArray();
+
             if (array.Length <= 2)
             {
                 return string.Empty;
@@ -892,8 +893,8 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
 
             var one = array[0];
             var two = array[1];
-            // The check is substring-in-phrase, so an empty first field ("" from a leading space)
-            // also counts as a match.
+            // The check is substring-in-phrase; leading empty fields ("" from a leading space)
+            // are skipped above.
             if ("fuji xerox".Contains(one.ToLowerInvariant()) && "fuji xerox".Contains(two.ToLowerInvariant()))
             {
                 result = string.Format("{0} {1}", one, two);
