@@ -277,12 +277,16 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
 
             bool isNew = false;
             bool isDeletedDevice = false;
-            // The maps are only read here and never updated, so two hosts reporting one new serial
-            // in the same run can both register it.
+            // A new serial is entered in the map under the same lock as the check, so only the
+            // first host reporting it in this run registers it.
             lock (m_UsbSnDeviceIdDictLock)
             {
                 isNew = !m_UsbSnDeviceIdDict.ContainsKey(item.Sn);
                 isDeletedDevice = m_UsbSnDeviceIdDictDeleteDevices.ContainsKey(item.Sn);
+                if (isNew)
+                {
+                    m_UsbSnDeviceIdDict.Add(item.Sn, item.Id);
+                }
             }
             if (isNew)
             {
@@ -316,6 +320,10 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 // The returned instance replaces the input, so the id logged below is the one the
                 // database gave.
                 item = DbAccess.DBAccessProcedure.AddDevice(false, item);
+            }
+            lock (m_UsbSnDeviceIdDictLock)
+            {
+                m_UsbSnDeviceIdDict[item.Sn] = item.Id;
             }
             AutoSortingManager.GetInstance().ApplyAutoSortingToDevice(item);
             DiscoveryDataManager.Instance.SetDiscoveredDevices(m_DeviceDiscoveryParameter.RunId, item);
