@@ -277,7 +277,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
                                     writer.WriteHtmlTableDetailElement(null, null, () => writer.WriteInnerText(dateTextDisplay));
 
                                     // Output a data for each device where date matches.
-                                    var deviceCollectInfoList = collectDevicesRepository[device.DeviceId];
+                                    var deviceCollectInfoList = collectDevicesRepository != null && collectDevicesRepository.ContainsKey(device.DeviceId) ? collectDevicesRepository[device.DeviceId] : new List<DataCollectInfo>();
 
                                     foreach (var item in this.DataInfo.Items)
                                     {
@@ -495,7 +495,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
                                 dataLine.Append(time);
 
                             // Output a data for each device where date matches.
-                            var deviceCollectInfoList = collectDevicesRepository[device.DeviceId];
+                            var deviceCollectInfoList = collectDevicesRepository != null && collectDevicesRepository.ContainsKey(device.DeviceId) ? collectDevicesRepository[device.DeviceId] : new List<DataCollectInfo>();
 
                             foreach (var item in this.DataInfo.ItemsAddStatus)
                             {
@@ -900,7 +900,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
 
                         // Looks up the device's data for this hour in the dictionary built by
                         // SetData.
-                        List<DataCollectInfo> deviceCollectInfoList = collectDevicesRepository[device.DeviceId];
+                        List<DataCollectInfo> deviceCollectInfoList = collectDevicesRepository != null && collectDevicesRepository.ContainsKey(device.DeviceId) ? collectDevicesRepository[device.DeviceId] : new List<DataCollectInfo>();
 
                         // Output a data for each device where date matches.
                         for (int x = 0; x < grid.Columns.Count; x++)
@@ -992,7 +992,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
                             // Removes the row just added. If that was the last device of the date,
                             // the daily total row was added too, so it is removed as well.
                             grid.Rows.RemoveAt(grid.Rows.Count - 1);
-                            if (writeScopeIndexGroupMembersRepository == this.DataInfo.GroupMembersRepository[groupName].Count - 1)
+                            if (writeScopeIndexGroupMembersRepository == this.DataInfo.GroupMembersRepository[groupName].Count - 1 && writeScopeIndexTimeRange == this.DataInfo.TimeRange[dateRange].Count - 1)
                             {
                                 grid.Rows.RemoveAt(grid.Rows.Count - 1);
                                 writeScopeIndexGroupMembersRepository = this.DataInfo.GroupMembersRepository[groupName].Count - 1;
@@ -1129,7 +1129,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
 
                         foreach (var device in DataInfo.GroupMembersRepository[group])
                         {
-                            var deviceCollectInfoList = collectDevicesRepository[device.DeviceId];
+                            var deviceCollectInfoList = collectDevicesRepository != null && collectDevicesRepository.ContainsKey(device.DeviceId) ? collectDevicesRepository[device.DeviceId] : new List<DataCollectInfo>();
 
                             foreach (var item in this.DataInfo.Items)
                             {
