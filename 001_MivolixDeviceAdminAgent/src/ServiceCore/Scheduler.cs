@@ -138,8 +138,8 @@ namespace Mivolix.DeviceAdmin.Agent.ServiceCore
 
         public void Stop()
         {
-            // Stop does nothing when Disabled is set.
-            if (this.Disabled == true)
+            // Stop does nothing when Disabled is set and no timer is running.
+            if (this.Disabled == true && this.ScheduleTimer == null)
             {
                 return;
             }
