@@ -137,9 +137,8 @@ namespace Mivolix.DeviceAdmin.Agent.Services
             // every case, so every SQLite error reaching here is written to the event log.
             switch (error.ResultCode)
             {
-                // Generic and internal SQLite errors are reported to the client as Dupulication.
-                case SQLiteErrorCode.Error:
-                case SQLiteErrorCode.Internal:
+                // Constraint violations are reported to the client as Dupulication.
+                case SQLiteErrorCode.Constraint:
                 {
                     code = ResultCodeKind.Dupulication;
                     break;
@@ -162,6 +161,8 @@ namespace Mivolix.DeviceAdmin.Agent.Services
                     code = ResultCodeKind.DBCritical;
                     break;
                 }
+                case SQLiteErrorCode.Error:
+                case SQLiteErrorCode.Internal:
                 case SQLiteErrorCode.Abort:
                 case SQLiteErrorCode.NoMem:
                 case SQLiteErrorCode.ReadOnly:
