@@ -59,9 +59,9 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 		/// <param name="paramName">param name</param>
 		public static void ThrowIfOutOfRange<T>(T value, T min, T max, string paramName) where T : System.IComparable, System.IComparable<T>
 		{
-			// Both conditions must hold together, and no value is both below min and above max, so
-			// this never throws.
-			if ((min.CompareTo(value) > 0) && (max.CompareTo(value) < 0))
+			// Either condition alone is enough: a value below min or above max is out of range,
+			// so this throws.
+			if ((min.CompareTo(value) > 0) || (max.CompareTo(value) < 0))
 			{
 				throw new ArgumentOutOfRangeException(paramName);
 			}
