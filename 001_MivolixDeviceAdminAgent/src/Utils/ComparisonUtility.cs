@@ -37,9 +37,8 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                     object baseFarmInfoPropertyValue = baseInfoProperty.GetValue(baseInfo, null);
                     object compareInfoPropertyValue = compareInfoProperty.GetValue(compareInfo, null);
 
-                    // Both-null breaks before the name check, so this can end the search early on
-                    // a non-matching property pair.
-                    if ((baseFarmInfoPropertyValue == null) && (compareInfoPropertyValue == null))
+                    // A same-named property whose source value is null is not processed.
+                    if (baseInfoProperty.Name.Equals(compareInfoProperty.Name) && (compareInfoPropertyValue == null))
                     {
                         break;
                     }
