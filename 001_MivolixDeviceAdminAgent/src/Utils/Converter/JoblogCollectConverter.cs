@@ -37,8 +37,8 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
             //set states
             dbJobInfo.State = JobStateTypeToDbIntMap[joblog.State];
             // A finished job stores aborted reason 0 even if the device sent a reason. An aborted
-            // job with no reason also stores 0, and the report side has no entry for 0, so reading
-            // that row back throws.
+            // job with no reason also stores 0, and the report side has no entry for 0, so that
+            // row is read back with empty state and reason text.
             if (joblog.State == FinishedJobStateType.Done || joblog.AbortedReason == null)
             {
                 dbJobInfo.AbortedReason = 0;
@@ -280,8 +280,8 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
         }
         /// <summary>
         /// Builds one report line from a stored row. Only the column group that matches the job
-        /// type is filled, and the other groups are set to empty strings. Unknown job-type or
-        /// aborted-reason codes throw from the dictionary lookups.
+        /// type is filled, and the other groups are set to empty strings. Unknown job-type codes
+        /// throw from the dictionary lookup; unknown aborted-reason codes leave state and reason empty.
         /// </summary>
         public static JobLogReportDataHistory JobLogToJobLogReportDataHistory(JobLogHistoryData joblog, Dictionary<long, Device> deviceMap, OptionSettings option)
         {
@@ -306,10 +306,15 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
                 detailData.State = Mivolix.PCC.GlobalResources.GetString("JobLogDone");
                 detailData.AbortedReason = string.Empty;
             }
-            else
+            else if (DbToResourceMapJobStateAborted.ContainsKey(joblog.AbortedReason))
             {
                 detailData.State = Mivolix.PCC.GlobalResources.GetString(DbToResourceMapJobStateAborted[joblog.AbortedReason]);
                 detailData.AbortedReason = Mivolix.PCC.GlobalResources.GetString(DbToResourceMapJobStateAbortedReason[joblog.AbortedReason]);
+            }
+            else
+            {
+                detailData.State = string.Empty;
+                detailData.AbortedReason = string.Empty;
             }
 
             switch (joblog.JobType)
