@@ -60,10 +60,14 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Converter
             }
 
             // This runs after the device items are copied and before the collected items are
-            // copied, so the two added keys are stored with the collected items. It fails with a
-            // null reference if CollectedItems is null.
+            // copied, so the two added keys are stored with the collected items. A null
+            // CollectedItems is replaced with a new list first.
             if(inDTO.ReportCondition == (int)Define.ReportCondition.CondMivolixDevice)
             {
+                if (inDTO.CollectedItems == null)
+                {
+                    inDTO.CollectedItems = new List<DTO.CollectedItem>();
+                }
                 // This adds entries to the caller's CollectedItems list, so converting the same
                 // DTO twice adds the two keys twice.
                 SetSpecificInfo(ref inDTO);
