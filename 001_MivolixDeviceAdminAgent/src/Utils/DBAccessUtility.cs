@@ -241,7 +241,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
             ArgumentChecker.ThrowIfNull(conn, "conn");
             ArgumentChecker.ThrowIfNullOrEmpty(dbPath, "dbPath");
             // 待ち受けマネージャーではaliasを使用してないし、使用しないことがわかっているなら問題ない
-            ExecuteCommand(conn, "DETACH DATABASE " + Enclosed(dbPath, "'"));
+            ExecuteCommand(conn, "DETACH DATABASE " + Enclosed(Path.GetFileNameWithoutExtension(dbPath), "'"));
         }
 
         /// <summary>
