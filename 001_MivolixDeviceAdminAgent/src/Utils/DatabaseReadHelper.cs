@@ -135,7 +135,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 			var dict = new Dictionary<string, int>( reader.FieldCount );
 			for( int i = 0; i < reader.FieldCount; i++ )
 			{
-				var colName = reader.GetName( i );
+				var colName = reader.GetName( i ).ToLowerInvariant();
 				if( dict.ContainsKey( colName ) )
 				{
 					var count = dict.Where( a => Regex.IsMatch( a.Key, $"^{colName}(#\\d+$)?$" ) ).Count();
@@ -164,7 +164,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 						o => EntityUtility.PropertyNameToColumnName( o.Name ),
 						i => i.Key,
 						( o, i ) => new BindData() { PropertyInfo = o, ColumnIndex = i.Value, ColumnName = i.Key }
-					);
+					).ToList();
 
 				this.EntityTypeList.Add( entityType );
 				this.BindsList.Add( result );
@@ -194,7 +194,10 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 				var tmp = c.Key.Split( '#' );
 				var columnName = tmp[0];
 				var cnt = int.Parse( tmp[1] );
-				var collectBinds = list.Select( a => a.Where( b => b.ColumnName == columnName ) );
+				// The n-th bind of the name, counted from 0 in entity order, takes "name#n"; binds
+				// already moved to a suffixed column keep their place in the count.
+				dict.Clear();
+				var collectBinds = list.Select( a => a.Where( b => b.ColumnName.Split( '#' )[0] == columnName ) );
 				foreach( var binds in collectBinds )
 				{
 					foreach( var bind in binds )
@@ -207,8 +210,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 						else
 						{
 							// 次のカラムはないので初期化しておく
-							dict.Clear();
-							dict.Add( columnName, 1 );
+							dict.Add( columnName, 0 );
 						}
 
 						// 番号が一致したらカラム情報設定
@@ -341,6 +343,6 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 		}
 
 		public T GetValue<T>( int columnIndex )
-			=> ( T )( dynamic )GetValue( typeof( T ), columnIndex );
+			=> ( T )( dynamic )( GetValue( typeof( T ), columnIndex ) ?? default( T ) );
 	}
 }
