@@ -16,8 +16,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Extentions
         /// <returns>The cloned object.</returns>
         public static ICloneable DeepCopy(this ICloneable baseObject)
         {
-            // Calls with T as ICloneable, so the DataContract check looks at the interface and not
-            // the concrete type.
+            // Calls with T as ICloneable; the DataContract check falls back to the concrete type.
             return DeepCopy<ICloneable>(baseObject);
         }
 
@@ -37,9 +36,14 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Extentions
             {
                 // Types marked DataContract use the data contract serializer; everything else must
                 // be serializable for BinaryFormatter.
-                if (System.Attribute.GetCustomAttribute(typeof(T), typeof(DataContractAttribute)) != null)
+                Type contractType = typeof(T);
+                if (baseObject != null && System.Attribute.GetCustomAttribute(contractType, typeof(DataContractAttribute)) == null)
                 {
-                    DataContractSerializer ds = new DataContractSerializer(typeof(T));
+                    contractType = baseObject.GetType();
+                }
+                if (System.Attribute.GetCustomAttribute(contractType, typeof(DataContractAttribute)) != null)
+                {
+                    DataContractSerializer ds = new DataContractSerializer(contractType);
 
                     using (XmlWriter writer = XmlDictionaryWriter.CreateBinaryWriter(memoryStream, null, null, false))
                     {
