@@ -81,7 +81,18 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Extentions
                 return self;
             }
 
-            double months_diff = DateTimeExtention.SubtractMonths(now, self) / months;
+            double months_diff = DateTimeExtention.SubtractMonths(now, self);
+            // AddMonths clamps the day to the month's length (the 31st falls on June 30), so
+            // the due day of now's month is clamped the same way.
+            int dueDay = Math.Min(self.Day, DateTime.DaysInMonth(now.Year, now.Month));
+            if ((now.Day < dueDay) ||
+                (now.Day == dueDay && now.TimeOfDay < self.TimeOfDay))
+            {
+                // A month not yet fully reached is not counted.
+                months_diff -= 1;
+            }
+
+            months_diff /= months;
             double next = (Math.Floor(months_diff) + 1) * months;
 
             var nextDate = self.AddMonths((int)next);
