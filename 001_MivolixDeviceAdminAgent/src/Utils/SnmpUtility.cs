@@ -32,9 +32,9 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
             // Create param list.
             int usingSettingsIndex;
             List<ISnmpParameters> listParameters = BuildSnmpParamList(deviceId, out usingSettingsIndex);
-            // A null list means no SNMP version is enabled at all, which is reported as a bad
+            // A null or empty list means no SNMP version is enabled at all, which is reported as a bad
             // version rather than a failed connection.
-            if (Argument.IsNull(listParameters))
+            if (Argument.IsNull(listParameters) || listParameters.Count == 0)
             {
                 details = SnmpResult.BadSnmpVersion;
                 return null;

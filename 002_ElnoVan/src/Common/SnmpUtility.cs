@@ -53,8 +53,9 @@ namespace ElnoVan.Common {
         }
       }
       else {
-        // When all attempts fail, details is read at index 0 or 1. With an empty parameter list
-        // this index is out of range.
+        // When all attempts fail, details is read at index 0 or 1. An empty parameter list has
+        // already returned above, and index 1 is read only when the list holds the moved entry
+        // and at least one more.
         int existsSettingsIndex = (usingSettingsIndex > 0) ? 1 : 0; //指定パラメータ（0番目）があるなら1番目のデータを探査対象にする
         details = assumpDetails[existsSettingsIndex];
       }
