@@ -101,6 +101,10 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                         {
                             return src;
                         }
+                        catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
+                        {
+                            return src;
+                        }
                     }
                 }
             }
