@@ -58,8 +58,8 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                 }
                 else if (device.Mac.StartsWith(AlternativeMacFlag))
                 {
-                    // Returns the bare serial without the prefix.
-                    alternativeMac = device.Sn;
+                    // Returns the serial with the "USB_" prefix.
+                    alternativeMac = string.Format("{0}{1}", AlternativeMacFlag, device.Sn);
                 }
                 else
                 {
