@@ -1,6 +1,7 @@
 using log4net;
 using System;
 using System.Reflection;
+using System.Threading;
 using System.ServiceProcess;
 
 namespace Mivolix.DeviceAdmin.Agent.Utils
@@ -34,8 +35,18 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                 }
 
                 sc.Start();
-                // Blocks with no timeout until the service reports Running.
-                sc.WaitForStatus(ServiceControllerStatus.Running);
+                // Waits while the service is starting; a service that fails during startup falls
+                // back to Stopped, so any state other than Running is reported as an error.
+                sc.Refresh();
+                while (sc.Status == ServiceControllerStatus.StartPending)
+                {
+                    Thread.Sleep(250);
+                    sc.Refresh();
+                }
+                if (sc.Status != ServiceControllerStatus.Running)
+                {
+                    throw new InvalidOperationException("Service " + name + " did not start.");
+                }
             }
         }
 
