@@ -141,22 +141,36 @@ namespace ElnoVan
 
         /// <summary>
         /// Returns the first other process with the same name and the same executable path,
-        /// compared case-insensitively, or null when none exists.
+        /// compared case-insensitively. When none matches, returns a same-named process whose
+        /// module could not be read, such as one owned by another user, or null when none exists.
         /// </summary>
         public static Process GetPreviousProcess()
         {
             Process currentProcess = Process.GetCurrentProcess();
             var allProcesses = Process.GetProcessesByName(currentProcess.ProcessName);
+            Process inaccessibleProcess = null;
 
             foreach(var process in allProcesses)
             {
-                if(process.Id != currentProcess.Id && 
-                    string.Compare(process.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0)
+                if(process.Id != currentProcess.Id)
                 {
-                    return process;
+                    try
+                    {
+                        if(string.Compare(process.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0)
+                        {
+                            return process;
+                        }
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                        if (inaccessibleProcess == null)
+                        {
+                            inaccessibleProcess = process;
+                        }
+                    }
                 }
             }
-            return null;
+            return inaccessibleProcess;
         }
 
 
