@@ -310,7 +310,7 @@ namespace ElnoVan.Common
             CheckIfNull(expectedType, "expectedType");
 
             // The recursion walks BaseType up to object. A type whose chain ends in null instead,
-            // such as an interface, makes the next call throw ArgumentNullException for "type".
+            // such as an interface, returns null once no base type is left.
             if (type == typeof(object)) // Interface implementation and inheritance stops here
                 return null;
 
@@ -331,6 +331,8 @@ namespace ElnoVan.Common
                     }
                 }
             }
+            if (IsNull(type.BaseType))
+                return null;
             return FindGenericTypeArgument(type.BaseType, expectedType); // continue to the base type
         }
 
@@ -436,10 +438,11 @@ namespace ElnoVan.Common
         /// <returns>The value of the column, if the column doesn't exists or contains a DBNull object, return the default value of T</returns>
         public static T GetRowValue<T>(DataRowView row, string columnName)
         {
-            // This overload does not check that the column exists, so an unknown column throws
-            // from the indexer instead of returning default(T).
+            // A missing column returns default(T) instead of throwing.
             CheckIfNull(row, "row");
             CheckIfNullOrEmpty(columnName, "columnName");
+            if (IsNotNull(row.Row) && IsNotNull(row.Row.Table) && !row.Row.Table.Columns.Contains(columnName))
+                return default(T);
             if (IsDBNull(row[columnName]))
                 return default(T);
 
