@@ -222,7 +222,7 @@ namespace ElnoVan.Common
 
                 if (Argument.IsNotNull(variables))
                 {
-                    if (Argument.IsNull(variables[0]) || Argument.IsNull(variables[0].Data))
+                    if (Argument.IsNotNull(variables[0]) && Argument.IsNotNull(variables[0].Data))
                     {
                         int tmp = 0;
                         if (!int.TryParse(variables[0].Data.ToString(), out tmp))
@@ -503,6 +503,10 @@ namespace ElnoVan.Common
             if (Argument.Inherits(value, typeof(IPAddress)))
             {
                 data = new ElnoVan.Common.Snmp.OctetString((value as IPAddress).ToString());
+            }
+            if (Argument.Inherits(value, typeof(byte[])))
+            {
+                data = new ElnoVan.Common.Snmp.OctetString((byte[])value);
             }
 
             return data;
@@ -817,9 +821,10 @@ namespace ElnoVan.Common
             }
 
             // This keeps a table walk inside the parent subtree. Once GetNext returns an OID that
-            // does not contain the parent string, null is returned, and GetNextChildValue turns
+            // does not begin with the parent string, null is returned, and GetNextChildValue turns
             // that into the end of the walk.
-            return tempOid.Contains(parentOidStr) ? variables : null;
+            string parentPrefix = parentOidStr.EndsWith(".") ? parentOidStr : parentOidStr + ".";
+            return tempOid.StartsWith(parentPrefix, StringComparison.Ordinal) ? variables : null;
         }
 
         private IList<ElnoVan.Common.Snmp.Variable> GetNext(string oidStr)
