@@ -252,9 +252,9 @@ namespace ElnoVan.Common {
         SnmpResult lResult;
         vars = GetBase(oidStr, out lResult);
         if (Argument.IsNotNull(vars)) {
-          // The body runs only when vars[0] or its Data is null, so vars[0].Data.ToString() below
-          // throws on those same values. Non-null data goes straight to GetValue.
-          if (Argument.IsNull(vars[0]) || Argument.IsNull(vars[0].Data)) {
+          // The body runs only when vars[0] and its Data are not null. Null data goes straight to
+          // GetValue.
+          if (Argument.IsNotNull(vars[0]) && Argument.IsNotNull(vars[0].Data)) {
             // 期待値の再チェック
             // GetValue内でのチェックだけでは、Integer型の期待のTypeConversion.ToIntに戻された数値が変なOIDの中身に
             // 含まれる場合、正常な値が返った場合でもエラーとして扱われてしまう。
@@ -436,10 +436,9 @@ namespace ElnoVan.Common {
         return base.Set(oidStr, value);
       }
       SnmpResult lResult;
-      // The outcome of SetBase, including any error code, is ignored, so on this path these Set
-      // overloads always return true.
+      // On this path these Set overloads return true only when SetBase reports no error.
       SetBase(oidStr, value, out lResult);
-      return true;
+      return lResult == SnmpResult.None;
     }
 
     /// <summary>
@@ -460,7 +459,7 @@ namespace ElnoVan.Common {
       }
       SnmpResult lResult;
       SetBase(oidStr, value, out lResult);
-      return true;
+      return lResult == SnmpResult.None;
     }
 
     /// <summary>
@@ -480,7 +479,7 @@ namespace ElnoVan.Common {
       }
       SnmpResult lResult;
       SetBase(oidStr, value, out lResult);
-      return true;
+      return lResult == SnmpResult.None;
     }
 
     /// <summary>
@@ -501,7 +500,7 @@ namespace ElnoVan.Common {
       }
       SnmpResult lResult;
       SetBase(oidStr, value, out lResult);
-      return true;
+      return lResult == SnmpResult.None;
     }
 
     /// <summary>
