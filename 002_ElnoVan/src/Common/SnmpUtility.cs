@@ -29,7 +29,7 @@ namespace ElnoVan.Common {
       List<ISnmpParameters> snmpParamList = SnmpUtility.BuildSnmpParamList(deviceId, out usingSettingsIndex);
       // BuildSnmpParamList never returns null, but it can return an empty list when both v1 and v3
       // are disabled.
-      if (Argument.IsNull(snmpParamList)) {
+      if (Argument.IsNull(snmpParamList) || snmpParamList.Count == 0) {
         details = SnmpResult.Error_Parameter;
         return null;
       }
