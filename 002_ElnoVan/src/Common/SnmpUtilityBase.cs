@@ -186,10 +186,16 @@ namespace ElnoVan.Common {
 
         string value = snmpClient.Get("1.3.6.1.2.1.25.3.2.1.3.1", out details);
         if (Argument.IsNullOrEmpty(value)) {
+          if (details.Equals(SnmpResult.None)) {
+            details = SnmpResult.Error_Other;
+          }
           return false;
         }
       }
       catch {
+        if (details.Equals(SnmpResult.None)) {
+          details = SnmpResult.Error_Other;
+        }
         return false;
       }
       return true;
