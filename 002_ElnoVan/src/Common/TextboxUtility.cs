@@ -32,9 +32,9 @@ namespace ElnoVan.Common
 
             string filteredControlCharacter = CleanText(tb.Text, allowTab, allowCrLf);
 
-            // The caret moves back by the total number of removed characters, wherever they were.
+            // The caret moves back by the number of removed characters that stood before it.
             // For example, with 5 characters, one removed and the caret at 5, it lands at 4.
-            startIndex -= (tb.Text.Length - filteredControlCharacter.Length);
+            startIndex = CleanText(tb.Text.Substring(0, startIndex), allowTab, allowCrLf).Length;
 
             tb.Text = filteredControlCharacter;
             tb.SelectionStart = startIndex;
