@@ -160,7 +160,10 @@ namespace ElnoVan.Common
                 }
                 else
                 {
-                    Value = Value.Value.Add(TimeSpan.FromMinutes(-1));
+                    if (Value.Value >= TimeSpan.FromMinutes(1))
+                    {
+                        Value = Value.Value.Add(TimeSpan.FromMinutes(-1));
+                    }
                     TextBox.CaretIndex = 3;
                 }
             }
