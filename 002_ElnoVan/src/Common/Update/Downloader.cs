@@ -289,9 +289,10 @@ namespace ElnoVan.Common.Update
             {
                 long targetTotalLength = 0L;
                 long sourceTotalLen = 0L;
-                WebRequest request = WebRequest.Create(this.m_Task.DownloadItem.RemoteUrl);
+                WebRequest request = null;
                 try
                 {
+                    request = WebRequest.Create(this.m_Task.DownloadItem.RemoteUrl);
                     if (request != null)
                     {
                         // Proxy, default credentials and timeout are applied only when a proxy was
@@ -364,13 +365,13 @@ namespace ElnoVan.Common.Update
                                                 // The search starts at writStartPos, so after a
                                                 // rejected candidate the next search begins one byte
                                                 // past it.
-                                                int sigPos = Array.IndexOf(this.m_Buffer, signature[sigIndex], writStartPos);
-                                                // A candidate too close to the buffer end cannot be
-                                                // compared: with a 2048-byte buffer, matches at 2045
-                                                // or later are rejected. A chunk with no usable
+                                                int sigPos = Array.IndexOf(this.m_Buffer, signature[sigIndex], writStartPos, readBytes - writStartPos);
+                                                // A candidate too close to the end of the read bytes
+                                                // cannot be compared: with 2048 bytes read, matches at
+                                                // 2045 or later are rejected. A chunk with no usable
                                                 // candidate is dropped, and its length is taken off
                                                 // the total.
-                                                if (sigPos < 0 || sigPos + signature.Length - sigIndex - 1 >= this.m_Buffer.Length)
+                                                if (sigPos < 0 || sigPos + signature.Length - sigIndex - 1 >= readBytes)
                                                 {
                                                     targetTotalLength -= readBytes;
                                                     findSig = false;
@@ -378,7 +379,7 @@ namespace ElnoVan.Common.Update
                                                     break;
                                                 }
                                                 bSigAll = true;
-                                                for (int i = 1; i < signature.Length - 1; i++)
+                                                for (int i = 1; i < signature.Length; i++)
                                                 {
                                                     if (this.m_Buffer[sigPos + i] != signature[i])
                                                     {
