@@ -928,15 +928,20 @@ namespace ElnoVan.Data
 				};
 
 				this.DeviceInformation = new List<string>();
-				for (int i = 0; i < data.DeviceInformation.Count; ++i)
+				for (int i = 0; data.DeviceInformation != null && i < data.DeviceInformation.Count; ++i)
 				{
 					this.DeviceInformation.Add(data.DeviceInformation[i]);
 				}
 
-				this.DataColumns = new List<string>();
-				for (int i = 0; i < data.DataColumns.Count; ++i)
+				// A null column list stays null, so SpecifyReportFormatViewModel.Load still fills
+				// the defaults into the copy.
+				if (data.DataColumns != null)
 				{
-					this.DataColumns.Add(data.DataColumns[i]);
+					this.DataColumns = new List<string>();
+					for (int i = 0; i < data.DataColumns.Count; ++i)
+					{
+						this.DataColumns.Add(data.DataColumns[i]);
+					}
 				}
 			}
 			else
