@@ -173,8 +173,9 @@ namespace ElnoVan
         public DiscoverConditionSetting GetAvailableDiscoverConditionSetting(uint index, ref uint lastIndex)
         {
             // A new instance begins with constructor defaults, so sections not copied here keep
-            // them, such as multicast on.
+            // them; multicast is switched off here and copied only into the first batch.
             DiscoverConditionSetting result = new DiscoverConditionSetting();
+            result.DiscoverByMulticastPacket = (int)ONOFF.OFF;
 
             // １回目のみ設定する
             if (index == 0)
@@ -217,7 +218,15 @@ namespace ElnoVan
                 UInt32 ipaddr1 = IpAddressUtility.StrIpAddrToUint32(IPAddrRanges[index].IPAddress1);
                 UInt32 ipaddr2 = IpAddressUtility.StrIpAddrToUint32(IPAddrRanges[index].IPAddress2);
 
-                totalCount += ipaddr2 - ipaddr1 + 1;
+                // A range is stored in the order it was typed, so its end may be below its start.
+                UInt32 span = (ipaddr2 < ipaddr1) ? ipaddr1 - ipaddr2 : ipaddr2 - ipaddr1;
+                // A range the DLL cannot take in one pass would stop every batch at this index.
+                if (span > 65534)
+                {
+                    continue;
+                }
+
+                totalCount += span + 1;
 
                 // DLLに一回に渡せる検索対象数は65535なので
                 // 検索対象数が、それを超える場合はここで一旦処理をとめる
