@@ -268,11 +268,10 @@ namespace ElnoVan.Model
         {
             if (task == null) throw new ArgumentNullException("task");
             var nestedFrame = new DispatcherFrame();
-            task.ContinueWith(_ => nestedFrame.Continue = false, cts.Token);
+            task.ContinueWith(_ => nestedFrame.Continue = false);
             // PushFrame runs a nested dispatcher loop so the UI keeps painting while the tool
-            // runs; the continuation ends the frame when the task finishes. If the token is
-            // cancelled first, the continuation never runs and the frame is not released by this
-            // code.
+            // runs; the continuation ends the frame when the task finishes, even if the token is
+            // cancelled first.
             Dispatcher.PushFrame(nestedFrame);
             // Wait after the frame exits so an exception thrown inside the task surfaces here
             // instead of being lost.
@@ -288,12 +287,23 @@ namespace ElnoVan.Model
                 // Each frame is pushed in array order, so this returns only after every task has
                 // completed in turn; a task that finishes early just ends its frame at once when
                 // reached.
-                tasks[i].ContinueWith(_ => nestedFrame.Continue = false, cts.Token);
+                tasks[i].ContinueWith(_ => nestedFrame.Continue = false);
                 Dispatcher.PushFrame(nestedFrame);
             }
-            // WaitAll rethrows any task fault as an AggregateException; tasks skipped by
-            // cancellation also surface here.
-            Task.WaitAll(tasks);
+            // WaitAll rethrows any task fault as an AggregateException. Tasks that StopSettig kept
+            // from starting end as cancelled, which is not a fault: the callers run this in an
+            // unobserved task, so a rethrow would reach App's UnobservedTaskException handler.
+            try
+            {
+                Task.WaitAll(tasks);
+            }
+            catch (AggregateException ex)
+            {
+                if (!ex.InnerExceptions.All(inner => inner is TaskCanceledException))
+                {
+                    throw;
+                }
+            }
         }
 
         //設定完了の事象発火
