@@ -122,11 +122,16 @@ namespace ElnoVan.Model
                     {
                         RaiseCollectStatus(list);
                     }
-                    // Polling goes on until the server reports Complete; this loop has no timeout
-                    // of its own.
+                    // Polling goes on until the server reports an end of the run: Complete, or
+                    // Canceled when the run was stopped (Failure ends above as Error).
                     if (runCode == RunStatusCode.Complete)
                     {
                         break;
+                    }
+                    if (runCode == RunStatusCode.Canceled)
+                    {
+                        RaiseFinished(FinishedType.Cancel);
+                        return;
                     }
                     Thread.Sleep(1000);
                 }
@@ -156,9 +161,11 @@ namespace ElnoVan.Model
                 {
                     collectStatus = list
                 };
-                // Collected is called without a null check, so a subscriber must be attached
-                // before Execute whenever a device can finish.
-                Collected(this, args);
+                // Collected is called only when a subscriber is attached.
+                if (Collected != null)
+                {
+                    Collected(this, args);
+                }
             }
         }
     }
