@@ -359,6 +359,14 @@ namespace ElnoVan.Model
                                     // If ENPC returns MAC address is different from the input
                                     // Try ENPC with the content of MAC address request. 
                                     model = enpcModel.MakePacketOption(string.Empty, item.MACAddress);
+                                    // The IP must follow the device found by the MAC address. When
+                                    // nothing answers for the MAC (e.g. a printer without ENPC), the
+                                    // IP is kept for the SNMP step.
+                                    var macIP = this.m_Client.GetIPAddressFromMAC(string.Empty, item.MACAddress, enpcModel.MakeProbeOption(), 2000);
+                                    if (!string.IsNullOrEmpty(macIP))
+                                    {
+                                        item.IPAddress = macIP;
+                                    }
                                     break;
                                 }
                             }
