@@ -257,7 +257,7 @@ namespace ElnoVan.View
                             BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
 
                         //BitmapFrameを登録
-                        m_StatusIconHashtable.Add(fileName, obj);
+                        m_StatusIconHashtable[fileName] = obj;
                     }
                     else
                     {
