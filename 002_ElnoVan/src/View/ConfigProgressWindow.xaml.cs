@@ -89,7 +89,10 @@ namespace ElnoVan.View
                         // Cancel is disabled before the post-import step, so only the import
                         // itself can be cancelled.
                         vm.IsCancelEnable = false;
-                        return vm.PostImportTemplates();
+                        // A faulted or cancelled import counts as failed; the templates it saved
+                        // before that are still listed by the post-import step.
+                        bool imported = t.Status == TaskStatus.RanToCompletion && t.Result;
+                        return vm.PostImportTemplates() && imported;
                     }).ContinueWith(t => WindowClose(t));
                 }
                 // Duplicate case
@@ -128,9 +131,9 @@ namespace ElnoVan.View
 
                 //  Close CancellationTokenSource
                 m_Cts.Dispose();
-                // Reading Result rethrows any exception from the background step, and the dialog
-                // then returns that step's boolean result.
-                DialogResult = task.Result;
+                // A faulted or cancelled background step is reported as false, otherwise the dialog
+                // returns that step's boolean result.
+                DialogResult = task.Status == TaskStatus.RanToCompletion && task.Result;
             });
         }
 
