@@ -320,10 +320,18 @@ namespace ElnoVan.View
 						if (!string.IsNullOrEmpty(fwVer))
 						{
 							// Only the major part before the first dot is compared. For example
-							// 3.10 against 4.02 compares 3 with 4. A version without a dot makes
-							// IndexOf return -1, which makes Substring throw.
-							currVer = currVer.Substring(0, currVer.IndexOf("."));
-							fwVer = fwVer.Substring(0, fwVer.IndexOf("."));
+							// 3.10 against 4.02 compares 3 with 4. A version without a dot is
+							// compared whole.
+							int currDot = currVer.IndexOf(".");
+							if (currDot >= 0)
+							{
+								currVer = currVer.Substring(0, currDot);
+							}
+							int fwDot = fwVer.IndexOf(".");
+							if (fwDot >= 0)
+							{
+								fwVer = fwVer.Substring(0, fwDot);
+							}
 
 							int beforeFWVersion = 0, nowFWVersion = 0;
 							int.TryParse(currVer, out beforeFWVersion);
