@@ -88,7 +88,7 @@ namespace ElnoVan.View
 						// every call.
 						if (imgStream != null)
 						{
-							PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+							PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad);
 							img = pbd.Frames[0];
 							m_DescriptionDetailIconHashtable.Add(iconFileName, img);
 						}
