@@ -94,7 +94,7 @@ namespace ElnoVan.View
                 var vm = DataContext as OptionSystemPageViewModel;
                 // The bool from BackupSystem or RestoreSystem closes the window as its dialog
                 // result.
-                DialogResult = task.Result;
+                DialogResult = task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && task.Result;
             });
         }
 
