@@ -15,7 +15,7 @@ namespace ElnoVan.View
         }
 
         /// <summary>
-        /// The target row is the grid's current selection, not the row that owns the checkbox.
+        /// The target row is the row that owns the checkbox.
         /// </summary>
         private void CheckBox_Click(object sender, RoutedEventArgs e)
         {
@@ -30,7 +30,7 @@ namespace ElnoVan.View
 
             OptionSearchConditionIpAddressRangePageViewModel viewModel = this.DataContext as OptionSearchConditionIpAddressRangePageViewModel;
             // チェックボックスの状態変更対象のIPアドレス
-            IPAddressSet targetIPAddrSet = this.IPRangeDataGrid.SelectedItem as IPAddressSet;
+            IPAddressSet targetIPAddrSet = checkBox.DataContext as IPAddressSet;
             if (targetIPAddrSet == null)
             {
                 return;
@@ -41,7 +41,7 @@ namespace ElnoVan.View
             {
                 // An invalid range is unchecked both in the data and on the checkbox so the two
                 // stay consistent, and the display label is not refreshed.
-                if (viewModel.IsValidIPAddressRange(targetIPAddrSet, this.IPRangeDataGrid.SelectedIndex))
+                if (viewModel.IsValidIPAddressRange(targetIPAddrSet, System.Array.IndexOf(viewModel.AddressRangeArray, targetIPAddrSet)))
                 {
                     targetIPAddrSet.IsChecked = 1;
                     // IPアドレスの表示ラベルを変更させる
