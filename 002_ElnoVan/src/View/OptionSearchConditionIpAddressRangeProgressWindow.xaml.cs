@@ -65,7 +65,7 @@ namespace ElnoVan.View
             this.Dispatcher.Invoke(() =>
             {
                 var vm = DataContext as OptionSearchConditionIpAddressRangePageViewModel;
-                DialogResult = task.Result;
+                DialogResult = task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && task.Result;
             });
         }
 
