@@ -169,7 +169,9 @@ namespace ElnoVan.View
             }
             
             // The last item of the target list is scrolled into view and selected.
-            listBoxTargetDeviceInformation.ScrollIntoView(listBoxTargetDeviceInformation.Items[listBoxTargetDeviceInformation.Items.Count - 1]);
+            if (listBoxTargetDeviceInformation.Items.Count > 0) {
+                listBoxTargetDeviceInformation.ScrollIntoView(listBoxTargetDeviceInformation.Items[listBoxTargetDeviceInformation.Items.Count - 1]);
+            }
             listBoxTargetDeviceInformation.SelectedIndex = listBoxTargetDeviceInformation.Items.Count - 1;
 
             // Once the item is gone, the following items shift up by one, so the same index now
@@ -216,7 +218,9 @@ namespace ElnoVan.View
             if (indexOfUntarget >= listBoxUntargetDeviceInformation.Items.Count) {
                 indexOfUntarget = listBoxUntargetDeviceInformation.Items.Count - 1;
             }
-            listBoxUntargetDeviceInformation.ScrollIntoView(listBoxUntargetDeviceInformation.Items[indexOfUntarget]);
+            if (indexOfUntarget >= 0) {
+                listBoxUntargetDeviceInformation.ScrollIntoView(listBoxUntargetDeviceInformation.Items[indexOfUntarget]);
+            }
             listBoxUntargetDeviceInformation.SelectedIndex = indexOfUntarget;
             // This uses the same shift-and-clamp rule as in addDeviceItems, applied to the target
             // list.
@@ -351,7 +355,9 @@ namespace ElnoVan.View
                 (this.DataContext as SpecifyReportFormatViewModel).AddTargetDataColumn(addList[i]);
             }
 
-            listBoxTargetDataColumns.ScrollIntoView(listBoxTargetDataColumns.Items[listBoxTargetDataColumns.Items.Count - 1]);
+            if (listBoxTargetDataColumns.Items.Count > 0) {
+                listBoxTargetDataColumns.ScrollIntoView(listBoxTargetDataColumns.Items[listBoxTargetDataColumns.Items.Count - 1]);
+            }
             listBoxTargetDataColumns.SelectedIndex = listBoxTargetDataColumns.Items.Count - 1;
 
             if (indexOfUntarget != -1) {
@@ -391,7 +397,9 @@ namespace ElnoVan.View
             if (indexOfUntarget >= listBoxUntargetDataColumns.Items.Count) {
                 indexOfUntarget = listBoxUntargetDataColumns.Items.Count - 1;
             }
-            listBoxUntargetDataColumns.ScrollIntoView(listBoxUntargetDataColumns.Items[indexOfUntarget]);
+            if (indexOfUntarget >= 0) {
+                listBoxUntargetDataColumns.ScrollIntoView(listBoxUntargetDataColumns.Items[indexOfUntarget]);
+            }
             listBoxUntargetDataColumns.SelectedIndex = indexOfUntarget;
 
             if (indexOfTarget != -1) {
