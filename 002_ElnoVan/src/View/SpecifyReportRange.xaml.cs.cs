@@ -192,9 +192,11 @@ namespace ElnoVan.View
                 || period == Mivolix.EDAdmin.ComLib.Dto.Report.ReportPeriodKind.Weekly
                 || period == Mivolix.EDAdmin.ComLib.Dto.Report.ReportPeriodKind.Monthly
             ){
-                // Index 3 is filtered out of the list for these intervals. The selection is moved
-                // to 2 before the view refreshes, so it does not point at a hidden item.
-                if(comboBoxPreviousType.SelectedIndex == 3){
+                // For non-authentication formats, index 3 is filtered out of the list for these
+                // intervals. The selection is moved to 2 before the view refreshes, so it does not
+                // point at a hidden item.
+                if(comboBoxPreviousType.SelectedIndex == 3
+                    && !ReportFormatData.IsAuthenticationFormat((ReportTypes.ReportTypeCode)GenerateReportViewModel.Data.ReportFormat.ReportType)){
                     comboBoxPreviousType.SelectedIndex = 2;                    
                 }
             }
