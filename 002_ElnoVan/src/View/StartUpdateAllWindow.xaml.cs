@@ -27,7 +27,7 @@ namespace ElnoVan.View
             this.Icon = null;
 
             // システムアイコン
-            System.Drawing.Icon _sysIcon = System.Drawing.SystemIcons.Information;
+            System.Drawing.Icon _sysIcon = (System.Drawing.Icon)System.Drawing.SystemIcons.Information.Clone();
             // An empty Int32Rect converts the whole icon; the width and height below come from the
             // icon so the image shows at system icon size.
             InfoIcon.Source = Imaging.CreateBitmapSourceFromHIcon(_sysIcon.Handle, new Int32Rect(), BitmapSizeOptions.FromEmptyOptions());
