@@ -608,9 +608,10 @@ namespace ElnoVan.ViewModel
             }
 
             // The IP is shown only while the cancel button is visible, that is while the progress
-            // bar is showing.
+            // bar is showing. This runs on a pool thread, so the controls are read and updated
+            // through the view's dispatcher.
             if (this.m_BindDataManager.ExecutingCommand != BindDataManager.ExcutingCommandType.Idle &&
-                this.m_View.cancelButton.Visibility == Visibility.Visible &&
+                (Visibility)this.m_View.Dispatcher.Invoke(new Func<Visibility>(() => this.m_View.cancelButton.Visibility)) == Visibility.Visible &&
                 device.CollectedStatus == CollectedStatusCode.DISCOVER)
             {
                 UpdateStatusText(device.Ip);
@@ -621,7 +622,7 @@ namespace ElnoVan.ViewModel
             if (this.m_ProcessingForUIState == ProcessingForUIState.None)
             {
                 this.m_ProcessingForUIState = ProcessingForUIState.UpdateStatusSummary;
-                this.m_DeviceView.UpdateStatusSummary();
+                this.m_View.Dispatcher.Invoke(new Action(() => this.m_DeviceView.UpdateStatusSummary()));
                 this.m_ProcessingForUIState = ProcessingForUIState.None;
             }
             
