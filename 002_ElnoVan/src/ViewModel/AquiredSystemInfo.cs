@@ -112,7 +112,7 @@ namespace ElnoVan.ViewModel
                 if (IgnoreRevision)
                 {
                     // ビルド部・リビジョン部の比較無効
-                    int itemCount = (IgnoreBuild) ? 3: 2;
+                    int itemCount = (IgnoreBuild) ? 2: 3;
                     myVersion = string.Join(".", myVersion.Split('.'), 0, itemCount);
                     objVersion = string.Join(".", objVersion.Split('.'), 0, itemCount);
                 }
