@@ -190,6 +190,7 @@ namespace ElnoVan.ViewModel
                 // -1 means the font substitution enable item has not been met yet. 1 means it is
                 // enabled, and 0 means it is set to any other value.
                 int labelFontSubstIndex = -1;
+                ctData.Preset = ElnoVan.Data.ConfigTemplateData.PresetType.nonPreset;
                 foreach (XmlNode node in nodesItems)
                 {
                     // Only Items placed directly under SettingTemplate are rows. Items inside
@@ -492,7 +493,7 @@ namespace ElnoVan.ViewModel
                             {
                                 ctData.Preset = ElnoVan.Data.ConfigTemplateData.PresetType.PresetNetwork;
                             }
-                            else 
+                            else if (ctData.Preset != ElnoVan.Data.ConfigTemplateData.PresetType.PresetAll && ctData.Preset != ElnoVan.Data.ConfigTemplateData.PresetType.PresetNetwork)
                             { 
                                 ctData.Preset = ElnoVan.Data.ConfigTemplateData.PresetType.nonPreset;
                             }
