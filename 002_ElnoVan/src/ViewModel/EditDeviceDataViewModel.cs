@@ -277,13 +277,12 @@ namespace ElnoVan.ViewModel
                     if (DBDeviceDict.ContainsKey(editData.DeviceId))
                     {
                         currentData = DBDeviceDict[editData.DeviceId].UserInputData;
-                        // Equals is called on the edited values, so a null Department, Location,
-                        // Remark or Remark2 throws here; null values read from the data grid are
-                        // not tolerated.
-                        if (!(editData.Department.Equals(currentData.UserInput1)
-                           && editData.Location.Equals(currentData.UserInput2)
-                           && editData.Remark.Equals(currentData.UserInput3)
-                           && editData.Remark2.Equals(currentData.UserInput4)
+                        // The static string.Equals is used, so a null Department, Location,
+                        // Remark or Remark2 read from the data grid is compared without throwing.
+                        if (!(string.Equals(editData.Department, currentData.UserInput1)
+                           && string.Equals(editData.Location, currentData.UserInput2)
+                           && string.Equals(editData.Remark, currentData.UserInput3)
+                           && string.Equals(editData.Remark2, currentData.UserInput4)
                          ))
                         {
                             IsExistChanged = true;
@@ -351,6 +350,10 @@ namespace ElnoVan.ViewModel
                     {
                         resultCode = (int)ResultCodeKind.FAILED;
                     }
+                }
+                else
+                {
+                    resultCode = (int)ResultCodeKind.FAILED;
                 }
             }//IsExistChanged
 
