@@ -1145,7 +1145,7 @@ namespace ElnoVan.ViewModel
                 if (System.Text.RegularExpressions.Regex.IsMatch(displayVersion, "^[0-9]{1}\\.[0-9]{2}$"))
                 {
                     confirmVer = EDFirmUpdateUtility.GetRcxInfoString(rcx, "Z_1", "3");
-                    if (!System.Text.RegularExpressions.Regex.IsMatch(confirmVer, "^[0-9]{1}\\.[0-9]{2}$"))
+                    if (confirmVer == null || !System.Text.RegularExpressions.Regex.IsMatch(confirmVer, "^[0-9]{1}\\.[0-9]{2}$"))
                     {
                         confirmVer = EDFirmUpdateUtility.GetRcxInfoString(rcx, "Z_2", "3");
                     }
