@@ -340,11 +340,18 @@ namespace ElnoVan.ViewModel
                 this.SetDefaultWindow();
             }
 
-            DeviceGroup.IsDisplayTotalCount = false;
+            if (!resultFileOpen || this.m_fileExtension == OpenFileViewModel.EXTENSION_DEVICEDATA)
+            {
+                this.RestartRegularDiscovery();
+            }
+            else
+            {
+                DeviceGroup.IsDisplayTotalCount = false;
 
-            this.m_DeviceView.SummaryBarSelectCount.Visibility = Visibility.Hidden;
-            this.m_DeviceView.SummaryBarSlash.Visibility = Visibility.Hidden;
-            this.m_DeviceView.SummaryBarTotalCount.Visibility = Visibility.Hidden;
+                this.m_DeviceView.SummaryBarSelectCount.Visibility = Visibility.Hidden;
+                this.m_DeviceView.SummaryBarSlash.Visibility = Visibility.Hidden;
+                this.m_DeviceView.SummaryBarTotalCount.Visibility = Visibility.Hidden;
+            }
 
             // Output to log
             logger.InfoFormat("[Device] {0} device list (File: {1})", m_Mode.ToString(), dialog.FileName);
@@ -466,6 +473,7 @@ namespace ElnoVan.ViewModel
                 if (isError)
                 {
                     MessageBox.Show(this.m_View, Properties.Resources.Index542, BindDataManager.Instance.ApplicationTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                    this.RestartRegularDiscovery();
                     return;
                 }
 
@@ -503,6 +511,39 @@ namespace ElnoVan.ViewModel
                     this.skipRegularDiscovery = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// Re-enable regular discovery if it was disabled for file loading.
+        /// </summary>
+        private void RestartRegularDiscovery()
+        {
+            if (!this.skipRegularDiscovery)
+            {
+                return;
+            }
+
+            this.m_OptionSettingData.RegularDiscovery.IsEnableRegularDiscovery = (int)OptionSettings.DataManager.RegularDiscoveryData.RegularDiscoveryFlag.Enable;
+
+            ElnoVan.Common.EDAComClient comClient = ElnoVan.Common.EDAComClient.GetInstance();
+            if (comClient != null)
+            {
+                int resultCode;
+                if (comClient.SetOptionSettings(out resultCode) != EDAComClient.IFRetryResult.RETRY_FINISH_NORMAL ||
+                    resultCode >= EDAComClient.IFProcessingResultCode.RESULT_CODE_NO_OR_BROKEN_DB_FILE)
+                {
+                    MessageBox.Show(ElnoVan.Properties.Resources.Index613, BindDataManager.Instance.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+            }
+
+            RegularDiscoveryViewModel rdVm = RegularDiscoveryViewModel.Instance;
+            if (rdVm != null)
+            {
+                rdVm.SkipDiscover = false;
+                rdVm.StartRegularDiscovery();
+            }
+
+            this.skipRegularDiscovery = false;
         }
 
         /// <summary>
