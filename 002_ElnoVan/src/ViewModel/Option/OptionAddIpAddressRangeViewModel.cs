@@ -140,6 +140,7 @@ namespace ElnoVan.ViewModel.Option
                 if (_StartIpAddress == value)
                     return;
                 _StartIpAddress = value;
+                RaisePropertyChanged("StartIpAddress");
             }
         }
 
@@ -154,6 +155,7 @@ namespace ElnoVan.ViewModel.Option
                 if (_EndIpAddress == value)
                     return;
                 _EndIpAddress = value;
+                RaisePropertyChanged("EndIpAddress");
             }
         }
 
