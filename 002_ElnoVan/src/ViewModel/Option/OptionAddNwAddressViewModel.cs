@@ -35,7 +35,8 @@ namespace ElnoVan.ViewModel.Option
             view.DataContext = this;
             view.Owner = (Window)MainViewModel.View;
             CurrentNetworkAddressArray = currNwAddr;
-            ShowDialogBox();
+            if (!ShowDialogBox())
+                InputNetworkAddress = new IPAddressSet("", "", 1);
             return InputNetworkAddress;
         }
 
