@@ -184,7 +184,7 @@ namespace ElnoVan.ViewModel.Option
         private void ExecuteOkCommand()
         {
             // #11625 文字列入力チェック
-            if (!Regex.IsMatch(NewPassword, "^[\\x20-\\x7e]+$"))
+            if (!Regex.IsMatch(NewPassword ?? "", "^[\\x20-\\x7e]+$"))
             {
                 MessageBox.Show(Resources.GENERAL_ERROR_INVALID_STRING, BindDataManager.Instance.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 IsNewPasswordFocused = true;
@@ -192,7 +192,7 @@ namespace ElnoVan.ViewModel.Option
             }
 
             // #11625 文字列入力チェック
-            if (!Regex.IsMatch(NewPasswordConfirmation, "^[\\x20-\\x7e]+$"))
+            if (!Regex.IsMatch(NewPasswordConfirmation ?? "", "^[\\x20-\\x7e]+$"))
             {
                 MessageBox.Show(Resources.GENERAL_ERROR_INVALID_STRING, BindDataManager.Instance.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 IsNewPasswordFocused = true;
