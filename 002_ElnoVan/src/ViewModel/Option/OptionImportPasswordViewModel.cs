@@ -201,7 +201,7 @@ namespace ElnoVan.ViewModel.Option
         private void ExecuteOkCommand()
         {
             // #11625 文字列入力チェック
-            if (IsEnablePassword == 1 && !Regex.IsMatch(ImportPassword, "^[\\x20-\\x7e]+$"))
+            if (IsEnablePassword == 1 && !Regex.IsMatch(ImportPassword ?? "", "^[\\x20-\\x7e]+$"))
             {
                 MessageBox.Show(Resources.GENERAL_ERROR_INVALID_STRING, BindDataManager.Instance.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 IsImportPasswordFocused = true;
