@@ -359,6 +359,8 @@ namespace ElnoVan.ViewModel.Option
 			}
 
 
+			this.IsCanDisplayed = true;
+
 			//progress表示
 			this.m_progress = new DeletePersonalInformationProgressWindow()
 			{
