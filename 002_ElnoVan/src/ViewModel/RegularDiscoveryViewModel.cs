@@ -281,9 +281,12 @@ namespace ElnoVan.ViewModel
 			{
 				if (dev != null)
 				{
-					// Adds to the group member list on every poll even when the id is already
-					// present, so the list can hold duplicates while m_newDeviceList stays unique.
-					this.m_BindDataManager.NewGroup.GroupMemberList.Add(dev.DeviceId);
+					// Adds to the group member list only when the id is not already present, so
+					// the list stays unique like m_newDeviceList.
+					if (!this.m_BindDataManager.NewGroup.GroupMemberList.Contains(dev.DeviceId))
+					{
+						this.m_BindDataManager.NewGroup.GroupMemberList.Add(dev.DeviceId);
+					}
 					this.m_BindDataManager.NewGroup.DeviceCount = this.m_BindDataManager.NewGroup.GroupMemberList.Count;
 					if (!m_newDeviceList.Contains(dev.DeviceId))
 					{
@@ -459,8 +462,7 @@ namespace ElnoVan.ViewModel
 			if (this.m_RegularDiscoveryTimer != null)
 			{
 				// Stopped while the handler works so ticks cannot overlap; the handler may block
-				// for many seconds. Every path that returns must restart it, except the one where
-				// the client is null, which leaves the timer stopped.
+				// for many seconds. Every path that returns must restart it.
 				this.m_RegularDiscoveryTimer.Stop();
 			}
 
@@ -494,6 +496,10 @@ namespace ElnoVan.ViewModel
 			ElnoVan.Common.EDAComClient client = ElnoVan.Common.EDAComClient.GetInstance();
 			if (client == null)
 			{
+				if (this.m_RegularDiscoveryTimer != null)
+				{
+					this.m_RegularDiscoveryTimer.Start();
+				}
 				return;
 			}
 			//Status acquisition-process for current process Device Discovery
