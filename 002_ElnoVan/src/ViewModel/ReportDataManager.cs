@@ -588,11 +588,14 @@ namespace ElnoVan.ViewModel
 				dad.SerialNumber = m_DataAccumulateDeviceDict[id].SerialNumber;
 				dad.ConnectionMethod = m_DataAccumulateDeviceDict[id].ConnectionMethod;
 				dad.Groups = m_DataAccumulateDeviceDict[id].Groups;
+				dad.FirstCollectionDate = m_DataAccumulateDeviceDict[id].FirstCollectionDate;
+				dad.LatestCollectionDate = m_DataAccumulateDeviceDict[id].LatestCollectionDate;
+				dad.Status = m_DataAccumulateDeviceDict[id].Status;
 				dad.IsDisplay = true;
 
-				// Fresh objects are added, not the dictionary entries themselves. Dates read into
-				// the dictionary in ConstructCollectDeviceListFirstTime are therefore not carried
-				// into the list.
+				// Fresh objects are added, not the dictionary entries themselves. Dates and status
+				// read into the dictionary in ConstructCollectDeviceListFirstTime are copied into
+				// them.
 				daddList.Add(dad);
 			}
 
