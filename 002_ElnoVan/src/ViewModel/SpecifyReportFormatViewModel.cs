@@ -493,14 +493,14 @@ namespace ElnoVan.ViewModel
         /// <param name="b">移動後の並び順のインデックス</param>
         public void UpdateTargetDeviceInformationOrder(int a, int b)
         {
-            // ObservableCollection.Move shifts the items between a and b, but the service list
-            // only swaps a and b, so the two orders match only when the indexes are adjacent.
+            // ObservableCollection.Move shifts the items between a and b, and the service list
+            // is shifted the same way, so the two orders match.
             _TargetDeviceInformation.Move(a, b);
 
             // サービスへ送信する値の並びを更新する
             string information = GenerateReportViewModel.Data.ReportFormat.DeviceInformation[a];
-            GenerateReportViewModel.Data.ReportFormat.DeviceInformation[a] = GenerateReportViewModel.Data.ReportFormat.DeviceInformation[b];
-            GenerateReportViewModel.Data.ReportFormat.DeviceInformation[b] = information;
+            GenerateReportViewModel.Data.ReportFormat.DeviceInformation.RemoveAt(a);
+            GenerateReportViewModel.Data.ReportFormat.DeviceInformation.Insert(b, information);
         }
 
         /// <summary>
@@ -648,8 +648,8 @@ namespace ElnoVan.ViewModel
 
             // サービスへ送信する値の並びを更新する
             string column = GenerateReportViewModel.Data.ReportFormat.DataColumns[a];
-            GenerateReportViewModel.Data.ReportFormat.DataColumns[a] = GenerateReportViewModel.Data.ReportFormat.DataColumns[b];
-            GenerateReportViewModel.Data.ReportFormat.DataColumns[b] = column;
+            GenerateReportViewModel.Data.ReportFormat.DataColumns.RemoveAt(a);
+            GenerateReportViewModel.Data.ReportFormat.DataColumns.Insert(b, column);
         }
     }
 }
