@@ -328,10 +328,13 @@ namespace ElnoVan.ViewModel
             }
             set
             {
-                // Unlike the general view model, a negative index is stored here too, and the
-                // refresh that follows indexes PreviousTypeList with it.
-                GenerateReportViewModel.Data.Schedule.DataRange.PreviousType = value;
-                UpdateReportRangeMessage();
+                // As in the general view model, a negative index means the list has no selection
+                // yet, so it is ignored, because the refresh indexes PreviousTypeList with it.
+                if (value >= 0)
+                {
+                    GenerateReportViewModel.Data.Schedule.DataRange.PreviousType = value;
+                    UpdateReportRangeMessage();
+                }
             }
         }
 
