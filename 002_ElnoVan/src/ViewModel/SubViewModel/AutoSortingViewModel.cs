@@ -447,7 +447,7 @@ namespace ElnoVan.ViewModel.SubViewModel {
 						// value that target uses is filled in. That value is a group for GROUP, a
 						// connection method for CONNECTION, and non-empty text for the others. A
 						// null Value counts as filled here because only "" is rejected.
-						if (SelectedDeviceInfo == null || SelectedSortingCondition == null || !((SelectedDeviceInfo.DeviceInfoIndex != SortingTargetDeviceInfo.GROUP && Value != "") || (SelectedDeviceInfo.DeviceInfoIndex == SortingTargetDeviceInfo.GROUP && SelectedGroupItem != null) || (SelectedConnectionMethod != null && SelectedDeviceInfo.DeviceInfoIndex == SortingTargetDeviceInfo.CONNECTION))) {
+						if (SelectedDeviceInfo == null || SelectedSortingCondition == null || !((SelectedDeviceInfo.DeviceInfoIndex != SortingTargetDeviceInfo.GROUP && SelectedDeviceInfo.DeviceInfoIndex != SortingTargetDeviceInfo.CONNECTION && Value != "") || (SelectedDeviceInfo.DeviceInfoIndex == SortingTargetDeviceInfo.GROUP && SelectedGroupItem != null) || (SelectedConnectionMethod != null && SelectedDeviceInfo.DeviceInfoIndex == SortingTargetDeviceInfo.CONNECTION))) {
 							return false;
 						}
 						return true;
