@@ -141,8 +141,8 @@ namespace ElnoVan.ViewModel.SubViewModel
         /// <param name="view"></param>
         public void SetView(OptionDataCollectionPage view)
         {
-            // Must be called before UpdateIntervalTime is set out of range, because that setter
-            // reads the view's picker state.
+            // Supplies the picker state that the UpdateIntervalTime setter reads for out-of-range
+            // values.
             m_View = view;
         }
 
@@ -748,11 +748,16 @@ namespace ElnoVan.ViewModel.SubViewModel
                 if (value < IntervalTimeBase.Add(MIN_UPDATE_INTERVAL) ||
                     IntervalTimeBase.Add(MAX_UPDATE_INTERVAL) < value)
                 {
-                    if (m_View.updateTimePicker.IsOpen)
+                    if (m_View == null || m_View.updateTimePicker.IsOpen)
                     {
                         // 入力時間検査で範囲外になっていたら
                         // 範囲内の値を設定する
-                        _UpdateIntervalTime = IntervalTimeBase.Add(value.TimeOfDay);
+                        var tod = value.TimeOfDay;
+                        if (tod < MIN_UPDATE_INTERVAL)
+                            tod = MIN_UPDATE_INTERVAL;
+                        else if (MAX_UPDATE_INTERVAL < tod)
+                            tod = MAX_UPDATE_INTERVAL;
+                        _UpdateIntervalTime = IntervalTimeBase.Add(tod);
                     }
                     else
                     {
