@@ -358,13 +358,13 @@ namespace ElnoVan.ViewModel.SubViewModel
                     return;
                 }
                 _AddressRange = value;
-                // Export and Import are tied to having a selection here, while Delete, Import and
-                // the constructor enable them with the master switch alone. The notification
+                // Export and Import follow the master switch alone here, as in Delete, Import and
+                // the constructor. The notification
                 // raised below names IsEnableAddressRange, not AddressRange.
                 IsEnableDeleteButton = (IsEnableAddressRange == 1 && value != null) ? 1 : 0;
                 IsEnableChangeButton = (IsEnableAddressRange == 1 && value != null) ? 1 : 0;
-                IsEnableExportButton = (IsEnableAddressRange == 1 && value != null) ? 1 : 0;
-                IsEnableImportButton = (IsEnableAddressRange == 1 && value != null) ? 1 : 0;
+                IsEnableExportButton = (IsEnableAddressRange == 1) ? 1 : 0;
+                IsEnableImportButton = (IsEnableAddressRange == 1) ? 1 : 0;
                 RaisePropertyChanged("IsEnableAddressRange");
             }
         }
