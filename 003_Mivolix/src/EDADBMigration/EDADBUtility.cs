@@ -1288,7 +1288,10 @@ namespace EDADBMigration
 
                     if (strDbFile.StartsWith("device") && !strDbFile.StartsWith("device_info") && !strDbFile.StartsWith("device_param"))
                     {
-                        ChangeValueDevice_v30(core, strDbFile);
+                        if (!ChangeValueDevice_v30(core, strDbFile))
+                        {
+                            return false;
+                        }
                     }
                     
                 }
@@ -1329,7 +1332,10 @@ namespace EDADBMigration
 
                     if (strDbFile.StartsWith("device") && !strDbFile.StartsWith("device_info") && !strDbFile.StartsWith("device_param"))
                     {
-                        ChangeValueDevice_v33(core, strDbFile);
+                        if (!ChangeValueDevice_v33(core, strDbFile))
+                        {
+                            return false;
+                        }
                     }
                 }
             }
