@@ -264,7 +264,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess {
                         // Strips brackets and quotes, and any "alias." prefix, from the INSERT
                         // target, so "[main].[log]" becomes "log". The archive files are named
                         // after this bare table name.
-                        var tableName = Regex.Replace(match.Groups[2].Value.Trim(new char[] { '[', ']', '\'' }), @"^.+\.", "");
+                        var tableName = Regex.Replace(match.Groups[2].Value, @"^.+\.", "").Trim(new char[] { '[', ']', '\'' });
                         var maxId = GeMaxRowIdFromRrotationDB(tableName);
                         // A result of 0 means no archive holds rows, so the inserted row keeps id
                         // 1.
