@@ -49,7 +49,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 
         public static void ThrowIfOutOfRange<T>(T value, T min, T max, string paramName) where T : IComparable, IComparable<T>
         {
-            if(min.CompareTo(value) > 0 && max.CompareTo(value) < 0)
+            if(min.CompareTo(value) > 0 || max.CompareTo(value) < 0)
             {
                 throw new ArgumentOutOfRangeException(paramName);
             }
