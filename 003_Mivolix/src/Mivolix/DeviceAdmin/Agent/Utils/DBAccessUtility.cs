@@ -193,7 +193,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
             ArgumentChecker.ThrowIfNull( conn, "conn" );
             ArgumentChecker.ThrowIfNullOrEmpty( dbPath, "dbPath" );
 
-            ExecuteCommand( conn, "DETACH DATABASE " + Enclosed( dbPath, "'" ) );
+            ExecuteCommand( conn, "DETACH DATABASE " + Enclosed( Path.GetFileNameWithoutExtension( dbPath ), "'" ) );
         }
 
         /// <summary>
