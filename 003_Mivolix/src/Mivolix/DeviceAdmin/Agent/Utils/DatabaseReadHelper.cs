@@ -126,7 +126,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
             var columns = new Dictionary<String, Int32>( reader.FieldCount );
             for ( int i = 0 ; i < reader.FieldCount ; i++ )
             {
-                var name = reader.GetName( i );
+                var name = reader.GetName( i ).ToLower();
                 if ( columns.ContainsKey( name ) )
                 {
                     var count = columns.Where( a => Regex.IsMatch( a.Key, String.Format( @"^{0}(#\d+$)?$", name ) ) ).Count();
@@ -181,10 +181,11 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                 var split = column.Key.Split( '#' );
                 var columnName = split[0];
                 var no = int.Parse( split[1] );
+                countData.Clear();
 
                 foreach ( var bind in binds )
                 {
-                    foreach ( var target in bind.Where( a => a.ColumnName == columnName ) )
+                    foreach ( var target in bind.Where( a => a.ColumnName.Split( '#' )[0] == columnName ) )
                     {
                         if ( countData.ContainsKey( columnName ) )
                         {
@@ -193,7 +194,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
                         else
                         {
                             countData.Clear();
-                            countData.Add( columnName, 1 );
+                            countData.Add( columnName, 0 );
                         }
 
                         if ( no == countData[columnName] )
