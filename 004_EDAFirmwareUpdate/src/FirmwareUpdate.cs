@@ -1140,6 +1140,7 @@ namespace EDAFirmwareUpdate
                         break;
                 }
 
+                string body;
                 // make progress json
                 using (StreamWriter sw = new StreamWriter(request.GetRequestStream()))
                 {
@@ -1147,7 +1148,8 @@ namespace EDAFirmwareUpdate
                     DataContractJsonSerializer inSerializer = new DataContractJsonSerializer(typeof(FwUpdateProgress));
                     MemoryStream inStream = new MemoryStream();
                     inSerializer.WriteObject(inStream, progress);
-                    sw.Write(Encoding.UTF8.GetString(inStream.ToArray()));
+                    body = Encoding.UTF8.GetString(inStream.ToArray());
+                    sw.Write(body);
                     sw.Flush();
                     sw.Close();
                 }
@@ -1157,12 +1159,22 @@ namespace EDAFirmwareUpdate
                 bool receivedResult = false;
                 int cnt = 0;
 
-                // The same request object is used for every retry, with its body written only once
-                // above. Without the 102 condition, one failed attempt ends the loop.
+                // Each retry builds a new request and writes the same body again. Without the 102
+                // condition, one failed attempt ends the loop.
                 do
                 {
                     try
                     {
+                        if (0 < cnt)
+                        {
+                            request = HttpWebRequest.Create(uriTest);
+                            request.Method = "POST";
+                            request.ContentType = "application/json";
+                            using (StreamWriter sw = new StreamWriter(request.GetRequestStream()))
+                            {
+                                sw.Write(body);
+                            }
+                        }
 
                         // get response
                         using (WebResponse wrs = request.GetResponse())
