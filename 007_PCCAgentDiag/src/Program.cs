@@ -14,7 +14,7 @@ namespace PCCAgentDiag
     {
         static readonly string m_ProcessName = "EDUSBAgent";
         static readonly string m_ProcessExeName = "EDUSBAgent.exe";
-        static readonly ServiceController m_ServiceController = new ServiceController(m_ProcessExeName);
+        static readonly ServiceController m_ServiceController = new ServiceController(m_ProcessName);
 
         const string LOGFILENAME = "Logs.txt";
 
