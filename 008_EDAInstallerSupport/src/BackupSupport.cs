@@ -33,7 +33,7 @@ namespace EDAInstallerSupport
             catch
             {
                 // If the constructor throws, zip still holds the previous job or null.
-                zip.GetProgress = -1;
+                if (zip != null) zip.GetProgress = -1;
             }
         }
 
@@ -41,7 +41,7 @@ namespace EDAInstallerSupport
         public int GetProgress()
         {
             // Polled by the caller: 0 to 100 is progress, negative values are error codes.
-            return zip.GetProgress;
+            return zip != null ? zip.GetProgress : -1;
         }
     }
 }
