@@ -44,6 +44,7 @@ namespace EDAInstallerSupport
             if (Directory.Exists(tempDir))
             {
                 CurrentDir = Directory.GetCurrentDirectory();
+                Path = System.IO.Path.GetFullPath(path);
                 // The working directory is process-wide, so this affects the hosting installer
                 // too.
                 Directory.SetCurrentDirectory(tempDir);
@@ -64,12 +65,20 @@ namespace EDAInstallerSupport
         /// </summary>
         ~MakeCompressedZip()
         {
-            // Restored only when the finalizer runs, which is at a time chosen by the garbage
-            // collector.
+            // Restored here only if DoCompress has not already restored it.
             if (Directory.Exists(CurrentDir))
             {
                 Directory.SetCurrentDirectory(CurrentDir);
             }
+        }
+
+        private void RestoreCurrentDir()
+        {
+            if (Directory.Exists(CurrentDir))
+            {
+                Directory.SetCurrentDirectory(CurrentDir);
+            }
+            CurrentDir = null;
         }
 
         public void DoCompress()
@@ -79,6 +88,7 @@ namespace EDAInstallerSupport
             if ("" == Path || "" == DBPath)
             {
                 GetProgress = -4;
+                RestoreCurrentDir();
                 return;
             }
 
@@ -89,13 +99,14 @@ namespace EDAInstallerSupport
             List<FileEntry> zipFileEntryList = new List<FileEntry>();
             FileStream fsOut = null;
             string currentDbPath = DBPath;
-            // The trailing separator makes MakeRelativeUri yield paths relative to DBPath itself,
-            // not its parent.
-            Uri baseUri = new Uri(currentDbPath + "\\");
-            string config_template_bin = System.IO.Path.Combine(currentDbPath, CONFIGTEMPLATE_BINARY_DIR_NAME);
 
             try
             {
+                // The trailing separator makes MakeRelativeUri yield paths relative to DBPath itself,
+                // not its parent.
+                Uri baseUri = new Uri(currentDbPath + "\\");
+                string config_template_bin = System.IO.Path.Combine(currentDbPath, CONFIGTEMPLATE_BINARY_DIR_NAME);
+
                 // バックアップする前DBファイルのチェック
                 String[] db_files = Directory.GetFiles(DBPath, "*.db");
                 List<string> db_file_list = new List<string>();
@@ -314,6 +325,8 @@ namespace EDAInstallerSupport
                 {
                     GetProgress = -9;
                 }
+
+                RestoreCurrentDir();
             }
         }
 
