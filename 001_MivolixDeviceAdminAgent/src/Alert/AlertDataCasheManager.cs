@@ -869,7 +869,7 @@ namespace Mivolix.DeviceAdmin.Agent.Alert
                             // 5/25 00:00:00から見た今回取得原稿保護回数
                             int preCurrentPaperProtectionCount = m_PaperProtectionAlertDataCasheDict[device.Id].CurrentPaperProtectionCount;
                             // 5/25 01:00:00から見た今回取得原稿保護回数=今回取得原稿保護回数
-                            paperProtectionAlertDataCashe.SpanPaperProtectionCount = preSpanPaperProtectionCount + (value - preCurrentPaperProtectionCount);
+                            paperProtectionAlertDataCashe.SpanPaperProtectionCount = preSpanPaperProtectionCount + (value >= preCurrentPaperProtectionCount ? value - preCurrentPaperProtectionCount : value);
                             // 原稿保護アラートを表示したかどうか
                             paperProtectionAlertDataCashe.IsNoticeScannerPaperProtection = m_PaperProtectionAlertDataCasheDict[device.Id].IsNoticeScannerPaperProtection;
                         }
