@@ -469,6 +469,10 @@ namespace Mivolix.DeviceAdmin.Agent.Discovery
                 {
                     discoveryList.Add(addr);
                 }
+                if (ipAddr == endIpAddrUint)
+                {
+                    break;
+                }
             }
         }
     }
