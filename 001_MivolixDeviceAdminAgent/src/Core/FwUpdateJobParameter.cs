@@ -159,7 +159,7 @@ namespace  Mivolix.DeviceAdmin.Agent.Core
                 {
                     // Clears the old list before replacing it, as the other schedule parameters
                     // do.
-                    if (m_ProcessStateList != null)
+                    if (m_ProcessStateList != null && !ReferenceEquals(m_ProcessStateList, value))
                     {
                         m_ProcessStateList.Clear();
                         m_ProcessStateList = null;
@@ -210,7 +210,7 @@ namespace  Mivolix.DeviceAdmin.Agent.Core
                 {
                     // Clears the old list before replacing it, as the other schedule parameters
                     // do.
-                    if (m_ProcessStateList != null)
+                    if (m_ProcessStateList != null && !ReferenceEquals(m_ProcessStateList, value))
                     {
                         m_ProcessStateList.Clear();
                         m_ProcessStateList = null;
