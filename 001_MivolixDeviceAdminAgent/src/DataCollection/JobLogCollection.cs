@@ -37,7 +37,7 @@ namespace Mivolix.DeviceAdmin.Agent.DataCollection
         /// 30 * 3 * 1000 = 90000 milliseconds, a 90 second wait.
         /// </summary>
         private const long WAIT_TIME_COLLECTION_MILLISECOND = (30 * 3 * 1000);
-        private object m_Lock = new object();
+        private static object m_Lock = new object();
         /// <summary>
         /// Shared by every worker thread and every instance; created by the first thread to start
         /// and disposed by the last one to finish, under m_Lock.
