@@ -661,6 +661,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     // Every split file holding this table is collected up front, so that after the
                     // rebuild the base file and all of its extra files can be removed.
                     var oldFileNames = DBAccessCore.GetDbNames(true, new string[] { oldTableName });
+                    bool committed;
                     // The stream opens the temp file as the main database and the old file as an
                     // attached alias, which lets statements read the old table while creating the
                     // new one.
@@ -694,7 +695,14 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                         databaseStream.ExecuteNonQuery(false, $"UPDATE {rowSchemaName} SET rowid=rowid WHERE rowid=0");
                         databaseStream.ExecuteNonQuery(false, $"INSERT INTO {schemaName} SELECT * FROM {rowSchemaName} WHERE rowid = 0");
                         databaseStream.ExecuteNonQuery(false, $"DELETE FROM {schemaName} WHERE rowid=rowid");
-                        databaseStream.Commit();
+                        committed = databaseStream.Commit();
+                    }
+                    // If Commit gives up, the temp file holds no table: it is removed and the old
+                    // files are left in place.
+                    if (!committed)
+                    {
+                        File.Delete(tempFilePath);
+                        throw new SQLiteException(SQLiteErrorCode.Busy, "database is busy");
                     }
                     // Extra split files are detached through RemoveDatabaseFile before being
                     // deleted; the base file is simply deleted, because File.Move below needs its
