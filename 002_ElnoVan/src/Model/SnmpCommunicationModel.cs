@@ -1,6 +1,7 @@
 using ElnoVan.Common;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace ElnoVan.Model
@@ -768,15 +769,15 @@ namespace ElnoVan.Model
                     }
                     else
                     {
-                        // The loop stops at Length - 1, so a device description found whole in the
-                        // system description never reaches the else branch and the result stays
-                        // empty.
-                        for (int i = 0; i < modelName.Length; i++)
+                        // The whole device description is tried too, and one extra pass past its
+                        // end always ends the match, so the result is set even when every part is
+                        // found in the system description.
+                        for (int i = 0; i <= modelName.Length + 1; i++)
                         {
-                            string modelNamePart = modelName.Substring(0, i);
+                            string modelNamePart = modelName.Substring(0, Math.Min(i, modelName.Length));
                             if (!string.IsNullOrEmpty(modelNamePart))
                             {
-                                if (systemDescr.Contains(modelNamePart))
+                                if (i <= modelName.Length && systemDescr.Contains(modelNamePart))
                                 {
                                     tempStr = modelNamePart;
                                 }
@@ -824,12 +825,12 @@ namespace ElnoVan.Model
                     string tempStr = string.Empty;
 
                     systemDescr = this.GetValue("1.3.6.1.2.1.1.1.0");
-                    for (int i = 0; i < modelName.Length; i++)
+                    for (int i = 0; i <= modelName.Length + 1; i++)
                     {
-                        string modelNamePart = modelName.Substring(0, i);
+                        string modelNamePart = modelName.Substring(0, Math.Min(i, modelName.Length));
                         if (!string.IsNullOrEmpty(modelNamePart))
                         {
-                            if (systemDescr.Contains(modelNamePart))
+                            if (i <= modelName.Length && systemDescr.Contains(modelNamePart))
                             {
                                 tempStr = modelNamePart;
                             }
@@ -987,6 +988,9 @@ namespace ElnoVan.Model
             {
                 return string.Empty;
             }
+
+            // Leading empty tokens (from a leading space, as Fuji Xerox devices send) are skipped.
+            array = array.SkipWhile(s => s.Length == 0).ToArray();
 
             if(array.Length <= 2)
             {
