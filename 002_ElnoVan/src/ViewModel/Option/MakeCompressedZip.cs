@@ -317,7 +317,7 @@ namespace ElnoVan.ViewModel.Option
                         OptionDataContext.UpdateOptionProgressVar(OptionSystemPageViewModel.RatioServiceRestart);
                         OptionDataContext.OptionProgressText = Resources.Index1914;
                         sc.Start();
-                        sc.WaitForStatus(ServiceControllerStatus.Running);
+                        sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMinutes(2));
                     }
 
                 }
@@ -784,7 +784,7 @@ namespace ElnoVan.ViewModel.Option
                         OptionDataContext.UpdateOptionProgressVar(OptionSystemPageViewModel.RatioServiceRestart);
                         OptionDataContext.OptionProgressText = Resources.Index1914;
                         sc.Start();
-                        sc.WaitForStatus(ServiceControllerStatus.Running);
+                        sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMinutes(2));
                     }
                     catch (Exception ex)
                     {
