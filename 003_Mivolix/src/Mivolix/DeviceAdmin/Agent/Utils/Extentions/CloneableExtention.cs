@@ -24,11 +24,16 @@ namespace Mivolix.DeviceAdmin.Agent.Utils.Extentions
         {
             using (var ms = new MemoryStream())
             {
-                // Checks the static type T, not the runtime type; through the ICloneable overload
-                // this check is made on ICloneable.
-                if (Attribute.GetCustomAttribute(typeof(T), typeof(DataContractAttribute)) != null)
+                // Checks the static type T, and the runtime type when T is not a data contract
+                // (through the ICloneable overload T is ICloneable).
+                Type contractType = typeof(T);
+                if (baseObject != null && Attribute.GetCustomAttribute(contractType, typeof(DataContractAttribute)) == null)
                 {
-                    var serializer = new DataContractSerializer(typeof(T));
+                    contractType = baseObject.GetType();
+                }
+                if (Attribute.GetCustomAttribute(contractType, typeof(DataContractAttribute)) != null)
+                {
+                    var serializer = new DataContractSerializer(contractType);
                     using (var writer = XmlDictionaryWriter.CreateBinaryWriter(ms, null, null, false))
                     {
                         serializer.WriteObject(writer, baseObject);
