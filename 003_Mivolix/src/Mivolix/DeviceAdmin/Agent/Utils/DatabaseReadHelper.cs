@@ -288,7 +288,7 @@ namespace Mivolix.DeviceAdmin.Agent.Utils
 
         public T GetValue<T>( Int32 columnIndex )
         {
-            return (dynamic)GetValue( typeof( T ), columnIndex );
+            return (dynamic)( GetValue( typeof( T ), columnIndex ) ?? default( T ) );
         }
 
         private sealed class BindData
