@@ -363,8 +363,14 @@ namespace ElnoVan.Common {
         Process[] processes = Process.GetProcessesByName("ENConfig");
         foreach (Process tmpProcess in processes) {
           // Matching on the full path skips helpers with the same name started from another
-          // folder; reading MainModule can throw, and that throw ends the search and returns null.
-          if (path.Equals(tmpProcess.MainModule.FileName)) {
+          // folder; a helper whose module cannot be read, such as another user's, is skipped.
+          string fileName;
+          try {
+            fileName = tmpProcess.MainModule.FileName;
+          } catch (System.ComponentModel.Win32Exception) {
+            continue;
+          }
+          if (path.Equals(fileName)) {
             process = tmpProcess;
             break;
           }
