@@ -656,7 +656,8 @@ namespace ElnoVan.Common {
         return null;
       }
       // オブジェクト ID の先頭は親 OID の先頭と同じ文字列になっているか
-      return retOid.Contains(parentOidStr) ? vars : null;
+      string parentPrefix = parentOidStr.EndsWith(".") ? parentOidStr : parentOidStr + ".";
+      return retOid.StartsWith(parentPrefix, StringComparison.Ordinal) ? vars : null;
     }
 
     private IList<Variable> SetBase(string oidStr, object value, out SnmpResult details) {
