@@ -104,7 +104,7 @@ namespace ElnoVan.View
                     if (resourceFileStream != null)
                     {
                         obj = new PngBitmapDecoder(resourceFileStream,
-                            BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
+                            BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad).Frames[0];
 
                         //BitmapFrameを登録
                         m_NewFirmIconHashtable.Add(fileName, obj);
@@ -254,7 +254,7 @@ namespace ElnoVan.View
                     if (resourceFileStream != null)
                     {
                         obj = new PngBitmapDecoder(resourceFileStream,
-                            BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
+                            BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad).Frames[0];
 
                         //BitmapFrameを登録
                         m_StatusIconHashtable[fileName] = obj;

@@ -115,7 +115,7 @@ namespace ElnoVan.View
 
 					if (imgStream != null)
 					{
-						PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+						PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad);
 						img = pbd.Frames[0];
 
 						// A duplicate key throws here; the catch keeps the image already decoded.

@@ -121,7 +121,7 @@ namespace ElnoVan.View
 
 					if (imgStream != null)
 					{
-						PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+						PngBitmapDecoder pbd = new PngBitmapDecoder(imgStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad);
 						img = pbd.Frames[0];
 						// Hashtable.Add throws on a duplicate key; the catch below absorbs it and
 						// leaves img set.
