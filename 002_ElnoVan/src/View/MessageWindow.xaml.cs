@@ -33,7 +33,7 @@ namespace ElnoVan.View
             this.Icon = null;
 
             // システムアイコン
-            System.Drawing.Icon _sysIcon = System.Drawing.SystemIcons.Information;
+            System.Drawing.Icon _sysIcon = (System.Drawing.Icon)System.Drawing.SystemIcons.Information.Clone();
             // Unlike StartUpdateAllWindow, the image width and height are not taken from the icon
             // here.
             InfoIcon.Source = Imaging.CreateBitmapSourceFromHIcon(_sysIcon.Handle, new System.Windows.Int32Rect(), BitmapSizeOptions.FromEmptyOptions());
