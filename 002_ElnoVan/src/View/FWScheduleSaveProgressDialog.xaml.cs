@@ -31,7 +31,7 @@ namespace ElnoVan.View
             {
                 msgImg = m_ViewModel.msgIcon;
                 msgString = m_ViewModel.msgString;
-                DialogResult = t.Result;
+                DialogResult = t.Status == TaskStatus.RanToCompletion && t.Result;
             })));
         }
     }

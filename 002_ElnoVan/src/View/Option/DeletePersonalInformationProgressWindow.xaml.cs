@@ -24,7 +24,7 @@ namespace ElnoVan.View.Option
             var vm = (OptionLocalServerAuthenticationSettingsPageViewModel)DataContext;
             vm.m_ctSource = new CancellationTokenSource();
             Task.Factory.StartNew(() => vm.PollingDeletingStatus(vm.DeleteJobHistory()))
-                .ContinueWith(t => Dispatcher.Invoke(() => DialogResult = t.Result));
+                .ContinueWith(t => Dispatcher.Invoke(() => DialogResult = t.Status == TaskStatus.RanToCompletion && t.Result));
         }
     }
 }
