@@ -482,7 +482,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
                     if (m.Success)
                     {
                         // ORやスペースが入った名前をそのまま取得する
-                        var iniName = Regex.Replace(m.Groups[2].Value.Trim(new char[] { '[', ']', '\'' }), @"^.+\.", "");
+                        var iniName = Regex.Replace(m.Groups[2].Value, @"^.+\.", "").Trim(new char[] { '[', ']', '\'' });
                         long iMaxRowId = GeMaxRowIdFromRrotationDB(iniName);
                         // Zero means no archive has rows, so the row keeps id 1 and
                         // _lastInsertLowId stays 0. GetLastInsertRowId then falls back to the
