@@ -185,6 +185,33 @@ namespace Agent.Tests
 			}
 		}
 
+		/// <summary>A scanner whose jam counter is reset between two polls of the day (5, then 1, then
+		/// 3): the jams counted since the reset still add up to the limit of 3, so the alert is raised.</summary>
+		[Fact]
+		public void ScannerJamCounterResetStillReachesLimit()
+		{
+			Run(nameof(ScannerJamCounterResetStillReachesLimitBody));
+		}
+
+		static void ScannerJamCounterResetStillReachesLimitBody()
+		{
+			DBValidator.Validate();
+			OptionSettings options = AppSettingAccessor.GetInstance().Load();
+			options.Alert.CheckScannerPaperJamInterval = 3;
+			AppSettingAccessor.GetInstance().Save(options);
+			Device scanner = new Device() { Id = 9001, Mac = "00:26:AB:00:00:09", Sn = "SCSN000009" };
+
+			var notices = new List<bool>();
+			foreach (int jams in new[] { 5, 1, 3 })
+			{
+				bool notice = false;
+				var properties = new List<Mivolix.PCC.IPrinterProperty>() { new Mivolix.PCC.Network.NetworkPrinterProperty("SCNINPUT1", "3,0,0,1,10,10,10," + jams + ",0") };
+				Assert.True(Mivolix.DeviceAdmin.Agent.Alert.AlertDataCasheManager.Instance.SetPaperJamAlertData(scanner, properties, ref notice));
+				notices.Add(notice);
+			}
+			Assert.Equal(new[] { false, false, true }, notices);
+		}
+
 		/// <summary>A mail that cannot be sent: the log entry and the alert record are kept (the
 		/// watch goes on, its run state untouched), so the alert is not mailed later either.</summary>
 		[Fact]
