@@ -28,6 +28,7 @@ namespace Agent.Tests
 		const string Net2 = "[printer]\nip = 127.0.0.3\nmac = {0}\nserial = NWSN000002\nmodel = Mivolix LX-5200\nfirmware = 1.10\ndevicetype = MivolixLasers\nipsetting = static\nprop.MF = Mivolix\n";
 		const string Net4 = "[printer]\nip = 127.0.0.4\nmac = 00:26:AB:00:00:04\nserial = NWSN000004\nmodel = Mivolix LX-9000\nfirmware = 1.00\ndevicetype = MivolixLasers\nipsetting = static\n";
 		const string Usb = "[printer]\nmac = 00:26:AB:00:00:11\nserial = USBSN00001\nmodel = Mivolix IJ-300\nfirmware = 2.10\nusb = 0\nagent = 127.0.0.1\ndevicetype = MivolixInkjet\nprop.USBID = MIVOLIXIJ300\nprop.USBPORT = USB001\n";
+		const string Usb2 = "[printer]\nmac = 00:26:AB:00:00:78\nserial = USBSN00078\nmodel = Mivolix IJ-300\nfirmware = 2.10\nusb = 1\nagent = 127.0.0.1\ndevicetype = MivolixInkjet\nprop.USBID = MIVOLIXIJ300\nprop.USBPORT = USB002\n";
 
 		public DeviceJobTests(AgentDatabaseDomain db)
 		{
@@ -131,6 +132,57 @@ namespace Agent.Tests
 			Assert.Equal("Mivolix", DeviceInfo(net.Id)["MF"]);
 		}
 
+		/// <summary>Two discovery ranges that both hold the USB agent's host: a new USB printer is
+		/// filed once for the run, so the collection queued after the discovery gets it once.</summary>
+		[Fact]
+		public void OverlappingRangesFileNewUsbPrinterOnce()
+		{
+			db.Run(typeof(DeviceJobTests), nameof(OverlappingRangesFileNewUsbPrinterOnceBody));
+		}
+
+		static void OverlappingRangesFileNewUsbPrinterOnceBody()
+		{
+			Setup();
+			OptionSettings options = AppSettingAccessor.GetInstance().Load();
+			options.DiscoverSetting.IPAddrRanges = new[] { new IPAddressSet("127.0.0.1", "127.0.0.4", 1), new IPAddressSet("127.0.0.1", "127.0.0.2", 1) };
+			AppSettingAccessor.GetInstance().Save(options);
+			File.AppendAllText(DeviceFile, Usb2);
+			try
+			{
+				JobParameter done = Run(DeviceDiscoveryParameter.GetParameter(JobTypes.AllDeviceDiscovery));
+				WaitIdle();
+
+				List<Device> found;
+				Assert.True(Mivolix.DeviceAdmin.Agent.Discovery.DiscoveryDataManager.Instance.GetDiscoveredDevice(done.RunId, out found));
+				Assert.Single(found, d => d.Sn == "USBSN00078");
+			}
+			finally
+			{
+				options.DiscoverSetting.IPAddrRanges = new[] { new IPAddressSet("127.0.0.1", "127.0.0.4", 1) };
+				AppSettingAccessor.GetInstance().Save(options);
+				WriteDevices(true, "00:26:AB:00:00:02", true);
+			}
+		}
+
+		/// <summary>A USB discovery range that ends at 255.255.255.255 gives its addresses and ends
+		/// (the counter must not wrap to 0.0.0.0 and go on).</summary>
+		[Fact]
+		public void UsbDiscoveryRangeEndingAtLastAddressEnds()
+		{
+			var range = new Mivolix.DeviceAdmin.Agent.DTO.IPAddressRange() { StartIPAddress = "255.255.255.254", EndIPAddress = "255.255.255.255" };
+			List<Mivolix.DeviceAdmin.Agent.DTO.UsbAgentConnection> list = null;
+			var thread = new Thread(() => list = DeviceDiscoveryParameter.GetUsbAgentConnectionList(new Mivolix.DeviceAdmin.Agent.DTO.DiscoveryConfiguration(), range)) { IsBackground = true };
+			thread.Start();
+			bool ended = thread.Join(TimeSpan.FromSeconds(1));
+			if (!ended)
+			{
+				thread.Abort();
+			}
+
+			Assert.True(ended);
+			Assert.Equal(new[] { "255.255.255.254", "255.255.255.255" }, list.Select(c => c.IPAddress).ToArray());
+		}
+
 		/// <summary>Device collection of all devices: neither a printer that is not ready nor one
 		/// that no longer answers ends complete.</summary>
 		[Fact]
@@ -158,6 +210,39 @@ namespace Agent.Tests
 			{
 				WriteDevices(true, "00:26:AB:00:00:02", true);
 			}
+		}
+
+		/// <summary>A printer that does not answer ends as not collected, and the printer behind it
+		/// in the same worker slice is still collected: no device is left waiting.</summary>
+		[Fact]
+		public void SilentPrinterDoesNotStopItsWorkerSlice()
+		{
+			db.Run(typeof(DeviceJobTests), nameof(SilentPrinterDoesNotStopItsWorkerSliceBody));
+		}
+
+		static void SilentPrinterDoesNotStopItsWorkerSliceBody()
+		{
+			Setup();
+			Run(DeviceDiscoveryParameter.GetParameter(JobTypes.AllDeviceDiscovery));
+			WaitIdle();
+			// one silent printer per worker slice, then one that answers: it goes to the first
+			// slice, behind the first silent printer
+			int slices = Mivolix.DeviceAdmin.Agent.Utils.ConfigurationUtility.GetDataCollectForDeviceMaxThreadCount();
+			var selected = new List<DeviceParameter>();
+			for (int i = 0; i < slices; i++)
+			{
+				Device silent = DBAccessProcedure.AddDevice(false, new Device() { Mac = string.Format("00:26:AB:00:01:{0:X2}", i), Ip = "127.0.1." + (i + 1), Modelname = "silent", CreatedDatetime = DateTime.UtcNow });
+				selected.Add(new DeviceParameter() { DeviceId = silent.Id });
+			}
+			selected.Add(new DeviceParameter() { DeviceId = ByMac("00:26:AB:00:00:02").Id });
+			var parameter = DeviceDataCollectParameter.GetParameter(JobTypes.DeviceDataCollectingBySelectionDevices);
+			parameter.SelectedDevices = selected;
+
+			JobParameter done = Run(parameter);
+
+			var states = done.GetCollectDeviceStatus().ToDictionary(s => s.DeviceId, s => s.State);
+			Assert.Equal(CollectStateKind.NotCollected, states[selected[0].DeviceId]);
+			Assert.DoesNotContain(states.Values, s => s == CollectStateKind.Waiting || s == CollectStateKind.Running);
 		}
 
 		/// <summary>Another printer now answers at a known address: the stored device is marked not
