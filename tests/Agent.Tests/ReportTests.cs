@@ -116,6 +116,28 @@ namespace Agent.Tests
 			return new List<ReportDataContainer> { new ReportDataContainer { GroupName = "Office", DeviceCollectData = devices } };
 		}
 
+		/// <summary>Job history: an aborted job the device sent without a reason (stored with reason 0)
+		/// still gives its report line instead of failing the report.</summary>
+		[Fact]
+		public void AbortedJobWithoutReasonGivesHistoryLine()
+		{
+			var row = new JobLogHistoryData { Id = 1, JobType = 1, State = 2, AbortedReason = 0, UserLoginId = "dave", GroupName = "Sales" };
+
+			var line = Mivolix.DeviceAdmin.Agent.Utils.Converter.JoblogCollectConverter.JobLogToJobLogReportDataHistory(row, new Dictionary<long, Device>(), DBAccessProcedure.GetAppSetting());
+
+			Assert.Equal("dave", line.UserId);
+			Assert.Equal(string.Empty, line.AbortedReason);
+		}
+
+		/// <summary>Quarterly schedules: the next run is the coming quarter date, before the due day of
+		/// its month and right after a run on the last day of a 30-day month (a 31st anchor).</summary>
+		[Fact]
+		public void QuarterlyNextDateIsTheComingOne()
+		{
+			Assert.Equal(new DateTime(2026, 4, 15, 9, 0, 0), Mivolix.DeviceAdmin.Agent.Utils.Extentions.DateTimeExtention.CalculateNextDateByQuarter(new DateTime(2026, 1, 15, 9, 0, 0), new DateTime(2026, 4, 10, 12, 0, 0), 3));
+			Assert.Equal(new DateTime(2026, 9, 30, 9, 0, 0), Mivolix.DeviceAdmin.Agent.Utils.Extentions.DateTimeExtention.CalculateNextDateByQuarter(new DateTime(2026, 3, 31, 9, 0, 0), new DateTime(2026, 6, 30, 9, 0, 1), 3));
+		}
+
 		/// <summary>Device usage: one CSV line per device and date with the collected counter.</summary>
 		[Fact]
 		public void DeviceUsageCsvHasDeviceLines()
