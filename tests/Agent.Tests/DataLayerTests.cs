@@ -184,5 +184,31 @@ namespace Agent.Tests
 			Assert.Equal("night", stored.ScheduleName);
 			Assert.Equal(10, stored.FwUpdateStatus);
 		}
+
+		/// <summary>Reading rows: names differing only in case get their own keys, a NULL read as int gives
+		/// 0 (columns added by a migration hold NULL), and a second entity takes its own copy of a
+		/// duplicated column.</summary>
+		[Fact]
+		public void ReadHelperMapsDuplicatesAndNulls()
+		{
+			using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=:memory:"))
+			{
+				c.Open();
+				using (var r = new System.Data.SQLite.SQLiteCommand("SELECT NULL AS section_b1, 1 AS Id, 2 AS ID", c).ExecuteReader())
+				{
+					var helper = new Mivolix.DeviceAdmin.Agent.Utils.DatabaseReadHelper(r);
+					Assert.True(helper.Read());
+					Assert.Equal(0, helper.GetValue<int>("section_b1"));
+					Assert.Equal(2L, helper.GetValue<long>("id#1"));
+				}
+				using (var r = new System.Data.SQLite.SQLiteCommand("SELECT 5 AS id, 'm' AS modelname, 7 AS id, 'floor' AS name", c).ExecuteReader())
+				{
+					var helper = new Mivolix.DeviceAdmin.Agent.Utils.DatabaseReadHelper(r, typeof(Device), typeof(Group));
+					Assert.True(helper.Read());
+					Assert.Equal(5L, helper.GetEntity(new Device()).Id);
+					Assert.Equal(7L, helper.GetEntity(new Group()).Id);
+				}
+			}
+		}
 	}
 }
