@@ -43,6 +43,25 @@ namespace ElnoVan.Tests
 		}
 
 		[Fact]
+		public void DiscoverBatchesMoveOnOverARangeTypedHighToLowAndMulticastOnlyOnce()
+		{
+			// The range dialog stores a range in the order it was typed (OptionAddIpAddressRangeViewModel).
+			var setting = new DiscoverConditionSetting { DiscoverByIPAddressRange = 1, MulticastTTL = 3, IPAddrRanges = new[] { new IPAddressSet("10.0.1.254", "10.0.0.1"), new IPAddressSet("10.1.0.0", "10.1.255.254") } };
+			uint last = 0;
+			DiscoverConditionSetting first = setting.GetAvailableDiscoverConditionSetting(last, ref last);
+			Assert.Equal(1u, last);
+			Assert.Equal(new[] { "10.0.1.254" }, first.IPAddrRanges.Select(range => range.IPAddress1));
+			Assert.Equal(1, first.DiscoverByMulticastPacket);
+
+			Assert.True(setting.HasNextDiscoverConditionSetting(last));
+			DiscoverConditionSetting second = setting.GetAvailableDiscoverConditionSetting(last, ref last);
+			Assert.Equal(2u, last);
+			Assert.Equal(new[] { "10.1.0.0" }, second.IPAddrRanges.Select(range => range.IPAddress1));
+			Assert.Equal(0, second.DiscoverByMulticastPacket);
+			Assert.False(setting.HasNextDiscoverConditionSetting(last));
+		}
+
+		[Fact]
 		public void DiscoverUSBDeviceModelFindsTheUsbPrintersOfTheAgentHost()
 		{
 			AgentProcess.RunInClient(DiscoverUsbPrinters);
