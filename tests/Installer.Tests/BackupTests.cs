@@ -16,7 +16,7 @@ namespace Installer.Tests
 
 		public void Dispose()
 		{
-			// the backup makes the zip's folder the process's current directory
+			// a test may make dir the process's current directory
 			Directory.SetCurrentDirectory(Path.GetTempPath());
 			Directory.Delete(dir, true);
 		}
@@ -56,6 +56,27 @@ namespace Installer.Tests
 					Assert.Equal("device rows", reader.ReadToEnd());
 				}
 			}
+		}
+
+		[Fact]
+		public void RelativeBackupPathIsWrittenAndTheCurrentDirectoryComesBack()
+		{
+			var db = Path.Combine(dir, "db");
+			File.WriteAllText(Path.Combine(db, "device.db"), "device rows");
+			Directory.CreateDirectory(Path.Combine(dir, "out"));
+			Directory.SetCurrentDirectory(dir);
+			var backup = new BackupSupport();
+
+			backup.DoBackup(Path.Combine("out", "backup.zip"), db, "", false);
+
+			Assert.Equal(100, Wait(backup));
+			Assert.True(File.Exists(Path.Combine(dir, "out", "backup.zip")));
+			// restored by the worker right after it reports 100
+			for (int i = 0; i < 50 && Directory.GetCurrentDirectory() != dir; i++)
+			{
+				Thread.Sleep(100);
+			}
+			Assert.Equal(dir, Directory.GetCurrentDirectory());
 		}
 
 		[Fact]
