@@ -954,13 +954,6 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess
             }
         }
 
-        /// <summary>データベースディレクトリパス取得</summary>
-        /// <returns>データベースディレクトリパス</returns>
-        public static string SetDatabaseDirectory()
-        {
-            return GetDatabaseDirectory();
-        }
-
         /// <summary>
         /// appsettings.configからSecureCommunicationの設定を取得する
         /// </summary>

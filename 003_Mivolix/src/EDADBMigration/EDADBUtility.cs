@@ -744,9 +744,8 @@ namespace EDADBMigration
             {
                 using (DBAccessCore core = new DBAccessCore())
                 {
-                    // The no-argument call returns the database directory that was set earlier
-                    // through SetDBDir.
-                    string strFile = DBAccessCore.SetDatabaseDirectory();
+                    // Returns the database directory that was set earlier through SetDBDir.
+                    string strFile = DBAccessCore.GetDatabaseDirectory();
                     //すべてのデータベースを見ていく
                     foreach (System.String strEntry in Directory.GetFiles(strFile))
                     {

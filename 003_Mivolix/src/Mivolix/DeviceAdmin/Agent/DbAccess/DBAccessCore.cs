@@ -523,7 +523,7 @@ namespace Mivolix.DeviceAdmin.Agent.DbAccess {
 
         /// <summary>データベースディレクトリパス取得</summary>
         /// <returns>データベースディレクトリパス</returns>
-        public static string SetDatabaseDirectory() {
+        public static string GetDatabaseDirectory() {
             return databaseDirectory;
         }
 
