@@ -39,8 +39,7 @@ namespace Mivolix.PrintAdmin.User.Ldap
             {
                 logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
                 var repo = logger.Logger.Repository;
-                var foo = repo.Configured;
-                return foo;
+                return repo.Configured;
             }
             return false;
 
