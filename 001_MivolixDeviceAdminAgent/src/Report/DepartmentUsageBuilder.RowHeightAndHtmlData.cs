@@ -96,7 +96,7 @@ namespace Mivolix.DeviceAdmin.Agent.Report
             // feeds no visible cell. Indexes 1 to 11 hold the total and the print, copy, fax-send
             // and scan counts. Index ReportElementTotal holds fax receive. Indexes 13 to 108 hold
             // 8 paper-size series of 12 sizes each (8 × 12 = 96).
-            long[] totalNumList = Enumerable.Repeat(0L, 109).ToArray();
+            long[] totalNumList = Enumerable.Repeat(0L, elementNum).ToArray();
             int count = 0;
             bool isFirst = true;
 
