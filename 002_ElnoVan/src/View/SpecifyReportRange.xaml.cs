@@ -144,7 +144,7 @@ namespace ElnoVan.View
                 int nvalue = int.Parse(textBoxPreviousValue.Text);
                 if (nvalue == 0)
                 {
-                    textBoxPreviousValue.Text = ((int)1).ToString();
+                    textBoxPreviousValue.Text = 1.ToString();
                 }
                 else if (nvalue > nMaxValue)
                 {

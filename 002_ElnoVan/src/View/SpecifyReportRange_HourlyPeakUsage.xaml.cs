@@ -89,7 +89,7 @@ namespace ElnoVan.View
                 int ivalue = int.Parse(textBoxPreviousValue.Text);
                 if (ivalue == 0)
                 {
-                    textBoxPreviousValue.Text = ((int)1).ToString();
+                    textBoxPreviousValue.Text = 1.ToString();
                 }
                 else if (ivalue > iMaxValue)
                 {

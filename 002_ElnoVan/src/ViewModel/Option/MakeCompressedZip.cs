@@ -183,7 +183,7 @@ namespace ElnoVan.ViewModel.Option
                                         OptionDataContext.UpdateOptionProgressVar(progress);
                                         OptionDataContext.OptionProgressText = string.Format(Resources.Index1911 + " {0} %", (int)progress);
                                         OptionDataContext.OptionProgressText += System.Environment.NewLine;
-                                        OptionDataContext.OptionProgressText += string.Format(Resources.Index1912, relativePath, (int)0);
+                                        OptionDataContext.OptionProgressText += string.Format(Resources.Index1912, relativePath, 0);
                                         // SharpZipLib의 PutNextEntry(string)에서, entryName에 대해
                                         // "entryName.Replace(Path.DirectorySeparatorChar, ZipConstants.ZipDirectorySeparatorChar);"
                                         // 을 수행하므로 \\이나 //형식으로 분리 여부는 무관함.
