@@ -655,9 +655,9 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender
         //     JSON string which is an API execution result.
         internal static string GetJsonResponse(string url, string json)
         {
-            ServicePointManager.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
             TLSHelper.EnableLatestTLS();
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
             request.Method = PostMethod;
             request.ContentType = JsonContentType;
             request.ProtocolVersion = HttpVersion.Version11;
