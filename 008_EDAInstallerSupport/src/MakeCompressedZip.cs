@@ -209,6 +209,7 @@ namespace EDAInstallerSupport
                             zipEntry.DateTime = fInfo.LastAccessTime;
                             zipEntry.ExternalFileAttributes = (int)fInfo.Attributes;
                             zipEntry.Size = fInfo.Length;
+                            zipEntry.AESKeySize = String.IsNullOrEmpty(DbPassword) ? 0 : 256;
 
                             zipout_stream.PutNextEntry(zipEntry);
 
@@ -254,6 +255,7 @@ namespace EDAInstallerSupport
                         // ファイル属性: Normal
                         zipEntry.ExternalFileAttributes = 128;
                         zipEntry.Size = readStreamForFileList.Length;
+                        zipEntry.AESKeySize = String.IsNullOrEmpty(DbPassword) ? 0 : 256;
                         zipout_stream.PutNextEntry(zipEntry);
 
                         byte[] listData = new byte[readStreamForFileList.Length];

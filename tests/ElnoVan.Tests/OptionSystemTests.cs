@@ -59,6 +59,7 @@ namespace ElnoVan.Tests
 			{
 				Assert.Equal(new[] { "BackupDBList.txt", "config_template_bin/1.bin", "device.db" }, file.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n, StringComparer.Ordinal));
 				Assert.True(file.GetEntry("device.db").IsCrypted);
+				Assert.Equal(256, file.GetEntry("device.db").AESKeySize);
 				file.Password = "secret";
 				using (var reader = new StreamReader(file.GetInputStream(file.GetEntry("device.db"))))
 				{

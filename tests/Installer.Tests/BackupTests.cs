@@ -51,6 +51,7 @@ namespace Installer.Tests
 				Assert.Contains("group.db", names);
 				Assert.DoesNotContain("firmware_file_info.db", names);
 				Assert.True(zip.GetEntry("device.db").IsCrypted);
+				Assert.Equal(256, zip.GetEntry("device.db").AESKeySize);
 				using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("device.db"))))
 				{
 					Assert.Equal("device rows", reader.ReadToEnd());

@@ -201,6 +201,7 @@ namespace ElnoVan.ViewModel.Option
                                         // copied, which is one reason the service is stopped
                                         // first.
                                         ze.Size = fi.Length;
+                                        ze.AESKeySize = string.IsNullOrEmpty(DbPassword) ? 0 : 256;
                                         s.PutNextEntry(ze);
                                         fs = new FileStream(dbFiles[i], FileMode.Open, FileAccess.Read);
                                         int readCount;
@@ -255,6 +256,7 @@ namespace ElnoVan.ViewModel.Option
                                     dbListEntry.ExternalFileAttributes = (int)System.IO.FileAttributes.Normal;
 
                                     dbListEntry.Size = memStream.Length;
+                                    dbListEntry.AESKeySize = string.IsNullOrEmpty(DbPassword) ? 0 : 256;
                                     s.PutNextEntry(dbListEntry);
                                     byte[] dbListBuffer = new byte[(int)memStream.Length];
                                     memStream.Position = 0;
