@@ -32,9 +32,10 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender
                 switch (version.Major)
                 {
                     case 1:
-                        // Version 1.0 exactly gets the version 1 client; any later 1.x minor, such
-                        // as 1.1, is served by the version 2 client.
-                        if (version.Minor == 0)
+                        // Version 1.0x (a minor part with a leading zero, such as 1.0 or 1.05) gets
+                        // the version 1 client; a later 1.x minor, such as 1.1, is served by the
+                        // version 2 client.
+                        if (ver.Split('.')[1].StartsWith("0"))
                         {
                             return new MivolixHelloClientForV1();
                         }

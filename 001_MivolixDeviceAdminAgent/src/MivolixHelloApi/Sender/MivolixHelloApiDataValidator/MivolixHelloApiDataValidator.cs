@@ -34,15 +34,15 @@ namespace Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender.MivolixHelloApiDataVa
                                 throw new MivolixHelloApiNotSupportedException();
                             }
                         }
-                    // Mfp is the only category that splits on the minor number. "1.0" and "1.00"
-                    // give V1, and "1.1" or "1.25" give V2.
+                    // Mfp is the only category that splits on the minor number. "1.0", "1.00"
+                    // and "1.05" give V1, and "1.1" or "1.25" give V2.
                     case DeviceCategoryType.Mfp:
                         {
                             if (ver.Major == 1) // API Version 1.xx
                             {
-                                // Version("1.05") has Minor 5, not 0. Only a minor part that
-                                // parses to zero selects V1.
-                                if (ver.Minor == 0) // API Version 1.0x
+                                // Version("1.05") has Minor 5, so the minor part's first digit
+                                // decides: a leading zero selects V1.
+                                if (platformVersion.Split('.')[1].StartsWith("0")) // API Version 1.0x
                                 {
                                     return new ValidatorForMfpV1();
                                 }
