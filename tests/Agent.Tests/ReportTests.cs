@@ -287,10 +287,16 @@ namespace Agent.Tests
 		}
 
 		/// <summary>Creates a report of a new format as the client does; returns its final run status.</summary>
-		RunStatusCode Generate(ReportConditionCode kind, string fileFormat, string group, string name, bool cancel = false)
+		RunStatusCode Generate(ReportConditionCode kind, string fileFormat, string group, string name, bool cancel = false, ReportPeriodKind period = ReportPeriodKind.Daily)
 		{
 			ReportService report;
-			Assert.Equal(Ok, c.GenerateReport(new ManualReportParameter { FormatId = Format(kind, fileFormat), ReportName = name, Subscrivers = new[] { new GroupId { Id = group } }, NotifyType = NotifyTypes.EmailAndArchive, MailAddress = "admin@example.test", MailSubject = name, ReportPeriod = ReportPeriodKind.Daily, IsTimeRangeWholeDay = true, TimeRangeFrom = Midnight, TimeRangeTo = Midnight, DateRangePrevious = 1, DateRangePreviousUnit = 1, IsDateRangeFromGenerationDay = true, DateRangeFromDay = DateTime.Now }, out report, out result));
+			var parameter = new ManualReportParameter { FormatId = Format(kind, fileFormat), ReportName = name, Subscrivers = new[] { new GroupId { Id = group } }, NotifyType = NotifyTypes.EmailAndArchive, MailAddress = "admin@example.test", MailSubject = name, ReportPeriod = period, IsTimeRangeWholeDay = true, TimeRangeFrom = Midnight, TimeRangeTo = Midnight, DateRangePrevious = 1, DateRangePreviousUnit = 1, IsDateRangeFromGenerationDay = true };
+			// the other periods counting from the generation day are sent without a from day
+			if (period == ReportPeriodKind.Daily)
+			{
+				parameter.DateRangeFromDay = DateTime.Now;
+			}
+			Assert.Equal(Ok, c.GenerateReport(parameter, out report, out result));
 			if (cancel)
 			{
 				DeviceDto.DeviceService stopped;
@@ -393,6 +399,7 @@ namespace Agent.Tests
 				Assert.Equal(RunStatusCode.Complete, Generate(ReportConditionCode.DeviceUsage, "1", empty.GroupId, "nodata"));
 				Assert.DoesNotContain("NWSN000001", Archive("nodata", "2").Csv);
 				Assert.Contains("empty", Mails().Last().HtmlBody);
+				Assert.Equal(RunStatusCode.Complete, Generate(ReportConditionCode.DeviceUsage, "2", office.GroupId, "monthly", period: ReportPeriodKind.Monthly));
 
 				// cancel: no archive row
 				Assert.Equal(RunStatusCode.Canceled, Generate(ReportConditionCode.DeviceUsage, "3", office.GroupId, "canceled", true));

@@ -641,13 +641,12 @@ namespace Mivolix.DeviceAdmin.Agent.Report
                 {
                     // For manual monthly or quarterly reports, the flag is set only when the
                     // chosen day is the last day of its month. Example: Feb 29 in a leap year sets
-                    // it; Feb 28 does not. The value is read before the HasValue test, so a null
-                    // day throws here.
-                    int lastDayOfMonth = DateTime.DaysInMonth(reportParam.DateRangeFromDay.Value.Year, reportParam.DateRangeFromDay.Value.Month);
-                    DateTime testDay = new DateTime(reportParam.DateRangeFromDay.Value.Year, reportParam.DateRangeFromDay.Value.Month, lastDayOfMonth);
-
+                    // it; Feb 28 does not. A null day leaves it unset.
                     if (reportParam.DateRangeFromDay.HasValue)
                     {
+                        int lastDayOfMonth = DateTime.DaysInMonth(reportParam.DateRangeFromDay.Value.Year, reportParam.DateRangeFromDay.Value.Month);
+                        DateTime testDay = new DateTime(reportParam.DateRangeFromDay.Value.Year, reportParam.DateRangeFromDay.Value.Month, lastDayOfMonth);
+
                         if (testDay.Equals(reportParam.DateRangeFromDay.Value))
                         {
                             lastDayOfTheMonth = true;
