@@ -12,6 +12,7 @@ using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common.Exception;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Common.NotificationSectionData;
 using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender;
+using Mivolix.DeviceAdmin.Agent.MivolixHelloApi.Sender.MivolixHelloApiDataValidator;
 using Mivolix.DeviceAdmin.Agent.Utils;
 using Mivolix.EDAdmin.ComLib.Dto.Option;
 using AdditionalInformationType = Mivolix.EDAdmin.ComLib.Dto.Device.AdditionalInformationType;
@@ -245,6 +246,18 @@ namespace Agent.Tests
 			Assert.Equal(ApiType.GetDeviceData, e.Response.ApiType);
 			Assert.Equal(MivolixHelloApiErrorType.InvalidAccessToken, e.Response.Error);
 			Assert.Equal(MivolixHelloApiErrorReason.None, e.Response.Reason);
+			// the printer's self-signed certificate is accepted for its API call alone, not process-wide
+			var other = Assert.Throws<System.Net.WebException>(() => System.Net.WebRequest.Create("https://" + A).GetResponse());
+			Assert.NotEqual(System.Net.WebExceptionStatus.ProtocolError, other.Status);
+		}
+
+		/// <summary>An MFP of interface version 1.0x takes the V1 validator and client, 1.1x the V2 ones.</summary>
+		[Fact]
+		public void MfpValidatorAndClientFollowTheMinorVersion()
+		{
+			Assert.IsType<MivolixHelloClientForV1>(MivolixHelloClientBase.CreateClient("1.05"));
+			Assert.IsType<ValidatorForMfpV1>(MivolixHelloApiDataValidatorFactory.CreateValidator("1.05", DeviceCategoryType.Mfp));
+			Assert.IsType<ValidatorForMfpV2>(MivolixHelloApiDataValidatorFactory.CreateValidator("1.10", DeviceCategoryType.Mfp));
 		}
 
 		/// <summary>Each job type parses, with print info for prints and scan info for scans.</summary>
