@@ -44,7 +44,9 @@ namespace Agent.Tests
 				agent.Detail("127.0.0.3", "Mivolix LX-5200", "1.10", "1.10"));
 			string id = agent.Add(schedule);
 
-			FirmwareSchedule done = agent.WaitFor(id, s => (int)s.ScheduleStatus >= 30, 240);
+			// the schedule's end and its last device's status are one transaction over two WAL
+			// databases, which a read can see one after the other: wait for both
+			FirmwareSchedule done = agent.WaitFor(id, s => (int)s.ScheduleStatus >= 30 && s.ScheduleDetailList.All(d => d.UpdateStatus != UpdateStatusCode.SendComplete), 240);
 
 			Assert.Equal("1.10", agent.Firmware("127.0.0.2"));
 			Assert.Equal("2.20", agent.Firmware("USBSN00001"));
