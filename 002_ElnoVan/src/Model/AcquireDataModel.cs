@@ -127,7 +127,8 @@ namespace ElnoVan.Model
                         }
                     }
 
-                    if (targets.Count == 0 || statusList.All(status => status.Status >= CollectingStatusCode.Complete))
+                    // the list stays empty until the agent's job has registered its devices
+                    if (targets.Count == 0 || (statusList.Length > 0 && statusList.All(status => status.Status >= CollectingStatusCode.Complete)))
                     {
                         break;
                     }
